@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RENTELIO.CI110.App.Properties;
 using RENTELIO.CI110.App.Devices;
+using RENTELIO.CI110.App.UI.TabPages;
 using RENTELIO.CI110.App.UserControls;
 
 namespace RENTELIO.CI110.App
@@ -80,7 +81,7 @@ namespace RENTELIO.CI110.App
 
             // State updates stay off while both offsets are written and read back. They are turned
             // on again only after both match.
-            WandControl.UpdateState = false;
+            WandMonitor.UpdateState = false;
             System.Threading.Thread.Sleep(1000);
 
             // Offsets are sent in hundredths as a 16-bit value, so 1.237 becomes 123. The value
@@ -94,7 +95,7 @@ namespace RENTELIO.CI110.App
                 if (WandMonitor.Device.UpdateCameraOffsetX(data))
                 {
                     System.Threading.Thread.Sleep(100); // Give the WAND some time to process the command
-                    if (WandMonitor.Device.GetCameraOffsetX(ref data2)) 
+                    if (WandMonitor.Device.GetCameraOffsetX(out data2)) 
                     {
                         System.Threading.Thread.Sleep(100); // Give the WAND some time to process the command
                     }
@@ -114,7 +115,7 @@ namespace RENTELIO.CI110.App
                 if (WandMonitor.Device.UpdateCameraOffsetY(data))
                 {
                     System.Threading.Thread.Sleep(100); // Give the WAND some time to process the command
-                    if (WandMonitor.Device.GetCameraOffsetY(ref data2))
+                    if (WandMonitor.Device.GetCameraOffsetY(out data2))
                     {
                         System.Threading.Thread.Sleep(100); // Give the WAND some time to process the command
                     }
@@ -127,7 +128,7 @@ namespace RENTELIO.CI110.App
             } while (data != data2);
 
             // Now allow the WAND to update its state if required so that it can start sending Sunscan data.
-            WandControl.UpdateState = true;
+            WandMonitor.UpdateState = true;
 
             // The current record keeps the offsets it was measured with, as well as the saved
             // defaults.

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using RENTELIO.CI110.App.Resources;
 
 using RENTELIO.CI110.App.UserControls.SharedControls;
 

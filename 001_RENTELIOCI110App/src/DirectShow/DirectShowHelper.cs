@@ -6,7 +6,6 @@ using RENTELIO.CI110.App.Utils;
 using System.Drawing;
 using System.Threading;
 using System.Drawing.Imaging;
-using RENTELIO.CI110.App.Debugging;
 using RENTELIO.CI110.App.Devices;
 
 namespace RENTELIO.CI110.App.DirectShow

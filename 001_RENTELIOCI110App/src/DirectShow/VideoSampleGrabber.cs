@@ -8,7 +8,6 @@ using DirectShowLib;
 using RENTELIO.CI110.App.Devices;
 using RENTELIO.CI110.App.Utils;
 using System.Drawing.Imaging;
-using RENTELIO.CI110.App.Debugging;
 
 namespace RENTELIO.CI110.App.DirectShow
 {

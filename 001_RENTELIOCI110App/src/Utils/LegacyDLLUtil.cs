@@ -2,6 +2,7 @@ using RENTELIO.CI110.App;
 using RENTELIO.CI110.App.Data;
 using RENTELIO.CI110.App.Properties;
 using RENTELIO.CI110.App.Imaging;
+using Binarization = RENTELIO.CI110.App.Imaging.Binarization;
 using RENTELIO.CI110.App.Devices;
 using System;
 using System.IO;

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.IO;
 using RENTELIO.CI110.App.Utils;
 using L = RENTELIO.CI110.App.UI.TabPages.ReviewTab;
+using Binarization = RENTELIO.CI110.App.Imaging.Binarization;
 
 namespace RENTELIO.CI110.App.Devices.Spatial
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using RENTELIO.CI110.App.Imaging.Filters;
 
 
 using RENTELIO.CI110.App.Utils;

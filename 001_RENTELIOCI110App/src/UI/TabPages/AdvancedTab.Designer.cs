@@ -73,9 +73,9 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.saveSettingsDialog = new System.Windows.Forms.SaveFileDialog();
             this.loadSettingsDialog = new System.Windows.Forms.OpenFileDialog();
             this.timerUSB = new System.Windows.Forms.Timer(this.components);
-            this.tpPARCalibrationWarning = new RENTELIO.CI110.App.UI.TabPages.PARCalibrationWarning();
+            this.tpPARCalibrationWarning = new RENTELIO.CI110.App.PARCalibrationWarning();
             this.tpOutputSettings = new RENTELIO.CI110.App.UI.TabPages.OutputSettings();
-            this.tpLensAlignment = new RENTELIO.CI110.App.UI.TabPages.LensAlignment();
+            this.tpLensAlignment = new RENTELIO.CI110.App.LensAlignment();
             this.tpCompassCalibration = new RENTELIO.CI110.App.UI.TabPages.CompassCalibration();
             this.panel1.SuspendLayout();
             this.pnlFirmwareVersion.SuspendLayout();

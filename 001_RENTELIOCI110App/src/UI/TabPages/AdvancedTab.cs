@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RENTELIO.CI110.App.Devices;
 using RENTELIO.CI110.App.Properties;
-using RENTELIO.CI110.App.UI.Forms;
 using RENTELIO.CI110.App.Utils;
 using RENTELIO.Common.USBStack;
 using Ionic.Zip;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Threading;
 
-using RENTELIO.CI110.App.UI.SharedControls;
 using RENTELIO.CI110.App.Utils;
 using RENTELIO.CI110.App.UserControls.SharedControls;
 
@@ -481,12 +480,12 @@ namespace RENTELIO.CI110.App.UI.TabPages
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AzimuthSelection));
             this.refreshImage = new System.Windows.Forms.Timer(this.components);
             this.lblExcludedArea = new System.Windows.Forms.Label();
-            this.btnAzimuthDivs = new RENTELIO.CI110.App.UI.SharedControls.KeypadButton();
-            this.btnBlankout1 = new RENTELIO.CI110.App.UI.SharedControls.KeypadButton();
-            this.trkStartingAngle = new RENTELIO.CI110.App.UI.SharedControls.TrackBarPlus();
-            this.trkDivisions = new RENTELIO.CI110.App.UI.SharedControls.TrackBarPlus();
-            this.btnBlackout2 = new RENTELIO.CI110.App.UI.SharedControls.KeypadButton();
-            this.trkEndingAngle = new RENTELIO.CI110.App.UI.SharedControls.TrackBarPlus();
+            this.btnAzimuthDivs = new RENTELIO.CI110.App.KeypadButton();
+            this.btnBlankout1 = new RENTELIO.CI110.App.KeypadButton();
+            this.trkStartingAngle = new RENTELIO.CI110.App.TrackBarPlus();
+            this.trkDivisions = new RENTELIO.CI110.App.TrackBarPlus();
+            this.btnBlackout2 = new RENTELIO.CI110.App.KeypadButton();
+            this.trkEndingAngle = new RENTELIO.CI110.App.TrackBarPlus();
             this.lblExcludedAreaDegreeMark = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -542,7 +541,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.trkStartingAngle.Title = "Excluded Area";
             this.trkStartingAngle.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkStartingAngle.Value = 0D;
-            this.trkStartingAngle.ValueMask = RENTELIO.CI110.App.UI.SharedControls.TrackBarPlus.ValueMasks.Integer;
+            this.trkStartingAngle.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
             this.trkStartingAngle.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged_1);
             this.trkStartingAngle.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkStartingAngle_MouseUp);
             this.trkStartingAngle.Validating += new System.ComponentModel.CancelEventHandler(this.trkStartingAngle_Validating);
@@ -560,7 +559,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.trkDivisions.Title = "Number of Divisions";
             this.trkDivisions.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkDivisions.Value = 4D;
-            this.trkDivisions.ValueMask = RENTELIO.CI110.App.UI.SharedControls.TrackBarPlus.ValueMasks.Integer;
+            this.trkDivisions.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
             this.trkDivisions.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged_1);
             // 
             // btnBlackout2
@@ -587,7 +586,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.trkEndingAngle.Title = "Excluded Area";
             this.trkEndingAngle.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkEndingAngle.Value = 360D;
-            this.trkEndingAngle.ValueMask = RENTELIO.CI110.App.UI.SharedControls.TrackBarPlus.ValueMasks.Integer;
+            this.trkEndingAngle.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
             this.trkEndingAngle.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged_1);
             this.trkEndingAngle.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkEndingAngle_MouseUp);
             this.trkEndingAngle.Validating += new System.ComponentModel.CancelEventHandler(this.trkEndingAngle_Validating);

@@ -40,9 +40,9 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.txtLongitudeValue = new System.Windows.Forms.TextBox();
             this.txtLatitudeValue = new System.Windows.Forms.TextBox();
             this.pnlControls = new System.Windows.Forms.Panel();
-            this.btnLatitude = new RENTELIO.CI110.App.UserControls.SharedControls.KeypadButton();
-            this.btnLongitude = new RENTELIO.CI110.App.UserControls.SharedControls.KeypadButton();
-            this.btnTags = new RENTELIO.CI110.App.UserControls.SharedControls.KeyboardButton();
+            this.btnLatitude = new RENTELIO.CI110.App.KeypadButton();
+            this.btnLongitude = new RENTELIO.CI110.App.KeypadButton();
+            this.btnTags = new RENTELIO.CI110.App.KeyboardButton();
             this.pnlControls.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -136,19 +136,19 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.buttonMonitor = new System.Windows.Forms.Timer(this.components);
             this.picThumbnail = new System.Windows.Forms.PictureBox();
             this.pnlOptions = new System.Windows.Forms.Panel();
-            this.ucImageContrastBrightnessGamma = new RENTELIO.CI110.App.UI.TabPages.ImageContrastBrightnessGamma();
-            this.ucFileDetails = new RENTELIO.CI110.App.UI.TabPages.FileDetails();
-            this.ucPARLAICalculation = new RENTELIO.CI110.App.UI.TabPages.PARLAICalculation();
-            this.ucPARSensors = new RENTELIO.CI110.App.UI.TabPages.PARSensors();
-            this.ucCameraContrastBrightness = new RENTELIO.CI110.App.UI.TabPages.CameraContrastBrightness();
+            this.ucImageContrastBrightnessGamma = new RENTELIO.CI110.App.ImageContrastBrightnessGamma();
+            this.ucFileDetails = new RENTELIO.CI110.App.FileDetails();
+            this.ucPARLAICalculation = new RENTELIO.CI110.App.PARLAICalculation();
+            this.ucPARSensors = new RENTELIO.CI110.App.PARSensors();
+            this.ucCameraContrastBrightness = new RENTELIO.CI110.App.CameraContrastBrightness();
             this.ucLocation = new RENTELIO.CI110.App.UI.TabPages.Location();
             this.ucZenithSelection = new RENTELIO.CI110.App.UI.TabPages.ZenithSelection();
             this.ucAzimuthSelection = new RENTELIO.CI110.App.UI.TabPages.AzimuthSelection();
-            this.ucBinaryConversion = new RENTELIO.CI110.App.UI.TabPages.BinaryConversion();
-            this.ucSkyLeafFilter = new RENTELIO.CI110.App.UI.TabPages.SkyLeafFilter();
-            this.ucColorControl = new RENTELIO.CI110.App.UI.TabPages.ColorControl();
+            this.ucBinaryConversion = new RENTELIO.CI110.App.BinaryConversion();
+            this.ucSkyLeafFilter = new RENTELIO.CI110.App.SkyLeafFilter();
+            this.ucColorControl = new RENTELIO.CI110.App.ColorControl();
             this.lstOptions = new System.Windows.Forms.ComboBox();
-            this.ucExposure = new RENTELIO.CI110.App.UI.TabPages.Exposure();
+            this.ucExposure = new RENTELIO.CI110.App.Exposure();
             this.PreviewImagePictureBox = new RENTELIO.CI110.App.UserControls.SharedControls.PictureBoxEx();
             this.pnlCameraImage = new RENTELIO.CI110.App.UserControls.SharedControls.PictureBoxEx();
 
@@ -588,7 +588,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // ucSkyLeafFilter
             // 
             this.ucSkyLeafFilter.BackColor = System.Drawing.Color.White;
-            this.ucSkyLeafFilter.CurrentSample = RENTELIO.CI110.App.UI.TabPages.SkyLeafFilter.ColorSamples.LightestSky1;
+            this.ucSkyLeafFilter.CurrentSample = RENTELIO.CI110.App.SkyLeafFilter.ColorSamples.LightestSky1;
             this.ucSkyLeafFilter.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ucSkyLeafFilter.Location = new System.Drawing.Point(16, 76);
             this.ucSkyLeafFilter.Name = "ucSkyLeafFilter";

@@ -74,8 +74,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             if (e.Button == MouseButtons.Left)
             {
                 // Dragging anywhere on the tab moves the main window by posing as a caption click,
-                // but only when the window is not maximized.
-                if (Program.MainForm.WindowState != FormWindowState.Maximized)
+                // but only when the window is not maximized, and only on Windows, where user32 is.
+                if (Program.MainForm.WindowState != FormWindowState.Maximized && Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
                     ReleaseCapture();
                     SendMessage(Program.MainForm.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);

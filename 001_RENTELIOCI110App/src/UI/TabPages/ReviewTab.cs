@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RENTELIO.CI110.App.Utils;
 using System.IO;
 using System.Drawing;
-using RENTELIO.Common.Forms.UI;
 using RENTELIO.CI110.App.Properties;
 using RENTELIO.CI110.App.Devices;
 using System.Runtime.InteropServices;
@@ -441,7 +440,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
                 if (Program.CurrentMeasurement != null)
                 {
-                    Program.MainForm.tabPages.CurrentPage = RENTELIO.CI110.App.TabPages.TabPage.Measurement;
+                    Program.MainForm.tabPages.CurrentPage = RENTELIO.CI110.App.UI.TabPages.TabPages.TabPage.Measurement;
                     Program.MainForm.tpMeasurement.LoadMeasurement(Program.CurrentMeasurement);
                     Program.MainForm.tpMeasurement.DrawVisibleLayer(true);
                 }
