@@ -14,6 +14,15 @@ namespace RENTELIO.CI110.Tests
         private const string State = "serial=CI110-4711\nfirmware=2.3.4.5\npresses=0\nbearing=90\nlongitude=-122.5\nlatitude=45.25\naltitude=123.45\nsatellites=7\nfix=1\npar=100\n";
         private Device mDevice;
 
+        /// <summary>
+        /// The program's own wand, if a test started it, stops polling while these tests talk to
+        /// the wand stand-in.
+        /// </summary>
+        public WandDeviceTests()
+        {
+            RENTELIO.CI110.App.Devices.WandMonitor.UpdateState = false;
+        }
+
         private Device Open(string aState)
         {
             WandStandIn.Attach(aState);
@@ -28,6 +37,7 @@ namespace RENTELIO.CI110.Tests
                 mDevice.Dispose();
             }
             WandStandIn.Detach();
+            RENTELIO.CI110.App.Devices.WandMonitor.UpdateState = true;
         }
 
         [Fact]

@@ -47,6 +47,10 @@ namespace RENTELIO.CI110.App.Devices
             }
         }
 
+        /// <summary>
+        /// Reads what the pages show of a wand that was plugged in, and forgets its version when it
+        /// is unplugged.
+        /// </summary>
         private static void Device_StatusChanged(bool aAttached)
         {
             if (aAttached)
@@ -58,6 +62,10 @@ namespace RENTELIO.CI110.App.Devices
                 ushort lMaxPAR;
                 Device.GetMaximumPAR(out lMaxPAR);
                 LastMaxPAR = lMaxPAR;
+            }
+            else
+            {
+                Device.Version = new Version(0, 0, 0, 0);
             }
         }
 
