@@ -1,0 +1,154 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Ionic.Zip;
+using RENTELIO.CI110.App;
+using RENTELIO.CI110.App.Data;
+using RENTELIO.CI110.App.Devices;
+using RENTELIO.CI110.App.Properties;
+using RENTELIO.CI110.App.UI.TabPages;
+using RENTELIO.CI110.App.Utils;
+using Xunit;
+
+namespace RENTELIO.CI110.Tests
+{
+    /// <summary>
+    /// The Advanced tab's pages, clicked through their own buttons, with the wand stand-in.
+    /// </summary>
+    public class AdvancedTests : IDisposable
+    {
+        private const string State = "serial=CI110-0001\nfirmware=1.2.3.4\npresses=0\npar=0\n";
+
+        private static T Field<T>(object aPage, string aName)
+        {
+            return (T)aPage.GetType().GetField(aName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(aPage);
+        }
+
+        /// <summary>
+        /// Raises the button's Click, as a press does; PerformClick needs a shown window.
+        /// </summary>
+        private static void Click(object aPage, string aButton)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(aPage, aButton), new object[] { EventArgs.Empty });
+        }
+
+        private static void AttachWand(string aState)
+        {
+            WandStandIn.Attach(aState);
+            WandMonitor.Init("DEAD", "0110");
+            Assert.True(WandMonitor.Device.Attached);
+        }
+
+        public void Dispose()
+        {
+            if (WandMonitor.Device != null)
+            {
+                WandMonitor.Device.Dispose();
+                WandMonitor.Device = null;
+            }
+            WandStandIn.Detach();
+        }
+
+        [Fact]
+        public void OutputSettingsChangeTheFileNameAndImageFormatOfTheNextSave()
+        {
+            string lFolder = Path.Combine(Path.GetTempPath(), "ci110-output-" + Guid.NewGuid().ToString("N"));
+            string[] lBefore = { Settings.Default.OutputFolder, Settings.Default.FilenamePrefix, Settings.Default.OutputFormat };
+            OutputSettings lPage = new OutputSettings();
+            try
+            {
+                lPage.Setup();
+                Field<TextBox>(lPage, "txtOutputFolder").Text = lFolder;
+                Field<TextBox>(lPage, "txtFilenamePrefix").Text = "plotA";
+                Field<ComboBox>(lPage, "lstOutputFormat").Text = "jpg";
+                Click(lPage, "btnCancel");
+                Assert.Equal(lBefore, new[] { Settings.Default.OutputFolder, Settings.Default.FilenamePrefix, Settings.Default.OutputFormat });
+
+                lPage.Setup();
+                Assert.Equal(lBefore[0], Field<TextBox>(lPage, "txtOutputFolder").Text);
+                Field<TextBox>(lPage, "txtOutputFolder").Text = lFolder;
+                Field<TextBox>(lPage, "txtFilenamePrefix").Text = "plotA";
+                Field<ComboBox>(lPage, "lstOutputFormat").Text = "jpg";
+                Click(lPage, "btnOK");
+
+                Measurement lMeasurement = new Measurement();
+                lMeasurement.CameraImage = new Bitmap(16, 16);
+                Measurement.Save(DataUtil.GetNewFileName(lMeasurement), lMeasurement);
+
+                string lFile = Directory.GetFiles(lFolder).Single();
+                Assert.StartsWith("plotA_", Path.GetFileName(lFile));
+                using (ZipFile lArchive = ZipFile.Read(lFile))
+                {
+                    Assert.Contains("CameraImage.jpg", lArchive.EntryFileNames);
+                }
+            }
+            finally
+            {
+                Settings.Default.OutputFolder = lBefore[0];
+                Settings.Default.FilenamePrefix = lBefore[1];
+                Settings.Default.OutputFormat = lBefore[2];
+                Settings.Default.Save();
+                if (Directory.Exists(lFolder))
+                {
+                    Directory.Delete(lFolder, true);
+                }
+            }
+        }
+
+        [Fact]
+        public void CompassCalibrationReportsTheWandsConfirmationOrItsAbsence()
+        {
+            AttachWand(State);
+            CompassCalibration lPage = new CompassCalibration();
+            lPage.Setup();
+
+            Click(lPage, "btnStart");
+            Assert.True(Field<Button>(lPage, "btnFinish").Enabled);
+            Assert.False(WandMonitor.UpdateState);
+            Click(lPage, "btnFinish");
+            Assert.Equal("Calibration finished: the wand confirmed it.", Field<Label>(lPage, "lblStatus").Text);
+            Assert.True(WandMonitor.UpdateState);
+
+            WandStandIn.Detach();
+            Assert.True(WandStandIn.WaitFor(() => !WandMonitor.Device.Attached));
+            Click(lPage, "btnStart");
+            Assert.Equal("The wand did not confirm the start of the calibration.", Field<Label>(lPage, "lblStatus").Text);
+            Assert.False(Field<Button>(lPage, "btnFinish").Enabled);
+            Assert.True(WandMonitor.UpdateState);
+        }
+
+        [Fact]
+        public void PARSpanIsWrittenToTheWandAndReadBack()
+        {
+            AttachWand(State);
+            ushort lMaxPARBefore;
+            WandMonitor.Device.GetMaximumPAR(out lMaxPARBefore);
+            PARCalibration lPage = new PARCalibration();
+            try
+            {
+                // 500 under the light that the span slider says is 1000.
+                WandStandIn.Attach(State.Replace("par=0", "par=500"));
+                Field<TrackBarPlus>(lPage, "trkSpanPAR").Value = 1000;
+                Click(lPage, "btnSetSpanPAR");
+
+                ushort lMaxPAR;
+                WandMonitor.Device.GetMaximumPAR(out lMaxPAR);
+                Assert.Equal(10000, lMaxPAR);
+                Assert.Equal(10000, WandMonitor.LastMaxPAR);
+                Assert.True(WandMonitor.Device.UpdateState());
+                Assert.Equal(1000f, WandMonitor.Device.PARSensors[0], 1);
+            }
+            finally
+            {
+                // A span taken at the zero leaves the stand-in uncalibrated for the other tests.
+                WandStandIn.Attach(State);
+                WandMonitor.Device.SetSpanPAR();
+                WandMonitor.Device.SetPARMax(lMaxPARBefore);
+                WandMonitor.LastMaxPAR = lMaxPARBefore;
+            }
+        }
+    }
+}
