@@ -311,7 +311,9 @@ namespace RENTELIO.CI110.App.Data
                 if (ms != null)
                 {
                     // Fields come in the order Save writes them: ticks, file name, location, tags.
-                    String[] vars = System.Text.Encoding.Default.GetString(ms.ToArray()).Split('ÿ');
+                    // Where the default encoding is UTF-8 (Mono) the entry starts with a byte
+                    // order mark, which is dropped.
+                    String[] vars = System.Text.Encoding.Default.GetString(ms.ToArray()).TrimStart('\uFEFF').Split('ÿ');
                     review_adder = new DataUtil.ReviewRecord();
                     review_adder.DateSaved = new DateTime(long.Parse(vars[0]));
                     review_adder.FileName = vars[1];

@@ -90,19 +90,19 @@ namespace RENTELIO.CI110.App.Utils
                 {
                     ReviewRecord result = new ReviewRecord();
                     result.DataFile = aFile;
-                    // The swap is on the lowercased path, so every derived path comes back
-                    // lowercased, directories included.
-                    result.SettingsFile = aFile.ToLower().Replace("d.txt", "s.txt");
-                    result.OriginalImageFile = aFile.ToLower().Replace("d.txt", "O.");
-                    result.ProcessedImageFile = aFile.ToLower().Replace("d.txt", "P.");
-                    result.RawImageFile = aFile.ToLower().Replace("d.txt", "R.");
+                    // The swap is on the path as found, so the derived paths keep its case and
+                    // also name the files where names are case-sensitive.
+                    result.SettingsFile = aFile.Replace("D.txt", "S.txt");
+                    result.OriginalImageFile = aFile.Replace("D.txt", "O.");
+                    result.ProcessedImageFile = aFile.Replace("D.txt", "P.");
+                    result.RawImageFile = aFile.Replace("D.txt", "R.");
                     
                     // The first image type found wins; with none found the extension stays empty
                     // and the image paths end in a bare dot.
                     string imageFileExtension = "";
                     if (File.Exists(result.OriginalImageFile + "png"))
                     {
-                        imageFileExtension = "PNG";
+                        imageFileExtension = "png";
                     }
                     else if (File.Exists(result.OriginalImageFile + "TIFF"))
                     {

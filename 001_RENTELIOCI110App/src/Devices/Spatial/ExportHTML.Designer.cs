@@ -66,7 +66,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                 this.Cursor = Cursors.WaitCursor;
                 StreamWriter writer = File.CreateText( exportDataDialog.FileName );
 
-                string path = Path.GetDirectoryName( this.GetType().Assembly.CodeBase ).Replace( @"file:\", "" );
+                string path = FileUtil.GetProgramPath();
 
                 string header = File.ReadAllText( path + @"\KML\KML_Header.txt" );
                 string placemarkHeader = File.ReadAllText( path + @"\KML\KML_Placemark_Header.txt" );

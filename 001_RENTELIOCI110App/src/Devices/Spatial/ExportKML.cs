@@ -89,7 +89,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
 
                 //---Start writing out KML file
 
-                string BasePath = Path.GetDirectoryName(this.GetType().Assembly.CodeBase).Replace(@"file:\", "");
+                string BasePath = FileUtil.GetProgramPath();
                 // Templates are read from the KML folder beside the assembly. The write order
                 // below must match their nesting: header, placemarks, tour header, fly-tos, tour
                 // footer, footer.

@@ -176,7 +176,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
             LegacyDataUtil.ReviewRecord[] oldRecords = new LegacyDataUtil.ReviewRecord[0];
 
-            oldRecords = LegacyDataUtil.GetReviewRecords(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\CI-110\\", lstSearchKeywords.Text, int.MaxValue);
+            oldRecords = LegacyDataUtil.GetReviewRecords(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "CI-110"), lstSearchKeywords.Text, int.MaxValue);
 
             if (oldRecords.Length > 0)
             {
