@@ -35,21 +35,22 @@ namespace RENTELIO.CI110.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(aPage, aButton), new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Plugs in the program's own wand, with its polling stopped so the test has it alone.
+        /// </summary>
         private static void AttachWand(string aState)
         {
+            Assert.NotNull(AppHost.Form);
+            WandMonitor.UpdateState = false;
             WandStandIn.Attach(aState);
-            WandMonitor.Init("DEAD", "0110");
-            Assert.True(WandMonitor.Device.Attached);
+            Assert.True(WandStandIn.WaitFor(() => WandMonitor.IsPresent()));
         }
 
         public void Dispose()
         {
-            if (WandMonitor.Device != null)
-            {
-                WandMonitor.Device.Dispose();
-                WandMonitor.Device = null;
-            }
             WandStandIn.Detach();
+            Assert.True(WandStandIn.WaitFor(() => !WandMonitor.IsPresent()));
+            WandMonitor.UpdateState = true;
         }
 
         [Fact]
@@ -133,6 +134,7 @@ namespace RENTELIO.CI110.Tests
                 WandStandIn.Attach(State.Replace("par=0", "par=500"));
                 Field<TrackBarPlus>(lPage, "trkSpanPAR").Value = 1000;
                 Click(lPage, "btnSetSpanPAR");
+                WandMonitor.UpdateState = false;
 
                 ushort lMaxPAR;
                 WandMonitor.Device.GetMaximumPAR(out lMaxPAR);

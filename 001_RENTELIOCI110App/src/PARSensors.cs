@@ -11,6 +11,12 @@ namespace RENTELIO.CI110.App
 		public PARSensors()
 		{
 			InitializeComponent();
+			// Mono draws no text in a label lower than one line of its font, as these are; each
+			// gets at least that height.
+			foreach (Label lLabel in Controls)
+			{
+				lLabel.Height = System.Math.Max(lLabel.Height, lLabel.PreferredHeight);
+			}
 		}
 	}
 }

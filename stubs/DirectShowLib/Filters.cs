@@ -2,6 +2,7 @@
 // Renderer 9, whose window paints the camera's frames into the control that owns it.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -330,8 +331,34 @@ namespace DirectShowLib
             }
         }
 
+        /// <summary>
+        /// On Windows the owner's window region clips its child windows too. Mono does not shape
+        /// windows, so outside the owner's region the window paints the controls that lie beneath
+        /// the owner, as they would show through there.
+        /// </summary>
         private void PaintWindow(object aSender, PaintEventArgs aArgs)
         {
+            Control lWindow = (Control)aSender;
+            if (mOwner != null && mOwner.Region != null && mOwner.Parent != null)
+            {
+                Region lInside = mOwner.Region.Clone();
+                lInside.Translate(-lWindow.Left, -lWindow.Top);
+                aArgs.Graphics.SetClip(lInside, CombineMode.Exclude);
+                Control.ControlCollection lSiblings = mOwner.Parent.Controls;
+                for (int i = lSiblings.Count - 1; i > lSiblings.GetChildIndex(mOwner); i--)
+                {
+                    Control lBeneath = lSiblings[i];
+                    if (lBeneath.Visible && lBeneath.Bounds.IntersectsWith(mOwner.Bounds))
+                    {
+                        using (Bitmap lPicture = new Bitmap(lBeneath.Width, lBeneath.Height))
+                        {
+                            lBeneath.DrawToBitmap(lPicture, new Rectangle(Point.Empty, lBeneath.Size));
+                            aArgs.Graphics.DrawImage(lPicture, lBeneath.Left - mOwner.Left - lWindow.Left, lBeneath.Top - mOwner.Top - lWindow.Top);
+                        }
+                    }
+                }
+                aArgs.Graphics.SetClip(lInside, CombineMode.Replace);
+            }
             lock (mLock)
             {
                 if (mFrame != null)

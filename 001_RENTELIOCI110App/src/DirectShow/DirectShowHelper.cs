@@ -422,9 +422,15 @@ namespace RENTELIO.CI110.App.DirectShow
                 else
                 {
                     ErrorCount = 0;
-                    // The Bitmap wraps the grabber's buffer without copying it, so it is valid
-                    // only until that buffer is freed or overwritten.
-                    cameraImageBuffer = new Bitmap(Camera.Resolution.Width, Camera.Resolution.Height, DirectShowSampleGrabber.VideoStillImageStride, PixelFormat.Format24bppRgb, m_VideoPtr);
+                    // The grabber's rows are copied into a bitmap of its own: libgdiplus (Mono)
+                    // misreads a 24-bit Bitmap made over the caller's memory.
+                    cameraImageBuffer = new Bitmap(Camera.Resolution.Width, Camera.Resolution.Height, PixelFormat.Format24bppRgb);
+                    BitmapData lData = cameraImageBuffer.LockBits(new Rectangle(0, 0, Camera.Resolution.Width, Camera.Resolution.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                    for (int y = 0; y < Camera.Resolution.Height; y++)
+                    {
+                        Win32Util.CopyMemory(lData.Scan0 + y * lData.Stride, m_VideoPtr + y * DirectShowSampleGrabber.VideoStillImageStride, DirectShowSampleGrabber.VideoStillImageStride);
+                    }
+                    cameraImageBuffer.UnlockBits(lData);
                     if (LastSavedBitmap == null)
                     {
                         LastSavedBitmap = new Bitmap(640, 480, PixelFormat.Format24bppRgb);
@@ -475,8 +481,7 @@ namespace RENTELIO.CI110.App.DirectShow
             {
                 try
                 {
-                    // m_VideoPtr is the same buffer the grabber owns and reuses, so freeing it
-                    // here also invalidates cameraImageBuffer.
+                    // m_VideoPtr is the same buffer the grabber owns and reuses.
                     Marshal.FreeCoTaskMem(m_VideoPtr);
                     m_VideoPtr = IntPtr.Zero;
                 }

@@ -527,6 +527,9 @@ namespace RENTELIO.CI110.App.UI.TabPages
             timerDrawCompass.Enabled = true;
 
             pnlCameraImage.Visible = true;
+            // The preview box's transparent style lets the video window below it show only on
+            // Windows; elsewhere the camera panel must lie above it.
+            pnlCameraImage.BringToFront();
 
             DirectShowHelper.HideVideoWindow();
             DirectShowHelper.UpdateAllProperties();
@@ -648,9 +651,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             {
                 ((MainForm)this.ParentForm).tabPages.CameraMode = false;
                 timerDrawCompass.Enabled = false;
-                // The bitmap is created 480 wide by 640 high, while the frame is drawn into it at
-                // 640 x 480, so the frame is cut off at 480 px across.
-                Program.CurrentMeasurement.CameraImage = GraphicsUtil.Create32BitBitmap(480, 640);
+                // The bitmap is the frame's 640 x 480, the size the grab and the import give.
+                Program.CurrentMeasurement.CameraImage = GraphicsUtil.Create32BitBitmap(640, 480);
                 Graphics g = Graphics.FromImage(Program.CurrentMeasurement.CameraImage);
                 // The frame is grabbed before Camera.Stop because getImage reads from the running
                 // graph.
