@@ -529,7 +529,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
             pnlCameraImage.Visible = true;
             // The preview box's transparent style lets the video window below it show only on
             // Windows; elsewhere the camera panel must lie above it.
-            pnlCameraImage.BringToFront();
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                pnlCameraImage.BringToFront();
+            }
 
             DirectShowHelper.HideVideoWindow();
             DirectShowHelper.UpdateAllProperties();
