@@ -122,6 +122,54 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
+        public void LensAlignmentApplyWritesTheOffsetsToTheWandAndTheSettings()
+        {
+            AttachWand(State);
+            float[] lBefore = { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY };
+            string lPicture = Path.Combine(Path.GetTempPath(), "ci110-lens-" + Guid.NewGuid().ToString("N") + ".png");
+            new Bitmap(64, 48).Save(lPicture, System.Drawing.Imaging.ImageFormat.Png);
+            Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", lPicture);
+            Control lAdvanced = AppHost.Form.Controls.Find("tpAdvanced", true).Single();
+            LensAlignment lPage = (LensAlignment)lAdvanced.Controls.Find("tpLensAlignment", true).Single();
+            try
+            {
+                AppHost.Run(() =>
+                {
+                    AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Advanced;
+                    AppHost.Click(lAdvanced, "btnCameraLensAlignment");
+                });
+                Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Field<Button>(lPage, "btnApply").Enabled)));
+                AppHost.Run(() =>
+                {
+                    Field<FrameAlignment>(lPage, "ucFrameAlignment").SetValues(1.25f, 3.5f, 170);
+                    Click(lPage, "btnApply");
+                });
+
+                short lX, lY;
+                WandMonitor.Device.GetCameraOffsetX(out lX);
+                WandMonitor.Device.GetCameraOffsetY(out lY);
+                Assert.Equal(new short[] { 125, 350 }, new[] { lX, lY });
+                Assert.Equal(new[] { 1.25f, 3.5f }, new[] { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY });
+                Assert.True(WandMonitor.UpdateState);
+            }
+            finally
+            {
+                // The sliders' one-shot refresh moves the preview, so it runs before the camera stops.
+                WandStandIn.WaitFor(() => AppHost.Run(() => !Field<Timer>(Field<FrameAlignment>(lPage, "ucFrameAlignment"), "refreshValues").Enabled));
+                AppHost.Run(() =>
+                {
+                    Click(lPage, "btnCancel");
+                    AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Measurement;
+                    Camera.Stop(true);
+                });
+                Settings.Default.LensOffsetX = lBefore[0];
+                Settings.Default.LensOffsetY = lBefore[1];
+                Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", null);
+                File.Delete(lPicture);
+            }
+        }
+
+        [Fact]
         public void PARSpanIsWrittenToTheWandAndReadBack()
         {
             AttachWand(State);

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Ionic.Zip;
 using RENTELIO.CI110.App;
 using RENTELIO.CI110.App.Data;
@@ -25,7 +27,7 @@ namespace RENTELIO.CI110.Tests
         /// Six of the 24 sensors at 1500 and the rest at 200: PAR 525, and with a sunfleck minimum
         /// of 150 and a ratio of 50% (750 here) 25% sunflecks.
         /// </summary>
-        private static readonly string Wand = "serial=CI110-0006\nfirmware=2.0.0.6\nbearing=90\nfix=1\npar=" + string.Join(" ", Enumerable.Repeat("1500", 6).Concat(Enumerable.Repeat("200", 18))) + "\n";
+        private static readonly string Wand = "serial=CI110-0006\nfirmware=2.0.0.6\nbearing=90\nfix=1\nlatitude=40.01\nlongitude=-105.25\naltitude=1655\nsatellites=8\npar=" + string.Join(" ", Enumerable.Repeat("1500", 6).Concat(Enumerable.Repeat("200", 18))) + "\n";
 
         private static string TempPath(string aExtension)
         {
@@ -115,6 +117,7 @@ namespace RENTELIO.CI110.Tests
                 Live(aTab =>
                 {
                     Measurement lLive = Program.CurrentMeasurement;
+                    Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => aTab.Controls.Find("lblGPSLockValue", true).Single().Text) == "Yes"));
                     WandStandIn.Attach(Wand + "presses=1\n");
                     Assert.True(WandStandIn.WaitFor(() => Directory.Exists(lFolder) && Directory.GetFiles(lFolder, "*.ci110").Length == 1));
                     Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => aTab.EnableButton && !WandMonitor.Device.TriggerState)));
@@ -122,6 +125,7 @@ namespace RENTELIO.CI110.Tests
                     Measurement lSaved = Measurement.Load(Directory.GetFiles(lFolder, "*.ci110").Single());
                     Assert.Equal("525", lSaved.PAR);
                     Assert.Equal("25", lSaved.Sunflecks);
+                    Assert.Equal(new[] { "Yes", "40.01", "-105.25", "1655", "8" }, new[] { lSaved.GPSLock, lSaved.Latitude, lSaved.Longitude, lSaved.Altitude, lSaved.GPSSatelliteCount });
                     Assert.Equal(new Size(640, 480), lSaved.CameraImage.Size);
                     Assert.NotSame(lLive, Program.CurrentMeasurement);
                     Assert.False(Program.CurrentMeasurement.OnDisk);
@@ -136,6 +140,49 @@ namespace RENTELIO.CI110.Tests
                 {
                     Directory.Delete(lFolder, true);
                 }
+            }
+        }
+
+        [Fact]
+        public void LocationEntriesAreStoredAsTheNumbersTheBoxesShowAndSaveThenSucceeds()
+        {
+            Control lLocation = AppHost.Form.tpMeasurement.Controls.Find("ucLocation", true).Single();
+            TextBox lLatitude = (TextBox)lLocation.Controls.Find("txtLatitudeValue", true).Single();
+            TextBox lLongitude = (TextBox)lLocation.Controls.Find("txtLongitudeValue", true).Single();
+            Action<Control, string> lRaise = (aControl, aEvent) => typeof(Control).GetMethod("On" + aEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aControl, new object[] { EventArgs.Empty });
+            Action<TextBox, string> lType = (aBox, aText) =>
+            {
+                aBox.Text = aText;
+                lRaise(aBox, "Leave");
+            };
+            Measurement lCurrent = Program.CurrentMeasurement;
+            string lPath = TempPath(".ci110");
+            try
+            {
+                Program.CurrentMeasurement = new Measurement();
+                AppHost.AnswerModal(() => lRaise(lLocation.Controls.Find("btnLatitude", true).Single(), "Click"), aKeypad =>
+                {
+                    AppHost.Click(aKeypad, "btnBack");
+                    "45.5".ToList().ForEach(c => AppHost.Click(aKeypad, "btnKey" + c));
+                    AppHost.Click(aKeypad, "btnOK");
+                });
+                Assert.Equal("45.500000", Program.CurrentMeasurement.Latitude);
+
+                // The one-second refresh writes the degree sign into a focused box.
+                AppHost.Run(() => lType(lLongitude, "-105.250000\u00b0"));
+                Assert.Equal(new[] { "-105.250000", "-105.250000\u00b0" }, new[] { Program.CurrentMeasurement.Longitude, AppHost.Run(() => lLongitude.Text) });
+                Measurement.Save(lPath, Program.CurrentMeasurement);
+                Assert.Equal("-105.250, 45.500", Measurement.LoadReviewRecord(lPath).Location);
+
+                AppHost.Run(() => lType(lLatitude, "abc"));
+                Assert.Equal(AppHost.Run(() => lLatitude.Text), Program.CurrentMeasurement.Latitude + "\u00b0");
+                Measurement.Save(lPath, Program.CurrentMeasurement);
+                Assert.Equal("-105.250, 0.000", Measurement.LoadReviewRecord(lPath).Location);
+            }
+            finally
+            {
+                Program.CurrentMeasurement = lCurrent;
+                File.Delete(lPath);
             }
         }
 

@@ -28,7 +28,11 @@ namespace RENTELIO.CI110.Tests
             AppHost.Run(() => AppHost.Form.tabPages.CurrentPage = Page.Measurement);
         }
 
-        private static string SaveRecord(string aFolder, string aName, string aTags, string aLongitude, string aLatitude)
+        /// <summary>
+        /// Saves a record; one given aCameraImage is saved with that picture and, as a trigger
+        /// saves it, without analysis.
+        /// </summary>
+        private static string SaveRecord(string aFolder, string aName, string aTags, string aLongitude, string aLatitude, Bitmap aCameraImage = null)
         {
             Measurement lMeasurement = new Measurement();
             lMeasurement.DateSaved = new DateTime(2024, 5, 6, 7, 8, 9);
@@ -38,6 +42,11 @@ namespace RENTELIO.CI110.Tests
             lMeasurement.LeafArea = "2.50";
             lMeasurement.CameraImage = new Bitmap(8, 8);
             lMeasurement.MeasurementImage = new Bitmap(8, 8);
+            if (aCameraImage != null)
+            {
+                lMeasurement.CameraImage = aCameraImage;
+                lMeasurement.MeasurementImage = null;
+            }
             string lPath = Path.Combine(aFolder, aName + ".ci110");
             Measurement.Save(lPath, lMeasurement);
             return lPath;
@@ -186,10 +195,24 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
-        public void KmlExportWritesPlacemarksForTheRecordsWithAPosition()
+        public void KmlExportWritesPlacemarksForTheRecordsWithAPositionAndMeasuresThoseWithoutAnalysis()
         {
-            string[] lPaths = { SaveRecord(AppHost.OutputFolder, "rvkml1", "rvkml", "-122.5", "45.6"), SaveRecord(AppHost.OutputFolder, "rvkml2", "rvkml", "", ""), SaveRecord(AppHost.OutputFolder, "rvkml3", "rvkml", "-122.25", "45.75") };
+            Bitmap lLeftHalfLeaves = new Bitmap(640, 480);
+            using (Graphics lGraphics = Graphics.FromImage(lLeftHalfLeaves))
+            {
+                lGraphics.Clear(Color.White);
+                lGraphics.FillRectangle(Brushes.Black, 0, 0, 320, 480);
+            }
+            string[] lPaths = { SaveRecord(AppHost.OutputFolder, "rvkml1", "rvkml", "-122.5", "45.6"), SaveRecord(AppHost.OutputFolder, "rvkml2", "rvkml", "", ""), SaveRecord(AppHost.OutputFolder, "rvkml3", "rvkml", "-122.25", "45.75", lLeftHalfLeaves) };
             string lKml = Path.Combine(AppHost.OutputFolder, "rv.kml");
+            Assert.NotNull(AppHost.Form);
+            Measurement lCurrent = Program.CurrentMeasurement;
+            // The record's own analysis, measured while it is the current measurement.
+            Measurement lExpected = Program.CurrentMeasurement = Measurement.Load(lPaths[2]);
+            LegacyDLLUtil.SetupEx(0, 0, 0, 0);
+            LegacyDLLUtil.Measure(lExpected);
+            // During the live preview the current measurement has no camera image.
+            Program.CurrentMeasurement = new Measurement();
             Control lExport = AppHost.Run(() =>
             {
                 ReviewTab lReview = Search("rvkml");
@@ -201,6 +224,7 @@ namespace RENTELIO.CI110.Tests
 
             Answer(() => AppHost.Click(lExport, "btnNext"), SaveAs(lKml), Press("No"));
             AppHost.Run(() => lExport.Visible = false);
+            Program.CurrentMeasurement = lCurrent;
 
             XmlDocument lDocument = new XmlDocument();
             lDocument.Load(lKml);
@@ -210,7 +234,10 @@ namespace RENTELIO.CI110.Tests
             Assert.Equal(new[] { "rvkml1.ci110", "rvkml3.ci110" }, lDocument.SelectNodes("/k:kml/k:Document/k:Placemark/k:name", lNames).Cast<XmlNode>().Select(n => n.InnerText).OrderBy(n => n));
             Assert.Equal(new[] { "-122.25,45.75", "-122.5,45.6" }, lDocument.SelectNodes("//k:Point/k:coordinates", lNames).Cast<XmlNode>().Select(n => n.InnerText).OrderBy(n => n));
             Assert.Equal(2, lDocument.SelectNodes("/k:kml/k:Document/gx:Tour/gx:Playlist/gx:FlyTo", lNames).Count);
-            Assert.Contains("Leaf Area Index: 2.50", lDocument.SelectSingleNode("//k:Placemark/k:description", lNames).InnerText);
+            Assert.Contains("Leaf Area Index: 2.50", lDocument.SelectSingleNode("//k:Placemark[k:name='rvkml1.ci110']/k:description", lNames).InnerText);
+            string lMeasured = lDocument.SelectSingleNode("//k:Placemark[k:name='rvkml3.ci110']/k:description", lNames).InnerText;
+            Assert.Contains("Leaf Area Index: " + lExpected.LeafArea + "<", lMeasured);
+            Assert.Contains("Transmission Coefficient: " + lExpected.GapFraction + "<", lMeasured);
             Array.ForEach(lPaths.Concat(new[] { lKml }).ToArray(), File.Delete);
         }
 

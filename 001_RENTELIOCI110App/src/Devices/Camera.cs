@@ -97,8 +97,8 @@ namespace RENTELIO.CI110.App.Devices
                 img.ScaleTransform(-1f, -1f);
             }
 
-            // With no current camera image the thumbnail stays plain black.
-            if (Program.CurrentMeasurement.CameraImage != null)
+            // With no camera image the thumbnail stays plain black.
+            if (aRawCameraImage != null)
             {
                 img.Clear(Color.Red);
                 img.DrawImage(aRawCameraImage, 0, 0, 640, 480);

@@ -102,7 +102,15 @@ namespace RENTELIO.CI110.App.UI.TabPages
         private void btnViewReleaseNotes_Click(object sender, EventArgs e)
         {
             btnViewReleaseNotes.Enabled = false;
-            System.Diagnostics.Process.Start(Application.StartupPath + @"\ReleaseNotes.txt");
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                System.Diagnostics.Process.Start(Application.StartupPath + @"\ReleaseNotes.txt");
+            }
+            else
+            {
+                // Mono does not hand a document to the desktop's opener, so xdg-open is started.
+                System.Diagnostics.Process.Start("xdg-open", "\"" + System.IO.Path.Combine(Application.StartupPath, "ReleaseNotes.txt") + "\"");
+            }
             btnViewReleaseNotes.Enabled = true;
         }
 

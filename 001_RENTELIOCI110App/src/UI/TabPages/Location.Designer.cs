@@ -113,8 +113,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.txtLongitudeValue.Text = "0.000000°";
             this.txtLongitudeValue.TextChanged += new System.EventHandler(this.txtLongitudeValue_TextChanged);
             this.txtLongitudeValue.Enter += new System.EventHandler(this.txtLongitudeValue_Enter);
-            this.txtLongitudeValue.Leave += new System.EventHandler(this.txtLongitudeValue_Leave);
             this.txtLongitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave_1);
+            this.txtLongitudeValue.Leave += new System.EventHandler(this.txtLongitudeValue_Leave);
             // 
             // txtLatitudeValue
             // 
@@ -129,8 +129,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.txtLatitudeValue.Text = "0.000000°";
             this.txtLatitudeValue.TextChanged += new System.EventHandler(this.txtLongitudeValue_TextChanged);
             this.txtLatitudeValue.Enter += new System.EventHandler(this.txtLongitudeValue_Enter);
-            this.txtLatitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave);
             this.txtLatitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave_1);
+            this.txtLatitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave);
             // 
             // pnlControls
             // 

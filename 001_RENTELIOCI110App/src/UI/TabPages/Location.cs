@@ -105,12 +105,12 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         private void txtLatitudeValue_Leave(object sender, EventArgs e)
         {
-            Program.CurrentMeasurement.Latitude = this.txtLatitudeValue.Text;
+            Program.CurrentMeasurement.Latitude = this.txtLatitudeValue.Text.Replace("°", "");
         }
 
         private void txtLongitudeValue_Leave(object sender, EventArgs e)
         {
-            Program.CurrentMeasurement.Longitude = this.txtLongitudeValue.Text;
+            Program.CurrentMeasurement.Longitude = this.txtLongitudeValue.Text.Replace("°", "");
         }
 
         private void btnLongitude_Click(object sender, EventArgs e)
@@ -127,6 +127,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
             // With the "##" part optional, 12.5 becomes "12.500000" and 0.5 becomes ".500000".
             txtLongitudeValue.Text = tbLongitude.Value.ToString("##.000000") + "°";
+            txtLongitudeValue_Leave(sender, e);
 
         }
 
@@ -146,6 +147,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             tbLatitude.ValueMask = TrackBarPlus.ValueMasks.LongitudeLatitude;
             Keypad result = new Keypad(tbLatitude);
             txtLatitudeValue.Text = tbLatitude.Value.ToString("##.000000") + "°";
+            txtLatitudeValue_Leave(sender, e);
         }
 
         private void txtLongitudeValue_TextChanged(object sender, EventArgs e)

@@ -947,12 +947,17 @@ namespace RENTELIO.CI110.App.UI.TabPages
                         {
                             lblGPSLockValue.Text = "Yes";
                             lblGPSLockValue.ForeColor = Color.DarkGreen;
+                            Program.CurrentMeasurement.Latitude = WandMonitor.Device.Latitude.ToString();
+                            Program.CurrentMeasurement.Longitude = WandMonitor.Device.Longitude.ToString();
+                            Program.CurrentMeasurement.Altitude = WandMonitor.Device.Altitude.ToString();
+                            Program.CurrentMeasurement.GPSSatelliteCount = WandMonitor.Device.Sattelites.ToString();
                         }
                         else
                         {
                             lblGPSLockValue.Text = "No";
                             lblGPSLockValue.ForeColor = Color.Red;
                         }
+                        Program.CurrentMeasurement.GPSLock = lblGPSLockValue.Text;
 
                     } // wand is enabled.
 
