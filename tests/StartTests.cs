@@ -83,7 +83,7 @@ namespace RENTELIO.CI110.Tests
 
                 AppHost.Run(() => lForm.tabPages.CurrentPage = Page.Advanced);
                 Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Find("lblFirmwareVersion").Text) == "v1.2.3 build 4"));
-                Assert.Equal("123.456.789", AppHost.Run(() => Find("lblHardwareSerialNumber").Text));
+                Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Find("lblHardwareSerialNumber").Text) == "123.456.789"));
             }
             finally
             {
