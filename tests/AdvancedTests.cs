@@ -32,7 +32,7 @@ namespace RENTELIO.CI110.Tests
         /// </summary>
         private static void Click(object aPage, string aButton)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Button>(aPage, aButton), new object[] { EventArgs.Empty });
+            AppHost.Raise(Field<Button>(aPage, aButton), "Click");
         }
 
         /// <summary>

@@ -46,7 +46,10 @@ namespace RENTELIO.CI110.Tests
             return Picture((x, y) => x < 240 ? Color.Black : Color.White);
         }
 
-        private static Measurement Measure(Measurement aMeasurement)
+        /// <summary>
+        /// Measures aMeasurement as the current measurement, whose settings the analysis reads.
+        /// </summary>
+        internal static Measurement Measure(Measurement aMeasurement)
         {
             Measurement lCurrent = Program.CurrentMeasurement;
             Program.CurrentMeasurement = aMeasurement;

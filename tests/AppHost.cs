@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RENTELIO.CI110.App;
@@ -77,6 +78,15 @@ namespace RENTELIO.CI110.Tests
                 aShow();
                 lTimer.Dispose();
             });
+        }
+
+        /// <summary>
+        /// Raises aControl's event aEvent (Click, Leave, ...) as the user's action does; unlike
+        /// PerformClick it needs no shown window and works on any control.
+        /// </summary>
+        public static void Raise(Control aControl, string aEvent)
+        {
+            typeof(Control).GetMethod("On" + aEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aControl, new object[] { EventArgs.Empty });
         }
 
         public static void Click(Control aParent, string aName)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ionic.Zip;
 using RENTELIO.CI110.App;
@@ -149,18 +148,17 @@ namespace RENTELIO.CI110.Tests
             Control lLocation = AppHost.Form.tpMeasurement.Controls.Find("ucLocation", true).Single();
             TextBox lLatitude = (TextBox)lLocation.Controls.Find("txtLatitudeValue", true).Single();
             TextBox lLongitude = (TextBox)lLocation.Controls.Find("txtLongitudeValue", true).Single();
-            Action<Control, string> lRaise = (aControl, aEvent) => typeof(Control).GetMethod("On" + aEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(aControl, new object[] { EventArgs.Empty });
             Action<TextBox, string> lType = (aBox, aText) =>
             {
                 aBox.Text = aText;
-                lRaise(aBox, "Leave");
+                AppHost.Raise(aBox, "Leave");
             };
             Measurement lCurrent = Program.CurrentMeasurement;
             string lPath = TempPath(".ci110");
             try
             {
                 Program.CurrentMeasurement = new Measurement();
-                AppHost.AnswerModal(() => lRaise(lLocation.Controls.Find("btnLatitude", true).Single(), "Click"), aKeypad =>
+                AppHost.AnswerModal(() => AppHost.Raise(lLocation.Controls.Find("btnLatitude", true).Single(), "Click"), aKeypad =>
                 {
                     AppHost.Click(aKeypad, "btnBack");
                     "45.5".ToList().ForEach(c => AppHost.Click(aKeypad, "btnKey" + c));

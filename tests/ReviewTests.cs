@@ -207,10 +207,7 @@ namespace RENTELIO.CI110.Tests
             string lKml = Path.Combine(AppHost.OutputFolder, "rv.kml");
             Assert.NotNull(AppHost.Form);
             Measurement lCurrent = Program.CurrentMeasurement;
-            // The record's own analysis, measured while it is the current measurement.
-            Measurement lExpected = Program.CurrentMeasurement = Measurement.Load(lPaths[2]);
-            LegacyDLLUtil.SetupEx(0, 0, 0, 0);
-            LegacyDLLUtil.Measure(lExpected);
+            Measurement lExpected = AnalysisTests.Measure(Measurement.Load(lPaths[2]));
             // During the live preview the current measurement has no camera image.
             Program.CurrentMeasurement = new Measurement();
             Control lExport = AppHost.Run(() =>
