@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RENTELIO.CI110.App;
@@ -67,6 +68,38 @@ namespace RENTELIO.CI110.Tests
             Assert.True(lStayedOpen);
             Assert.Equal(DialogResult.OK, lResult);
             Assert.Equal(15, lTrackBar.Value);
+        }
+
+        /// <summary>
+        /// A new range keeps a value that lies inside it and clamps one outside it, and a slider
+        /// made wider after its first paint paints its new width too.
+        /// </summary>
+        [Fact]
+        public void TrackBarKeepsItsValueInANewRangeAndPaintsAllOfItselfAfterAResize()
+        {
+            AppHost.Run(() =>
+            {
+                TrackBarPlus lTrackBar = new TrackBarPlus { Minimum = 0, Maximum = 100, Value = 50 };
+                int lChanges = 0;
+                lTrackBar.ValueChanged += (s, e) => lChanges++;
+                lTrackBar.Minimum = 10;
+                lTrackBar.Maximum = 90;
+                Assert.Equal(50, lTrackBar.Value);
+                lTrackBar.Maximum = 40;
+                Assert.Equal(40, lTrackBar.Value);
+                Assert.NotEqual(0, lChanges);
+
+                using (Bitmap lBefore = new Bitmap(462, 120))
+                using (Bitmap lAfter = new Bitmap(600, 120))
+                using (Graphics lGraphics = Graphics.FromImage(lAfter))
+                {
+                    lTrackBar.DrawToBitmap(lBefore, new Rectangle(0, 0, 462, 120));
+                    lTrackBar.Width = 600;
+                    lGraphics.Clear(Color.Black);
+                    lTrackBar.DrawToBitmap(lAfter, new Rectangle(0, 0, 600, 120));
+                    Assert.Equal(Color.White.ToArgb(), lAfter.GetPixel(590, 110).ToArgb());
+                }
+            });
         }
 
         [Fact]

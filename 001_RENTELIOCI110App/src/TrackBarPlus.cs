@@ -115,7 +115,7 @@ namespace RENTELIO.CI110.App
             set
             {
                 mMinimum = value;
-                if (mValue >= value || mValue <= value)
+                if (mValue < value)
                 {
                     Value = value;
                 }
@@ -134,9 +134,9 @@ namespace RENTELIO.CI110.App
             set
             {
                 mMaximum = value;
-                if (mValue >= value || mValue <= value)
+                if (mValue > value)
                 {
-                    mValue = value;
+                    Value = value;
                 }
                 lastValue = -1;
             }
@@ -209,20 +209,24 @@ namespace RENTELIO.CI110.App
 
         private Graphics drawingGraphics;
         /// <summary>
-        /// Copies the buffer through tempBitmap and blits it unscaled at 0,0, so the control's size
-        /// must match the buffer's.
+        /// Copies the buffer through tempBitmap and blits it unscaled at 0,0, so the buffer is
+        /// rebuilt first whenever the control's size no longer matches it.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (buffer == null)
+            if (buffer == null || buffer.Width != this.Width || buffer.Height != this.Height)
             {
-                DrawEverything();
+                DrawEverything(true);
             }
             if (buffer != null)
             {
-                // tempBitmap is created once, at the buffer's size at that moment.
-                if (tempBitmap == null)
+                // tempBitmap is made anew whenever the buffer's size has changed.
+                if (tempBitmap == null || tempBitmap.Width != buffer.Width || tempBitmap.Height != buffer.Height)
                 {
+                    if (tempBitmap != null)
+                    {
+                        tempBitmap.Dispose();
+                    }
                     tempBitmap = new Bitmap(buffer.Width, buffer.Height, buffer.PixelFormat);
                 }
                 drawingGraphics = Graphics.FromImage(tempBitmap);
@@ -374,6 +378,7 @@ namespace RENTELIO.CI110.App
 
             //draw slider
             g.DrawImage(sliderImage, sliderX, sliderY);
+            g.Dispose();
             this.Invalidate();
         }
 
@@ -421,7 +426,7 @@ namespace RENTELIO.CI110.App
         /// </summary>
         private void PaintSmart()
         {
-            if (lastValue != currentPercentage || buffer == null)
+            if (lastValue != mValue || buffer == null)
             {
                 paintingEnabled.Enabled = true;
             }
@@ -616,9 +621,16 @@ namespace RENTELIO.CI110.App
 
             sliderDown = false;
 
+            plusImage.Dispose();
+            minusImage.Dispose();
+            sliderImage.Dispose();
             plusImage = new Bitmap(Properties.Resources.PlusUp_Vista);
             minusImage = new Bitmap(Properties.Resources.MinusUp_Vista);
             sliderImage = new Bitmap(Properties.Resources.BlankUp_Vista);
+            if (buffer != null)
+            {
+                buffer.Dispose();
+            }
             buffer = null;
             paintingEnabled.Enabled = true;
         }
