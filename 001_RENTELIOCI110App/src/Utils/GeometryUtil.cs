@@ -53,8 +53,9 @@ namespace RENTELIO.CI110.App.Utils
         {
             double Phi = 0;
 
-            // A point straight above, below or beside the origin, or on it, matches no branch and
-            // gives 0, so straight down and straight right both read 0 instead of 180 or 90.
+            // A point straight above the origin, or on it, gives 0. A point level with the origin
+            // takes the lower branches, where dividing by a zero height gives an infinite ratio
+            // whose arctangent makes 90 to the right and 270 to the left.
             if (xy.Y < origin.Y)
             {
                 if (xy.X > origin.X)
@@ -70,7 +71,7 @@ namespace RENTELIO.CI110.App.Utils
                     Phi = 360 + ((Phi * 180.0) / Math.PI);
                 }
             }
-            else if (xy.Y > origin.Y)
+            else if (xy.Y > origin.Y || xy.X != origin.X)
             {
                 if (xy.X > origin.X)
                 {
@@ -80,10 +81,10 @@ namespace RENTELIO.CI110.App.Utils
                     Phi = Math.Atan(-Phi);
                     Phi = 180 + ((Phi * 180.0) / Math.PI);
                 }
-                else if (xy.X < origin.X)
+                else if (xy.X <= origin.X)
                 {
                     // The lower left quadrant is 180 plus the angle from straight down; e.g.
-                    // (-10,10) gives 225.
+                    // (-10,10) gives 225, and straight down (0,10) gives 180.
                     Phi = (double)(origin.X - xy.X) / (double)(xy.Y - origin.Y);
                     Phi = Math.Atan(Phi);
                     Phi = 180 + ((Phi * 180.0) / Math.PI);
