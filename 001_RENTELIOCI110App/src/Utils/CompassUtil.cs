@@ -161,6 +161,7 @@ namespace RENTELIO.CI110.App.Utils
                                      (float)(-(centreFloat - addSize) * sinBearing + yCentre));
 
                     bufferG.ResetClip();
+                    fillPath.Dispose();
                 }
             }
             catch (Exception exe)
