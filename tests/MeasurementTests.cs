@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
 using RENTELIO.CI110.App;
@@ -176,11 +178,79 @@ namespace RENTELIO.CI110.Tests
                 Assert.Equal(AppHost.Run(() => lLatitude.Text), Program.CurrentMeasurement.Latitude + "\u00b0");
                 Measurement.Save(lPath, Program.CurrentMeasurement);
                 Assert.Equal("-105.250, 0.000", Measurement.LoadReviewRecord(lPath).Location);
+
+                // A southern latitude: a refused entry leaves the keypad open, so it is cancelled.
+                AppHost.AnswerModal(() => AppHost.Raise(lLocation.Controls.Find("btnLatitude", true).Single(), "Click"), aKeypad =>
+                {
+                    "-33.5".ToList().ForEach(c => AppHost.Click(aKeypad, "btnKey" + c));
+                    AppHost.Click(aKeypad, "btnOK");
+                    if (aKeypad.DialogResult == DialogResult.None)
+                    {
+                        AppHost.Click(aKeypad, "btnCancel");
+                    }
+                });
+                Assert.Equal("-33.500000", Program.CurrentMeasurement.Latitude);
             }
             finally
             {
                 Program.CurrentMeasurement = lCurrent;
                 File.Delete(lPath);
+            }
+        }
+
+        [Fact]
+        public void LocationBoxBeingTypedInKeepsItsTextWhileTheCameraRuns()
+        {
+            Live(aTab =>
+            {
+                ComboBox lOptions = (ComboBox)aTab.Controls.Find("lstOptions", true).Single();
+                TextBox lLatitude = (TextBox)aTab.Controls.Find("txtLatitudeValue", true).Single();
+                // The wand's fix has reached the measurement, so the refresh has a value to show.
+                Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Program.CurrentMeasurement.Latitude) == "40.01"));
+                AppHost.Run(() =>
+                {
+                    lOptions.SelectedItem = "Location";
+                    lLatitude.Focus();
+                    lLatitude.Text = "-33.5";
+                });
+                Thread.Sleep(1500);
+                Assert.Equal("-33.5", AppHost.Run(() => lLatitude.Text));
+                AppHost.Run(() => lOptions.SelectedIndex = 0);
+            });
+        }
+
+        /// <summary>
+        /// Job 7, Azimuth Divisons: a press at 45 degrees, a move to 135 and, before the next
+        /// redraw, the release at 150 exclude 45 to 150.
+        /// </summary>
+        [Fact]
+        public void AzimuthDragExcludesFromThePressToTheReleasePoint()
+        {
+            MeasurementTab lTab = AppHost.Form.tpMeasurement;
+            ComboBox lOptions = (ComboBox)lTab.Controls.Find("lstOptions", true).Single();
+            Action<string, int, int> lMouse = (aEvent, aX, aY) => typeof(Control).GetMethod("OnMouse" + aEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lTab.PreviewImagePictureBox, new object[] { new MouseEventArgs(MouseButtons.Left, 1, aX, aY, 0) });
+            Measurement lCurrent = Program.CurrentMeasurement;
+            try
+            {
+                AppHost.Run(() =>
+                {
+                    Program.CurrentMeasurement = new Measurement();
+                    AppHost.Form.tabPages.CurrentPage = Page.Measurement;
+                    lOptions.SelectedItem = "Azimuth Divisons";
+                    lMouse("Down", 562, 162);
+                    lMouse("Move", 562, 562);
+                    lMouse("Up", 462, 536);
+                });
+                Thread.Sleep(500);
+                Assert.Equal(new[] { 45.0, 150.0 }, AppHost.Run(() => new[] { Math.Round(Program.CurrentMeasurement.AzimuthBlackoutAngle1), Math.Round(Program.CurrentMeasurement.AzimuthBlackoutAngle2) }));
+            }
+            finally
+            {
+                AppHost.Run(() =>
+                {
+                    lOptions.SelectedIndex = 0;
+                    Program.CurrentMeasurement = lCurrent;
+                });
             }
         }
 

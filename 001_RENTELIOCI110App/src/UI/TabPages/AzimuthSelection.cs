@@ -65,6 +65,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             trkDivisions.Value = Program.CurrentMeasurement.AzimuthDivions;
             trkStartingAngle.Value = Program.CurrentMeasurement.AzimuthBlackoutAngle1;
             trkEndingAngle.Value = Program.CurrentMeasurement.AzimuthBlackoutAngle2;
+            lblExcludedArea.Text = ((int)trkStartingAngle.Value).ToString() + " - " + ((int)trkEndingAngle.Value).ToString();
 
             picCamera = aPictureBox;
 
@@ -166,7 +167,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             MouseMoving = false;
 
             // The edge that was being dragged takes the release point. This way a release without
-            // any move still sets that edge.
+            // any move still sets that edge: it is drawn from the mouse points, which puts it into
+            // the sliders, before the drag ends.
             if (flip)
             {
                 mouseDown = new Point(e.X, e.Y);
@@ -178,6 +180,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 realMouseUp = mouseUp;
             }
 
+            DrawAzimuthSelection();
             azimuthMouseInteraction = false;
 
             refreshOneTime = true;
@@ -215,6 +218,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             float endingAngleDegrees;
             // Without a drag, the sliders decide the angles and the brush color. During a drag,
             // the angles come from the two mouse points and are pushed back into the sliders.
+            azimuthBrush.Dispose();
             if (!azimuthMouseInteraction)//not moving
             {
                 startingAngleDegrees = (float)trkStartingAngle.Value;

@@ -38,12 +38,13 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 {
                     double number = 0.0;
                     // Parsing uses the current culture. If parsing fails, the box keeps its
-                    // previous text. For example "12.3456789°" is shown as "12.345679°".
-                    if (Double.TryParse(Program.CurrentMeasurement.Latitude.Replace("°", ""), out number))
+                    // previous text. For example "12.3456789°" is shown as "12.345679°". A box
+                    // that has the focus is being edited and keeps the user's text until Leave.
+                    if (!this.txtLatitudeValue.Focused && Double.TryParse(Program.CurrentMeasurement.Latitude.Replace("°", ""), out number))
                     {
                         this.txtLatitudeValue.Text = string.Format("{0:0.000000}", number) + "°";
                     }
-                    if (Double.TryParse(Program.CurrentMeasurement.Longitude.Replace("°", ""), out number))
+                    if (!this.txtLongitudeValue.Focused && Double.TryParse(Program.CurrentMeasurement.Longitude.Replace("°", ""), out number))
                     {
                         this.txtLongitudeValue.Text = string.Format("{0:0.000000}", number) + "°";
                     }
@@ -141,7 +142,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         {
             TrackBarPlus tbLatitude = new TrackBarPlus();
             tbLatitude.Title = "Latitude";
-            tbLatitude.Minimum = 0;
+            tbLatitude.Minimum = -90;
             tbLatitude.Maximum = 90;
             tbLatitude.Value = txtLatitudeValue.Text.Replace("°", "").ToDouble();
             tbLatitude.ValueMask = TrackBarPlus.ValueMasks.LongitudeLatitude;
