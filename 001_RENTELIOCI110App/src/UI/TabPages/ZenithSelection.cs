@@ -213,13 +213,13 @@ namespace RENTELIO.CI110.App.UI.TabPages
             trkStartingAngle.Maximum = (double)Program.CurrentMeasurement.CameraSettings.ViewableRange;
             trkEndingAngle.Maximum = (double)Program.CurrentMeasurement.CameraSettings.ViewableRange;
 
-            // The measurement stores half angles and the sliders hold full angles, so a stored 10
-            // shows as 20. This value is read before the clamps below.
-            double trkLeftValue = Program.CurrentMeasurement.ZenithBlackoutAngle1 * 2;
             // Limits each stored angle to half the viewable range, so doubled it fits the slider
             // maximum. With a range of 170, a stored 90 becomes 85.
             if (Program.CurrentMeasurement.ZenithBlackoutAngle2 > ((double)Program.CurrentMeasurement.CameraSettings.ViewableRange) / 2) { Program.CurrentMeasurement.ZenithBlackoutAngle2 = ((double)Program.CurrentMeasurement.CameraSettings.ViewableRange) / 2.0; }
             if (Program.CurrentMeasurement.ZenithBlackoutAngle1 > ((double)Program.CurrentMeasurement.CameraSettings.ViewableRange) / 2) { Program.CurrentMeasurement.ZenithBlackoutAngle1 = ((double)Program.CurrentMeasurement.CameraSettings.ViewableRange) / 2.0; }
+            // The measurement stores half angles and the sliders hold full angles, so a stored 10
+            // shows as 20. This value is read after the clamps above.
+            double trkLeftValue = Program.CurrentMeasurement.ZenithBlackoutAngle1 * 2;
 
             // The outer slider holds the range minus twice the outer angle: range 170 and angle 10
             // give 150.
@@ -377,6 +377,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     bigClip.AddEllipse(0, 0, picWidth + 1, picHeight + 1);
 
                     g.FillPath(ZenithBrush, bigClip);
+                    bigClip.Dispose();
 
                 }
                 else
@@ -385,9 +386,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     smallClip = new GraphicsPath();
                     smallClip.AddEllipse(x, y, w, w);
                     smallClip.AddEllipse(x1, y1, w1, w1);
-                    smallClip.AddEllipse(12, 12, picWidth, picHeight);
+                    smallClip.AddEllipse(12, 12, picWidth - 24, picHeight - 24);
 
                     g.FillPath(ZenithBrush, smallClip);
+                    smallClip.Dispose();
 
                 }
 
@@ -400,6 +402,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 g.ResetClip();
 
                 g.Dispose();
+                clip.Dispose();
             }
 
 
@@ -413,6 +416,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             
             f.DrawImage(ZenithSelectionBitmap, 0, 0, 725, 725);
             f.Dispose();
+            cameraPath.Dispose();
         }
 
         /// <summary>
