@@ -97,6 +97,10 @@ namespace RENTELIO.CI110.App
 
         public void DetachMeasurementTab(PictureBoxEx aPictureBox)
         {
+            // A pending refresh would attach the handlers again after the detach; the next attach
+            // redraws the layer and the panels itself.
+            refreshValues.Enabled = false;
+
             // Removing with a new delegate works because delegates to the same method on the same
             // instance compare equal. Removing a handler that is not attached does nothing.
             aPictureBox.MouseDown -= new MouseEventHandler(picCamera_MouseMove);
@@ -457,9 +461,8 @@ namespace RENTELIO.CI110.App
 
         /// <summary>
         /// All twelve sample panels use this painter. The selected panel gets a 2 px inset and a 3
-        /// px red border; the others get a 10 px inset and a 1 px grey border. On a full 100x64
-        /// repaint the selected swatch is 96x60 and the others 80x44. The rectangle comes from
-        /// ClipRectangle, so a partial repaint draws a smaller box inside the dirty area.
+        /// px red border; the others get a 10 px inset and a 1 px grey border. On a 100x64 panel
+        /// the selected swatch is 96x60 and the others 80x44, also on a partial repaint.
         /// </summary>
         private void pnlSkyDarkest3_Paint(object sender, PaintEventArgs e) {
 
@@ -468,18 +471,20 @@ namespace RENTELIO.CI110.App
 
             if (selectedPanel == (Panel) sender) {
                 e.Graphics.Clear(Color.White);
-                Rectangle r = e.ClipRectangle;
+                Rectangle r = ((Panel) sender).ClientRectangle;
                 r.Inflate(-2, -2);
-                // A new brush and pen are created on every paint and never disposed, so each
-                // repaint allocates new GDI objects.
-                e.Graphics.FillRectangle(new SolidBrush(((Panel) sender).BackColor), r);
-                e.Graphics.DrawRectangle(new Pen(Color.Red, 3), r);
+                using (SolidBrush lBrush = new SolidBrush(((Panel) sender).BackColor)) using (Pen lPen = new Pen(Color.Red, 3)) {
+                    e.Graphics.FillRectangle(lBrush, r);
+                    e.Graphics.DrawRectangle(lPen, r);
+                }
             } else {
                 e.Graphics.Clear(Color.White);
-                Rectangle r = e.ClipRectangle;
+                Rectangle r = ((Panel) sender).ClientRectangle;
                 r.Inflate(-10, -10);
-                e.Graphics.FillRectangle(new SolidBrush(((Panel)sender).BackColor), r);
-                e.Graphics.DrawRectangle(new Pen(Color.FromArgb(112, 112, 112), 1), r);
+                using (SolidBrush lBrush = new SolidBrush(((Panel)sender).BackColor)) using (Pen lPen = new Pen(Color.FromArgb(112, 112, 112), 1)) {
+                    e.Graphics.FillRectangle(lBrush, r);
+                    e.Graphics.DrawRectangle(lPen, r);
+                }
             }
         }
 
