@@ -44,7 +44,9 @@ sealed class DeviceManagement
         }
         catch (Exception ex)
         {
-            DisplayException(ModuleName, ex);
+            // Showing the exception failed, so this one goes to the debug output only; calling
+            // this method again would fail the same way, endlessly.
+            Debug.Write(ex.Message);
             throw;
         }
     }
@@ -140,13 +142,17 @@ sealed class DeviceManagement
 
                     // Get the device path name from DevicePathName. 
                     // DevicePathName is located after the DWORD (cbsize), which contains the size of the structure.
+                    // An interface whose detail call failed has no path and is skipped.
  
-                    IntPtr pDevicePathName = new IntPtr(detailDataBuffer.ToInt64() + 4); 
-                    // The path starts right after the 4-byte cbSize. PtrToStringAuto reads it in
-                    // the same character width that CharSet.Auto gives the import.
-                    devicePathName = Marshal.PtrToStringAuto(pDevicePathName);
+                    if (success)
+                    {
+                        IntPtr pDevicePathName = new IntPtr(detailDataBuffer.ToInt64() + 4); 
+                        // The path starts right after the 4-byte cbSize. PtrToStringAuto reads it in
+                        // the same character width that CharSet.Auto gives the import.
+                        devicePathName = Marshal.PtrToStringAuto(pDevicePathName);
 
-                    deviceFound = true;
+                        deviceFound = true;
+                    }
                 }
 
                 memberIndex = memberIndex + 1;
