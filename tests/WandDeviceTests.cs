@@ -81,6 +81,28 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
+        public void ShortReadsAndFailedWritesAreReportedAsFailures()
+        {
+            Device lDevice = Open(State);
+
+            // GetMaximumPAR is answered with 2 bytes, so a read of 8 falls short, and the next
+            // read finds nothing at all.
+            byte[] lReply = new byte[8];
+            Assert.True(lDevice.SendBulk(new byte[] { (byte)Device.ProtocolCommand.GetMaximumPAR }));
+            Assert.False(lDevice.ReadBulk(ref lReply));
+            Assert.False(lDevice.ReadBulk(ref lReply));
+
+            short lOffset;
+            Assert.True(lDevice.UpdateCameraOffsetX(12));
+            Assert.True(lDevice.GetCameraOffsetX(out lOffset));
+            Assert.Equal(12, lOffset);
+
+            WandStandIn.Detach();
+            Assert.False(lDevice.UpdateCameraOffsetX(12));
+            Assert.False(lDevice.GetCameraOffsetX(out lOffset));
+        }
+
+        [Fact]
         public void CommandsAreAnsweredAndWrittenValuesReadBack()
         {
             Device lDevice = Open(State);

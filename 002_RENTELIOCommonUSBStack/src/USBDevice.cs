@@ -86,6 +86,8 @@ namespace RENTELIO.Common.USBStack
                 retry++;
             }
 
+            // Only a buffer filled to its full length counts as a read.
+            ReadingDataSuccessful = (aData.Length == TotalBytesRead);
             return ReadingDataSuccessful;
         }
 

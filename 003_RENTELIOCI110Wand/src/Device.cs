@@ -123,14 +123,15 @@ namespace RENTELIO.CI110.Wand
 
             // The reply length comes only from getResponseSize. When it is 0, nothing is read and
             // an empty array is returned, so any command that expects data needs an entry there.
+            // A failed write or a short read returns null, never a buffer of zeros.
             byte[] lBuffer = new byte[getResponseSize(aCommand)];
 
-            if (lBuffer.Length > 0)
+            if (lSuccessfulWrite && lBuffer.Length > 0 && !ReadBulk(ref lBuffer))
             {
-               ReadBulk(ref lBuffer);
+               lBuffer = null;
             }
 
-            return lBuffer;
+            return (lSuccessfulWrite ? lBuffer : null);
         }
 
         public bool UpdateSerialNumber(string aSerialNumber)
@@ -147,23 +148,22 @@ namespace RENTELIO.CI110.Wand
         {
             bool lRetVal = false;
             // The short is sent as two bytes in host byte order.
-            Execute(ProtocolCommand.SetCameraOffsetX, BitConverter.GetBytes(aOffsetX));
+            lRetVal = (Execute(ProtocolCommand.SetCameraOffsetX, BitConverter.GetBytes(aOffsetX)) != null);
 
-            return (true);
+            return (lRetVal);
         }
 
         public bool UpdateCameraOffsetY(short aOffsetY)
         {
             bool lRetVal = false;
-            Execute(ProtocolCommand.SetCameraOffsetY, BitConverter.GetBytes(aOffsetY));
+            lRetVal = (Execute(ProtocolCommand.SetCameraOffsetY, BitConverter.GetBytes(aOffsetY)) != null);
 
-            return (true);
+            return (lRetVal);
         }
 
         public bool LoadDeployMode()
         {
-            Execute(ProtocolCommand.LoadDeployMode);
-            return (true);
+            return (Execute(ProtocolCommand.LoadDeployMode) != null);
         }
 
         public bool UpdateCameraLensType(byte aLensType)
@@ -187,7 +187,8 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.GetCameraResolution);
 
-            aResolution = lBuffer[0];
+            lRetVal = (lBuffer != null);
+            aResolution = lRetVal ? lBuffer[0] : (byte)0;
             return (lRetVal);
         }
 
@@ -196,7 +197,8 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.GetCameraLensType);
 
-            aLensType = lBuffer[0];
+            lRetVal = (lBuffer != null);
+            aLensType = lRetVal ? lBuffer[0] : (byte)0;
 
             return (lRetVal);
         }
@@ -207,7 +209,8 @@ namespace RENTELIO.CI110.Wand
 
             byte[] lBuffer = Execute(ProtocolCommand.GetMaximumPAR);
 
-            aPARMax = BitConverter.ToUInt16(lBuffer, 0);
+            lRetVal = (lBuffer != null);
+            aPARMax = lRetVal ? BitConverter.ToUInt16(lBuffer, 0) : (ushort)0;
 
             return (lRetVal);
         }
@@ -217,9 +220,9 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.StartCalibratingCompass);
 
-            // The device confirms the compass command by echoing 12345. Any other value returns
-            // false.
-            lRetVal = ( BitConverter.ToUInt16(lBuffer, 0) == 12345);    // checking bytes are the confirmation
+            // The device confirms the compass command by echoing 12345. Any other value, or no
+            // reply, returns false.
+            lRetVal = (lBuffer != null && BitConverter.ToUInt16(lBuffer, 0) == 12345);    // checking bytes are the confirmation
             return (lRetVal);
         }
       
@@ -228,7 +231,7 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.DoneCalibratingCompass);
 
-            lRetVal = (BitConverter.ToUInt16(lBuffer, 0) == 12345);    // checking bytes are the confirmation
+            lRetVal = (lBuffer != null && BitConverter.ToUInt16(lBuffer, 0) == 12345);    // checking bytes are the confirmation
             return (lRetVal);
         }
 
@@ -236,6 +239,13 @@ namespace RENTELIO.CI110.Wand
         {
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.GetVersion);
+
+            // Without a reply the version is 0.0.0.0, the version of no wand.
+            if (lBuffer == null)
+            {
+                aVersion = new Version(0, 0, 0, 0);
+                return (lRetVal);
+            }
 
             // The cast from Int16 to ushort keeps the bit pattern, so a part stored as 0xFFFF
             // comes out as 65535, not -1.
@@ -245,6 +255,7 @@ namespace RENTELIO.CI110.Wand
             ushort lRevision = (ushort)BitConverter.ToInt16(lBuffer, 3 * 2);
 
             aVersion= new Version(lMajor, lMinor, lBuild, lRevision);
+            lRetVal = true;
 
             return (lRetVal);
         }
@@ -254,7 +265,8 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.GetCameraOffsetX);
 
-            aOffsetX = BitConverter.ToInt16(lBuffer, 0);
+            lRetVal = (lBuffer != null);
+            aOffsetX = lRetVal ? BitConverter.ToInt16(lBuffer, 0) : (short)0;
                                                          
             return (lRetVal);
         }
@@ -264,7 +276,8 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.GetCameraOffsetY);
 
-            aOffsetY = BitConverter.ToInt16(lBuffer, 0);
+            lRetVal = (lBuffer != null);
+            aOffsetY = lRetVal ? BitConverter.ToInt16(lBuffer, 0) : (short)0;
 
             return (lRetVal);
         }
@@ -327,9 +340,9 @@ namespace RENTELIO.CI110.Wand
             bool lRetVal = false;
             byte[] lBuffer = Execute(ProtocolCommand.GetMaximumPAR);
 
-            aPAR = BitConverter.ToUInt16(lBuffer, 0);
+            aPAR = (lBuffer != null) ? BitConverter.ToUInt16(lBuffer, 0) : (ushort)0;
 
-            // A maximum of 0 is reported as failure.
+            // A maximum of 0, or no reply, is reported as failure.
             lRetVal = (aPAR > 0);
 
             return (lRetVal);
@@ -341,9 +354,9 @@ namespace RENTELIO.CI110.Wand
 
             byte[] lBuffer = Execute(ProtocolCommand.SendState);
 
-            // An all-zero reply is treated as no state. It returns false and leaves every public
-            // field at its previous value.
-            if (lBuffer.All(x => x == 0))
+            // No reply or an all-zero reply is treated as no state. It returns false and leaves
+            // every public field at its previous value.
+            if (lBuffer == null || lBuffer.All(x => x == 0))
             {
                 return lRetVal;
             }
