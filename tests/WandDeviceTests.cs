@@ -81,6 +81,15 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
+        public void AltitudeIsDecodedFromHundredthsAlsoBelowSeaLevel()
+        {
+            Device lDevice = Open(State.Replace("altitude=123.45", "altitude=-27.5"));
+
+            Assert.True(lDevice.UpdateState());
+            Assert.Equal(-27.5f, lDevice.Altitude, 2);
+        }
+
+        [Fact]
         public void ShortReadsAndFailedWritesAreReportedAsFailures()
         {
             Device lDevice = Open(State);

@@ -401,8 +401,9 @@ namespace RENTELIO.CI110.Wand
             Latitude = BitConverter.ToSingle(lBuffer, lOffset);
             lOffset += 4;
 
-            // Altitude is divided by 100 after decoding, so 12345 decodes to 123.45.
-            Altitude = BitConverter.ToSingle(lBuffer, lOffset) / 100; // fix-point to float
+            // Altitude is a signed 32-bit integer in hundredths, divided by 100 after decoding, so
+            // 12345 decodes to 123.45.
+            Altitude = (float)BitConverter.ToInt32(lBuffer, lOffset) / 100; // fix-point to float
             lOffset += 4;
 
             Sattelites = lBuffer[lOffset];

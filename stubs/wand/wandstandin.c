@@ -124,6 +124,12 @@ static void put16(unsigned char **aAt, unsigned int aValue)
     *aAt += 2;
 }
 
+static void put32(unsigned char **aAt, int32_t aValue)
+{
+    memcpy(*aAt, &aValue, 4);
+    *aAt += 4;
+}
+
 static void put_float(unsigned char **aAt, float aValue)
 {
     memcpy(*aAt, &aValue, 4);
@@ -156,7 +162,7 @@ static void send_state(const struct wand_state *aState)
     put16(&lAt, (unsigned int)(aState->bearing + 540));
     put_float(&lAt, aState->longitude);
     put_float(&lAt, aState->latitude);
-    put_float(&lAt, aState->altitude * 100);
+    put32(&lAt, (int32_t)(aState->altitude * 100 + (aState->altitude < 0 ? -0.5f : 0.5f))); /* hundredths */
     *lAt++ = (unsigned char)aState->satellites;
     *lAt++ = aState->fix ? 0xFF : 0x00;
     memcpy(lAt, &lTime, 8);
