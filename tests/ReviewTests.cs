@@ -238,17 +238,22 @@ namespace RENTELIO.CI110.Tests
             Array.ForEach(lPaths.Concat(new[] { lKml }).ToArray(), File.Delete);
         }
 
-        [Fact]
-        public void LegacyDataUtilReadsAnOldRecordPairIntoAMeasurement()
+        /// <summary>
+        /// Old records with Windows or Unix line breaks, the settings file's last line without one.
+        /// </summary>
+        [Theory]
+        [InlineData("\r\n")]
+        [InlineData("\n")]
+        public void LegacyDataUtilReadsAnOldRecordPairIntoAMeasurement(string aBreak)
         {
             string lFolder = Path.Combine(Path.GetTempPath(), "ci110-legacy-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(lFolder);
-            File.WriteAllText(Path.Combine(lFolder, "Plot7D.txt"), string.Join("\r\n",
+            File.WriteAllText(Path.Combine(lFolder, "Plot7D.txt"), string.Join(aBreak,
                 "Timestamp: 2009-06-01 10:30:00", "Longitude: -122.5", "Latitude: 45.6", "Tags: old oak", "PAR: 512",
                 "Sunflecks: 12.5%", "Leaf Area Index: 2.34", "Mean Leaf Angle: 41.2\u00b0", "Transmission coefficient for diffuse penetration: 0.21", "",
                 "Zenith Divisions", "10, 0.95, 0.12", "45, 0.80, 0.25", "",
                 "Azimuth Divisions", "0 - 180, 0.45", "180 - 360, 0.55", ""));
-            File.WriteAllText(Path.Combine(lFolder, "Plot7S.txt"), "Viewable Range: 170\r\nZenith Divs: 2\r\nAzimuth Divs: 2\r\nThreshold: 45\r\n");
+            File.WriteAllText(Path.Combine(lFolder, "Plot7S.txt"), string.Join(aBreak, "Viewable Range: 170", "Zenith Divs: 2", "Azimuth Divs: 2", "Threshold: 45"));
             new Bitmap(4, 4).Save(Path.Combine(lFolder, "Plot7O.png"), System.Drawing.Imaging.ImageFormat.Png);
 
             LegacyDataUtil.ReviewRecord lRecord = LegacyDataUtil.GetReviewRecords(lFolder, "oak", int.MaxValue).Single();

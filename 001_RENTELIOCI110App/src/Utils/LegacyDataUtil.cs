@@ -148,15 +148,14 @@ namespace RENTELIO.CI110.App.Utils
         //A key method, find the value of a key in a previously parsed file.
         public static string ReadDataField(string aFileData, string aField, string aDefaultValue)
         {
-            // Returns the text after the key up to the next carriage return, trimmed and with
-            // degree signs removed.
+            // Returns the text after the key up to the next line break (carriage return or line
+            // feed) or the end of the file, trimmed and with degree signs removed.
             if (aFileData.IndexOf(aField) == -1) return aDefaultValue;
 
             int start = aFileData.IndexOf(aField) + aField.Length;
-            // With no carriage return after the key, end goes negative and Substring throws, so
-            // the last line of a file needs a line break.
-            int end = aFileData.IndexOf("\r", start) - start;
-            return aFileData.Substring(start, end).Trim().Replace("°", "").Replace("�", "");
+            int end = aFileData.IndexOfAny(new char[] { '\r', '\n' }, start);
+            if (end == -1) end = aFileData.Length;
+            return aFileData.Substring(start, end - start).Trim().Replace("°", "").Replace("�", "");
         }
 
         /// <summary>
@@ -191,7 +190,8 @@ namespace RENTELIO.CI110.App.Utils
             string fileData = "";
             try
             {
-                fileData = File.ReadAllText(aRecord.DataFile);
+                // Line feeds alone become CR LF, which the zenith and azimuth tables below split on.
+                fileData = File.ReadAllText(aRecord.DataFile).Replace("\r\n", "\n").Replace("\n", "\r\n");
             }
             catch (Exception ex)
             {
