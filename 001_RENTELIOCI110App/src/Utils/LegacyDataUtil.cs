@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
@@ -29,7 +30,7 @@ namespace RENTELIO.CI110.App.Utils
             // this will create the directory if it doesn't exist
             if (!Directory.Exists(aPath)) Directory.CreateDirectory(aPath);
 
-            // The check sits after the add, so up to aMax + 1 records are returned.
+            // The check sits before each file, so at most aMax records are returned.
             int count = 0;
 
             //iterate over every file, specific by our filter.  abort if we hit our max cap
@@ -37,14 +38,14 @@ namespace RENTELIO.CI110.App.Utils
 
             foreach (String file in files)
             {
+                // A zero or negative aMax returns no record.
+                if (count >= aMax) break;
                 ReviewRecord aRecord = BuildRecord(file, aFilter);
                 if (aRecord != null)
                 {
                     count = count + 1;
                     aList.Add(aRecord);
                 }
-                // A negative aMax stops after the first record found.
-                if (count > aMax) break;
             }
 
             //return our results
@@ -160,7 +161,8 @@ namespace RENTELIO.CI110.App.Utils
 
         /// <summary>
         /// The pixels are copied into a fresh bitmap and the loaded one is disposed, so the image
-        /// file is not held open afterwards.
+        /// file is not held open afterwards. A palette image is copied into 32 bpp ARGB, as no
+        /// Graphics can draw on an indexed bitmap.
         /// </summary>
         private static System.Drawing.Bitmap loadBitmap(string aPath)
         {
@@ -168,7 +170,7 @@ namespace RENTELIO.CI110.App.Utils
             if (File.Exists(aPath))
             {
                 Bitmap image = new Bitmap(aPath);
-                aResult = new System.Drawing.Bitmap(image.Width, image.Height, image.PixelFormat);
+                aResult = new System.Drawing.Bitmap(image.Width, image.Height, (image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat);
                 Graphics g = Graphics.FromImage(aResult);
                 g.DrawImageUnscaled(image, 0, 0);
                 g.Dispose();
@@ -234,11 +236,12 @@ namespace RENTELIO.CI110.App.Utils
             aMesaurement.BinaryConversionThreshold = double.Parse(ReadDataField(fileSettings, "Threshold:", "50"));
 
             // These four calibration values go into the shared application settings, not the
-            // measurement, so loading a record changes them for the whole program.
-            Settings.Default.SunflecksSpan = float.Parse(ReadDataField(fileSettings, "Sunflecks Span:", "-720"));
-            Settings.Default.SunflecksZero = float.Parse(ReadDataField(fileSettings, "Sunflecks Zero:", "0.34"));
-            Settings.Default.PARSpan = float.Parse(ReadDataField(fileSettings, "PAR Span:", "-540"));
-            Settings.Default.PARZero = float.Parse(ReadDataField(fileSettings, "PAR Zero:", "10.4"));
+            // measurement, so loading a record changes them for the whole program. As with the
+            // lens offsets below, a missing key or settings file keeps today's value.
+            Settings.Default.SunflecksSpan = float.Parse(ReadDataField(fileSettings, "Sunflecks Span:", Settings.Default.SunflecksSpan.ToString("R")));
+            Settings.Default.SunflecksZero = float.Parse(ReadDataField(fileSettings, "Sunflecks Zero:", Settings.Default.SunflecksZero.ToString("R")));
+            Settings.Default.PARSpan = float.Parse(ReadDataField(fileSettings, "PAR Span:", Settings.Default.PARSpan.ToString("R")));
+            Settings.Default.PARZero = float.Parse(ReadDataField(fileSettings, "PAR Zero:", Settings.Default.PARZero.ToString("R")));
 
             aMesaurement.ImageBrightness = float.Parse(ReadDataField(fileSettings, "Brightness:", ".5"));
             aMesaurement.ImageContrast = float.Parse(ReadDataField(fileSettings, "Contrast:", ".5"));
