@@ -136,8 +136,7 @@ namespace RENTELIO.CI110.Tests
 
             Assert.Equal(new[] { "oak north", "oak south" }, DataUtil.GetReviewRecords(lFolder, "OAK", 100).Select(r => r.Tags).OrderBy(t => t));
             Assert.Single(DataUtil.GetReviewRecords(lFolder, "-122.5", 100));
-            // The cap is checked after each record is added, so aMax 1 gives two of the three.
-            Assert.Equal(2, DataUtil.GetReviewRecords(lFolder, "", 1).Length);
+            Assert.Single(DataUtil.GetReviewRecords(lFolder, "", 1));
             Directory.Delete(lFolder, true);
         }
 

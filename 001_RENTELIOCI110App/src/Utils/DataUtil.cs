@@ -119,8 +119,8 @@ namespace RENTELIO.CI110.App.Utils
                         }
                     }
 
-                    // The check runs after the add, so up to aMax + 1 records can be returned.
-                    if (returnCount > aMax)
+                    // The check runs after the add and stops once aMax records are held.
+                    if (returnCount >= aMax)
                         break;
                 }
             }
