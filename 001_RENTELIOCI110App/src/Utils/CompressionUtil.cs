@@ -67,6 +67,7 @@ namespace RENTELIO.CI110.App.Utils
             }
 
             zip.Save();
+            zip.Dispose();
         }
 
         public static void CompressFile(Stream aData, String aFileName, String aArchiveFile, CompressionLevel aCompressionLevel)
@@ -95,6 +96,7 @@ namespace RENTELIO.CI110.App.Utils
             }
 
             zip.Save();
+            zip.Dispose();
         }
 
         /// <summary>
