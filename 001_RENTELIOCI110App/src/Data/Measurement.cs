@@ -213,6 +213,10 @@ namespace RENTELIO.CI110.App.Data
             }
             else
             {
+                // As for the measurement image, a change of image format leaves no older entry.
+                if (CompressionUtil.ContainsFile("CameraImage", aFilePath) == true)
+                    CompressionUtil.DeleteFile("CameraImage", aFilePath);
+
                 ms = new MemoryStream();
                 ImageFormat imageFormat = getImageFormat(obj);
                 obj.CameraImage.Save(ms, imageFormat);
