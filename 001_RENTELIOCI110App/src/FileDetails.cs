@@ -60,14 +60,16 @@ namespace RENTELIO.CI110.App
                 error = true;
             }
 
-            // The extension check is case-sensitive. Answering No puts ".ci110" back on the name.
-            if (!Path.GetExtension(name).Equals(".ci110")) 
+            // The extension check is case-sensitive and skipped for an invalid name. Answering No
+            // puts ".ci110" back on the name and in the text box.
+            if (!error && !Path.GetExtension(name).Equals(".ci110")) 
             {
                 if (MessageBox.Show("If you remove the ci110 extension this record will not be visible from " +
                                     "this software's browse records tab.  Are you sure you want to do this?", 
                                     "Plant Canopy Analysis System", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) 
                 {
                     name = Path.ChangeExtension(name, ".ci110");
+                    txtFileName.Text = Path.GetFileName(name);
                 }
             }
 
@@ -82,6 +84,7 @@ namespace RENTELIO.CI110.App
                         File.Move(Program.CurrentFileName, name);
                     }
                     Program.CurrentFileName = name;
+                    lnkFilePath.Text = Path.GetDirectoryName(name);
                 }
                 catch (Exception ex)
                 {
