@@ -205,42 +205,50 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     oProg.StartPosition=FormStartPosition.CenterScreen;
                     oProg.Show();
 
-                    for (int i = 0; i < oldRecords.Length; i++)
+                    // The window is closed and the tabs enabled again also when a conversion
+                    // throws.
+                    try
                     {
-                        if (oProg.UserAborted)
+                        for (int i = 0; i < oldRecords.Length; i++)
                         {
-                            AlreadyPromptedForOldRecords = false; //allow them to get prompted again in case they'd like another shot
-                            break;
+                            if (oProg.UserAborted)
+                            {
+                                AlreadyPromptedForOldRecords = false; //allow them to get prompted again in case they'd like another shot
+                                break;
+                            }
+                            // i is zero-based here, so the text counts from "record 0".
+                            oProg.Text = "Converting record " + i + " of " + oldRecords.Length;
+                            oProg.progressBarControl.Value = i;
+                            Application.DoEvents();
+
+                            var orec = oldRecords[i];
+                            var measurement = LegacyDataUtil.GetMeasurementRecord(orec);
+
+                            // For example, "Plot3_D.txt" becomes "plot3.ci110". "_d.txt" is stripped
+                            // before "d.txt" so that the underscore goes too.
+                            string newFileName = Path.GetFileName(orec.DataFile.ToLower().Replace("_d.txt", "").Replace("d.txt", "")+ ".ci110");
+
+                            // The new file is saved before any original is moved. If Save throws, the
+                            // loop stops and that record's files stay where they were.
+                            Data.Measurement.Save(Path.Combine(pPath,newFileName), measurement);
+                            if(File.Exists(orec.ProcessedImageFile))
+                                File.Move(orec.ProcessedImageFile, Path.Combine(bPath, Path.GetFileName(orec.ProcessedImageFile)));
+                            if (File.Exists(orec.RawImageFile))
+                                File.Move(orec.RawImageFile, Path.Combine(bPath, Path.GetFileName(orec.RawImageFile)));
+                            if (File.Exists(orec.DataFile))
+                                File.Move(orec.DataFile, Path.Combine(bPath, Path.GetFileName(orec.DataFile)));
+                            if (File.Exists(orec.OriginalImageFile))
+                                File.Move(orec.OriginalImageFile, Path.Combine(bPath, Path.GetFileName(orec.OriginalImageFile)));
+                            if (File.Exists(orec.SettingsFile))
+                                File.Move(orec.SettingsFile, Path.Combine(bPath, Path.GetFileName(orec.SettingsFile)));
+
                         }
-                        // i is zero-based here, so the text counts from "record 0".
-                        oProg.Text = "Converting record " + i + " of " + oldRecords.Length;
-                        oProg.progressBarControl.Value = i;
-                        Application.DoEvents();
-
-                        var orec = oldRecords[i];
-                        var measurement = LegacyDataUtil.GetMeasurementRecord(orec);
-
-                        // For example, "Plot3_D.txt" becomes "plot3.ci110". "_d.txt" is stripped
-                        // before "d.txt" so that the underscore goes too.
-                        string newFileName = Path.GetFileName(orec.DataFile.ToLower().Replace("_d.txt", "").Replace("d.txt", "")+ ".ci110");
-
-                        // The new file is saved before any original is moved. If Save throws, the
-                        // loop stops and that record's files stay where they were.
-                        Data.Measurement.Save(Path.Combine(pPath,newFileName), measurement);
-                        if(File.Exists(orec.ProcessedImageFile))
-                            File.Move(orec.ProcessedImageFile, Path.Combine(bPath, Path.GetFileName(orec.ProcessedImageFile)));
-                        if (File.Exists(orec.RawImageFile))
-                            File.Move(orec.RawImageFile, Path.Combine(bPath, Path.GetFileName(orec.RawImageFile)));
-                        if (File.Exists(orec.DataFile))
-                            File.Move(orec.DataFile, Path.Combine(bPath, Path.GetFileName(orec.DataFile)));
-                        if (File.Exists(orec.OriginalImageFile))
-                            File.Move(orec.OriginalImageFile, Path.Combine(bPath, Path.GetFileName(orec.OriginalImageFile)));
-                        if (File.Exists(orec.SettingsFile))
-                            File.Move(orec.SettingsFile, Path.Combine(bPath, Path.GetFileName(orec.SettingsFile)));
-
                     }
-                    oProg.Hide();
-                    Program.MainForm.tabPages.Enabled = true;
+                    finally
+                    {
+                        oProg.Close();
+                        Program.MainForm.tabPages.Enabled = true;
+                    }
                     AlreadyPromptedForOldRecords = false;
 
                 }
