@@ -169,6 +169,91 @@ namespace RENTELIO.CI110.Tests
             }
         }
 
+        /// <summary>
+        /// Runs aClick on the window's thread, closing the message box it shows, and tells whether
+        /// it ended within 30 seconds and showed one.
+        /// </summary>
+        private static bool[] ClickAnsweringMessage(Action aClick)
+        {
+            bool lShown = false;
+            IAsyncResult lClick = AppHost.Form.BeginInvoke(new Action(() => AppHost.AnswerModal(aClick, aBox =>
+            {
+                lShown = true;
+                aBox.Close();
+            })));
+            return new[] { lClick.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)), lShown };
+        }
+
+        [Fact]
+        public void ApplyAndSetSpanWithTheWandUnpluggedEndAndSaySo()
+        {
+            Assert.NotNull(AppHost.Form);
+            float[] lBefore = { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY };
+            ushort lMaxPARBefore = WandMonitor.LastMaxPAR;
+            string lPicture = Path.Combine(Path.GetTempPath(), "ci110-lens-" + Guid.NewGuid().ToString("N") + ".png");
+            new Bitmap(64, 48).Save(lPicture, System.Drawing.Imaging.ImageFormat.Png);
+            Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", lPicture);
+            Control lAdvanced = AppHost.Form.Controls.Find("tpAdvanced", true).Single();
+            LensAlignment lPage = (LensAlignment)lAdvanced.Controls.Find("tpLensAlignment", true).Single();
+            try
+            {
+                AppHost.Run(() =>
+                {
+                    AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Advanced;
+                    AppHost.Click(lAdvanced, "btnCameraLensAlignment");
+                });
+                Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Field<Button>(lPage, "btnApply").Enabled)));
+                AppHost.Run(() => Field<FrameAlignment>(lPage, "ucFrameAlignment").SetValues(1.25f, 0, 170));
+                Assert.Equal(new[] { true, true }, ClickAnsweringMessage(() => Click(lPage, "btnApply")));
+                Assert.Equal(new[] { 1.25f, 0f }, new[] { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY });
+                Assert.True(WandMonitor.UpdateState);
+
+                // Closed with Cancel, the view no longer answers the tab strip's changes.
+                WandStandIn.WaitFor(() => AppHost.Run(() => !Field<Timer>(Field<FrameAlignment>(lPage, "ucFrameAlignment"), "refreshValues").Enabled));
+                AppHost.Run(() => Click(lPage, "btnCancel"));
+                Delegate lTabChanged = (Delegate)typeof(TabPages).GetField("TabChanged", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppHost.Form.tabPages);
+                Assert.DoesNotContain(lPage, lTabChanged.GetInvocationList().Select(d => d.Target));
+
+                PARCalibration lPAR = AppHost.Run(() => new PARCalibration());
+                AppHost.Run(() => Field<TrackBarPlus>(lPAR, "trkSpanPAR").Value = 1000);
+                Assert.Equal(new[] { true, true }, ClickAnsweringMessage(() => Click(lPAR, "btnSetSpanPAR")));
+                Assert.Equal(lMaxPARBefore, WandMonitor.LastMaxPAR);
+            }
+            finally
+            {
+                // Waited for a while only, so a window thread that is still held lets the test fail.
+                AppHost.Form.BeginInvoke(new Action(() =>
+                {
+                    AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Measurement;
+                    Camera.Stop(true);
+                })).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30));
+                Settings.Default.LensOffsetX = lBefore[0];
+                Settings.Default.LensOffsetY = lBefore[1];
+                Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", null);
+                File.Delete(lPicture);
+            }
+        }
+
+        [Fact]
+        public void PARCalibrationOKSavesASunfleckChangeMadeJustBefore()
+        {
+            double lBefore = Settings.Default.SunfleckRatio;
+            PARCalibration lPage = new PARCalibration();
+            new Panel().Controls.Add(lPage);
+            try
+            {
+                lPage.Setup();
+                Field<TrackBarPlus>(lPage, "trkSunfleckRatio").Value = lBefore == 70 ? 60 : 70;
+                Click(lPage, "btnOK");
+                Assert.Equal(lBefore == 70 ? 60 : 70, Settings.Default.SunfleckRatio);
+            }
+            finally
+            {
+                Settings.Default.SunfleckRatio = lBefore;
+                Settings.Default.Save();
+            }
+        }
+
         [Fact]
         public void PARSpanIsWrittenToTheWandAndReadBack()
         {

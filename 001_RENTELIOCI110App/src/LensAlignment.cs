@@ -65,6 +65,8 @@ namespace RENTELIO.CI110.App
             Camera.ChangeCameraPreviewControl(Program.MainForm.tpMeasurement.pnlCameraImage);
             Visible = false;
             Program.MainForm.tabPages.Enabled = true;
+            // The closed view stops watching the tabs; loadingTimer_Tick subscribes it again.
+            Program.MainForm.tabPages.TabChanged -= tabPages_TabChanged;
         }
 
         //Apply changes to the wand
@@ -80,15 +82,19 @@ namespace RENTELIO.CI110.App
             Settings.Default.LensFormat = ucFrameAlignment.FieldOfView();
 
             // State updates stay off while both offsets are written and read back. They are turned
-            // on again only after both match.
+            // on again once both match or are given up.
             WandMonitor.UpdateState = false;
             System.Threading.Thread.Sleep(1000);
 
             // Offsets are sent in hundredths as a 16-bit value, so 1.237 becomes 123. The value
             // must stay within about ±327 to fit.
             Int16 data = (Int16)(Settings.Default.LensOffsetX * 100.0f);
-            Int16 data2 = 0;
-            // Repeats until the value read back from the probe equals the one sent. A failed write
+            // The read-back starts unlike the value sent, so that also for an offset of 0 only a
+            // matching read-back counts as confirmed.
+            Int16 data2 = (Int16)~data;
+            int attempts = 0;
+            // Repeats until the value read back from the probe equals the one sent, at most five
+            // times, so an unplugged or silent probe cannot hold the UI thread. A failed write
             // waits 500 ms before trying again.
             do
             {
@@ -105,11 +111,13 @@ namespace RENTELIO.CI110.App
                     System.Threading.Thread.Sleep(500); // Give the controller some time before trying again
                 }
 
-            } while (data != data2);
+            } while (data != data2 && ++attempts < 5);
+            bool confirmed = (data == data2);
 
-            // Same exchange for Y, started only after X is confirmed.
+            // Same exchange for Y, started once X is confirmed or given up.
             data = (Int16)(Settings.Default.LensOffsetY * 100.0f);
-            data2 = 0;
+            data2 = (Int16)~data;
+            attempts = 0;
             do
             {
                 if (WandMonitor.Device.UpdateCameraOffsetY(data))
@@ -125,10 +133,14 @@ namespace RENTELIO.CI110.App
                     System.Threading.Thread.Sleep(500); // Give the controller some time before trying again
                 }
 
-            } while (data != data2);
+            } while (data != data2 && ++attempts < 5);
 
             // Now allow the WAND to update its state if required so that it can start sending Sunscan data.
             WandMonitor.UpdateState = true;
+            if (!confirmed || data != data2)
+            {
+                System.Windows.Forms.MessageBox.Show("The wand did not confirm the lens offsets.");
+            }
 
             // The current record keeps the offsets it was measured with, as well as the saved
             // defaults.
@@ -238,6 +250,7 @@ namespace RENTELIO.CI110.App
             }
             Visible = false;
             Program.MainForm.tabPages.Enabled = true;
+            Program.MainForm.tabPages.TabChanged -= tabPages_TabChanged;
         }
 
         bool attachedToTabs = false;

@@ -182,6 +182,11 @@ namespace RENTELIO.CI110.App
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // A slider change still waiting for applyTimer is applied first, so Save writes it.
+            if (applyTimer.Enabled)
+            {
+                applyTimer_Tick(null, null);
+            }
             Properties.Settings.Default.Save();
             Shutdown();
         }
@@ -225,11 +230,13 @@ namespace RENTELIO.CI110.App
             // 10–20000, which fits in a UInt16. Any fraction left after the multiply is truncated.
             ushort setPAR = (UInt16)(trkSpanPAR.Value * 10.0);
             ushort lightLevel = 0;
+            int attempts = 0;
 
-            // The loop writes the span and reads it back until the device reports the same value.
+            // The loop writes the span and reads it back until the device reports the same value,
+            // at most five times, so an unplugged wand cannot hold the UI thread.
             // lightLevel starts at 0 and setPAR is at least 10, so the loop body always runs at
             // least once.
-            while (setPAR != lightLevel) 
+            while (setPAR != lightLevel && attempts++ < 5) 
             {
                 System.Threading.Thread.Sleep(500);
                 Devices.WandMonitor.Device.SetPARMax((UInt16)(setPAR));
@@ -239,7 +246,14 @@ namespace RENTELIO.CI110.App
             }
 
             // This keeps the same tenths scale that Setup divides by when the panel is next shown.
-            Devices.WandMonitor.LastMaxPAR = (UInt16)(trkSpanPAR.Value * 10.0);
+            if (setPAR == lightLevel)
+            {
+                Devices.WandMonitor.LastMaxPAR = (UInt16)(trkSpanPAR.Value * 10.0);
+            }
+            else
+            {
+                MessageBox.Show("The wand did not confirm the span.");
+            }
 
             btnSetSpanPAR.Enabled = true;
 
