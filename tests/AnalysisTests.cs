@@ -137,6 +137,18 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
+        public void TheThresholdFilterStretchesUpToABrightestFirstPixel()
+        {
+            Bitmap lBitmap = new Bitmap(2, 1);
+            lBitmap.SetPixel(0, 0, Color.FromArgb(200, 200, 200));
+            lBitmap.SetPixel(1, 0, Color.FromArgb(100, 100, 100));
+            RENTELIO.CI110.App.Imaging.Binarization.BinaryFilter.Apply(lBitmap, 0.5f);
+            Color lBrightest = lBitmap.GetPixel(0, 0);
+            Assert.Equal(new[] { 11, 255, 3 }, new int[] { lBrightest.R, lBrightest.G, lBrightest.B });
+            Assert.Equal(100, lBitmap.GetPixel(1, 0).R);
+        }
+
+        [Fact]
         public void AnEmptyImageIsAllLeavesAndZeroAzimuthDivisionsThrow()
         {
             Measurement lEmpty = Measure(Picture((x, y) => Color.White));

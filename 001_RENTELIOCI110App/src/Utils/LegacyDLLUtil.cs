@@ -240,9 +240,9 @@ namespace RENTELIO.CI110.App.Utils
                 aMeasurement.TransmissionCoefficients[i] = Math.Round(LegacyDLL.GetTranmissionEfficientExpected(-1, i), 2).ToString("#0.00");
             }
 
-            // This uses integer division, so 360 over 7 divisions gives 51 and the labels stop at
-            // 357 degrees; zero divisions throws DivideByZeroException.
-            double lAvgDegreesAzimuth = (360 / aMeasurement.AzimuthDivions);
+            // Decimal division keeps the fraction, so 360 over 7 divisions gives 51.43 and the
+            // labels end at 360 degrees; zero divisions throws DivideByZeroException.
+            double lAvgDegreesAzimuth = (double)(360m / aMeasurement.AzimuthDivions);
             aMeasurement.AzimuthAngles = new string[aMeasurement.AzimuthDivions];
             aMeasurement.LeafDistribution = new string[aMeasurement.AzimuthDivions];
 
@@ -339,6 +339,7 @@ namespace RENTELIO.CI110.App.Utils
             // The HDC has to be released before the Graphics object can be used again.
             aGraphics.ReleaseHdc(hdc);
             Win32Util.GlobalUnlock(hGlobalOut);
+            Win32Util.GlobalFree(hGlobalOut);
         }
     }
 }

@@ -50,6 +50,9 @@ namespace RENTELIO.CI110.App.Utils
         [DllImport("kernel32.dll", EntryPoint = "GlobalUnlock", SetLastError = true)]
         private static extern bool NativeGlobalUnlock(IntPtr aMemory);
 
+        [DllImport("kernel32.dll", EntryPoint = "GlobalFree", SetLastError = true)]
+        private static extern IntPtr NativeGlobalFree(IntPtr aMemory);
+
         [DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory", SetLastError = false)]
         private static extern void NativeMoveMemory(IntPtr aDestination, IntPtr aSource, UIntPtr aLength);
 
@@ -106,6 +109,21 @@ namespace RENTELIO.CI110.App.Utils
         public static bool GlobalUnlock(IntPtr aMemory)
         {
             return IsWindows ? NativeGlobalUnlock(aMemory) : true;
+        }
+
+        /// <summary>
+        /// Frees a global block; off Windows the unmanaged memory that GlobalAlloc gave.
+        /// </summary>
+        public static void GlobalFree(IntPtr aMemory)
+        {
+            if (IsWindows)
+            {
+                NativeGlobalFree(aMemory);
+            }
+            else
+            {
+                Marshal.FreeHGlobal(aMemory);
+            }
         }
     }
 }

@@ -32,6 +32,8 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
                 new Rectangle(0, 0, aBitmap.Width, aBitmap.Height),
                 0, 0, aBitmap.Width, aBitmap.Height,
                 GraphicsUnit.Pixel, ia);
+            ia.Dispose();
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -44,12 +46,12 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
         {
             #region Level Stretching
 
-            BitmapData _bmp_data = aBitmap.LockBits(new Rectangle(0, 0, aBitmap.Width, aBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppRgb);
+            BitmapData _bmp_data = aBitmap.LockBits(new Rectangle(0, 0, aBitmap.Width, aBitmap.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             float _brightness_max = 0;
 		    float _brightness_min = 1;
-		    // Format32bppRgb uses 4 bytes per pixel, laid out in memory as B, G, R and then a
-		    // fourth byte.
+		    // Format32bppArgb uses 4 bytes per pixel, laid out in memory as B, G, R and then
+		    // alpha.
 		    int _total_bytes_per_row = 4;
 
             for (int yy = 0; yy < aBitmap.Height; yy++)
@@ -66,7 +68,7 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
 
 				    if (_current_brightness < _brightness_min)
 					    _brightness_min = _current_brightness;
-				    else if (_current_brightness > _brightness_max)
+				    if (_current_brightness > _brightness_max)
 					    _brightness_max = _current_brightness;
 			    }
 		    }
