@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using RENTELIO.CI110.App;
@@ -118,6 +120,24 @@ namespace RENTELIO.CI110.Tests
             };
         }
 
+        /// <summary>
+        /// Runs aCode with the thread's culture set to aName, as on a system set up for that
+        /// language, and restores it.
+        /// </summary>
+        private static void InCulture(string aName, Action aCode)
+        {
+            CultureInfo lCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(aName);
+            try
+            {
+                aCode();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = lCulture;
+            }
+        }
+
         [Fact]
         public void GetReviewRecordsFindsFiltersByKeywordAndCaps()
         {
@@ -191,6 +211,27 @@ namespace RENTELIO.CI110.Tests
             Assert.StartsWith("File Name, Date Saved, Longitude, Latitude, Altitude, Tags, Leaf Area Index,", lLines[0]);
             Assert.Contains(lLines, l => l.StartsWith("rvcsv1.ci110, ") && l.Contains(", -122.500000, 45.600000, 0.00, rvcsv one, 2.50, "));
             Assert.Contains(lLines, l => l.StartsWith("rvcsv2.ci110, ") && l.Contains(", 0.000000, 0.000000, 0.00, rvcsv two, 2.50, "));
+            Array.ForEach(lPaths.Concat(new[] { lCsv }).ToArray(), File.Delete);
+        }
+
+        [Fact]
+        public void CsvExportOnAFrenchSystemWritesPointDecimalsAndLeavesNoPartOfAFailedRecord()
+        {
+            // The first record is stored as a French system writes it and is measured in the
+            // export; the second one's "45.6", written elsewhere, fails there after its first
+            // columns.
+            string[] lPaths = { SaveRecord(AppHost.OutputFolder, "rvfr1", "rvfr", "-122,5", "45,6", new Bitmap(640, 480)), SaveRecord(AppHost.OutputFolder, "rvfr2", "rvfr", "-122.5", "45.6") };
+            string lCsv = Path.Combine(AppHost.OutputFolder, "rvfr.csv");
+            ReviewTab lReview = AppHost.Run(() => Search("rvfr"));
+            AppHost.Run(() => MarkAll(lReview));
+
+            Answer(() => InCulture("fr-FR", () => CSVUtil.Export(lReview)), SaveAs(lCsv), Press("No"), Press("OK"), Press("No"));
+
+            string[] lLines = File.ReadAllLines(lCsv);
+            Assert.Equal(2, lLines.Length);
+            Assert.All(lLines, l => Assert.Equal(27, l.Split(',').Length));
+            Assert.StartsWith("rvfr1.ci110, ", lLines[1]);
+            Assert.Contains(", -122.500000, 45.600000, 0.00, rvfr, ", lLines[1]);
             Array.ForEach(lPaths.Concat(new[] { lCsv }).ToArray(), File.Delete);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using RENTELIO.CI110.App.Data;
@@ -69,6 +70,8 @@ namespace RENTELIO.CI110.App.Utils
                     }
                 }//next
 
+                // Rows actually written; a skipped record is not counted.
+                int exportedCount = 0;
                 ProgressBar pb = new ProgressBar("Exporting", recordCount, 0, 0, false);
                 pb.StartPosition = FormStartPosition.CenterScreen;
                 pb.Show();
@@ -86,6 +89,9 @@ namespace RENTELIO.CI110.App.Utils
                         // The item Tag holds the index into ReviewTab.ReviewRecords, so the list
                         // and that array must stay in step.
                         DataUtil.ReviewRecord rr = UI.TabPages.ReviewTab.ReviewRecords[(int)lvi.Tag];
+                        // Where this record's row starts, so that a failed record can be cut off.
+                        csv.Flush();
+                        long rowStart = csv.BaseStream.Position;
                         try
                         {
                             Measurement m = Measurement.Load(Path.Combine(Settings.Default.OutputFolder, rr.FileName));
@@ -146,17 +152,20 @@ namespace RENTELIO.CI110.App.Utils
                                 Altitude = "0" + Altitude;
                             }
 
-                            csv.Write(double.Parse(Longitude).ToString("#0.000000") + ", ");
-                            csv.Write(double.Parse(Latitude).ToString("#0.000000") + ", ");
-                            csv.Write(double.Parse(Altitude).ToString("#0.00") + ", ");
+                            // Values are stored as the current culture writes them; the file
+                            // always takes a point as decimal separator, as a comma would shift the
+                            // columns.
+                            csv.Write(double.Parse(Longitude).ToString("#0.000000", CultureInfo.InvariantCulture) + ", ");
+                            csv.Write(double.Parse(Latitude).ToString("#0.000000", CultureInfo.InvariantCulture) + ", ");
+                            csv.Write(double.Parse(Altitude).ToString("#0.00", CultureInfo.InvariantCulture) + ", ");
                             // Commas are removed from tags because fields are not quoted and a
                             // comma would shift the columns.
                             csv.Write(m.LocationTags.Replace(",", "") + ", ");
-                            csv.Write(m.LeafArea.Trim() + ", ");
-                            csv.Write(m.LeafAngle.Trim() + ", ");
-                            csv.Write(m.GapFraction.Trim() + ", ");
-                            csv.Write(m.Sunflecks.Trim() + ", ");
-                            csv.Write(m.PAR.Trim() + ", ");
+                            csv.Write(m.LeafArea.Trim().Replace(",", ".") + ", ");
+                            csv.Write(m.LeafAngle.Trim().Replace(",", ".") + ", ");
+                            csv.Write(m.GapFraction.Trim().Replace(",", ".") + ", ");
+                            csv.Write(m.Sunflecks.Trim().Replace(",", ".") + ", ");
+                            csv.Write(m.PAR.Trim().Replace(",", ".") + ", ");
                             // Any value other than 1 or 2 is reported as a manual threshold.
                             if (m.BinaryConversionMethod == 1)
                                 csv.Write("Otsu Method, ");
@@ -164,33 +173,36 @@ namespace RENTELIO.CI110.App.Utils
                                 csv.Write("Entropy Crossover Method, ");
                             else
                                 csv.Write("Manual Threshold, ");
-                            csv.Write(m.BinaryConversionThreshold.ToString("#0.00") + "%, ");
+                            csv.Write(m.BinaryConversionThreshold.ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
                             csv.Write(m.CameraSettings.ViewableRange.ToString().Trim() + ", ");
                             if (m.CameraSettings.Exposure_Automatic)
                                 csv.Write("Automatic, ");
                             else
-                                csv.Write((m.CameraSettings.Exposure * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.CameraSettings.Brightness * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.CameraSettings.Contrast * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.CameraSettings.Saturation * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.CameraSettings.Gain * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.CameraSettings.Hue * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.ImageBrightness * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.ImageContrast * 100).ToString("#0.00") + "%, ");
-                            csv.Write((m.ImageGamma * 100).ToString("#0.00") + "%, ");
+                                csv.Write((m.CameraSettings.Exposure * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.CameraSettings.Brightness * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.CameraSettings.Contrast * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.CameraSettings.Saturation * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.CameraSettings.Gain * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.CameraSettings.Hue * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.ImageBrightness * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.ImageContrast * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
+                            csv.Write((m.ImageGamma * 100).ToString("#0.00", CultureInfo.InvariantCulture) + "%, ");
                             // The lock column comes from the satellite count alone, and the "0"
                             // prefix makes an empty count read as No. The quality column is always
                             // "N/A".
                             csv.Write(((int.Parse("0" + m.GPSSatelliteCount) > 0) ? "Yes" : "No") + ", ");
                             csv.Write("N/A, ");
                             csv.Write(m.GPSSatelliteCount.Trim() + ", ");
-                            csv.Write(m.CompassBearing.ToString("#0.00"));
+                            csv.Write(m.CompassBearing.ToString("#0.00", CultureInfo.InvariantCulture));
                             csv.Write("\r\n");
+                            exportedCount++;
                         }//end try
                         catch (Exception ex)
                         {
-                            // A failed record is logged and skipped. Its columns may already be
-                            // partly written, because earlier Write calls are not undone.
+                            // A failed record is logged and skipped, and the columns already
+                            // written for it are cut off so that the next row starts on its own line.
+                            csv.Flush();
+                            csv.BaseStream.SetLength(rowStart);
                             LogUtil.Write(LogUtil.RecordType.Error, ex.Source, ex.ToString());
                             MessageBox.Show("Error exporting record: " + rr.FileName + "\n\nThis record will be skipped.", "Export Data", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }//end catch
@@ -202,15 +214,13 @@ namespace RENTELIO.CI110.App.Utils
 
                 pb.Close();
 
-                // recordCount counts visible records, not rows that were written, so skipped
-                // records are still included in the total.
-                if (recordCount == 0)
+                if (exportedCount == 0)
                 {
                     MessageBox.Show(aWindow, "No records were exported.", "Error exporting CSV", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
-                    if (MessageBox.Show(aWindow, recordCount + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageBox.Show(aWindow, exportedCount + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         try
                         {

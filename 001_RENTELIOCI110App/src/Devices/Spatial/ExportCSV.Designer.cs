@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using RENTELIO.CI110.App.Utils;
 using L = RENTELIO.CI110.App.UI.TabPages.ReviewTab;
@@ -45,162 +46,181 @@ namespace RENTELIO.CI110.App.Devices.Spatial
         private void btnNext_Click( object sender, EventArgs e )
         {
             btnNext.Enabled = false;
-
-            // Make sure the default name is filled in
-            if( exportDataDialog.FileName.Length == 0 )
+            try
             {
-                exportDataDialog.FileName = "Untitled_" + DateTime.Now.Ticks.ToString() + ".csv";
-            }
-            exportDataDialog.InitialDirectory = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
-
-            // Display the save dialog to the user
-            if( exportDataDialog.ShowDialog( this ) == DialogResult.OK )
-            {
-                //
-                // Setup base csv lines
-                //
-                this.Cursor = Cursors.WaitCursor;
-
-                StreamWriter writer;
-
-                try
+                // Make sure the default name is filled in
+                if( exportDataDialog.FileName.Length == 0 )
                 {
-                    writer = File.CreateText( exportDataDialog.FileName );
+                    exportDataDialog.FileName = "Untitled_" + DateTime.Now.Ticks.ToString() + ".csv";
                 }
-                catch( Exception ex )
+                exportDataDialog.InitialDirectory = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
+
+                // Display the save dialog to the user
+                if( exportDataDialog.ShowDialog( this ) == DialogResult.OK )
                 {
-                    MessageBox.Show( "Error writing to: " + exportDataDialog.FileName + "\n\nIf this file is open in Excel or another app, first close that app then try again" );
-                    btnNext.Enabled = true;
-                    this.Cursor = Cursors.Default;
-                    return;
-                }
+                    //
+                    // Setup base csv lines
+                    //
+                    this.Cursor = Cursors.WaitCursor;
 
-                writer.WriteLine( "File Name, Date Saved, Longitude, Latitude, Altitude, Tags, Leaf Area Index, Mean Leaf Angle, Transmission Coefficient, Sunflecks, PAR, Gap Fraction Mode, Gap Fraction Threshold, Camera Viewable Range, Camera Exposure, Camera Brightness, Camera Contrast, Camera Saturation, Camera Gain, Camera Hue, Image Brightness, Image Contrast, Image Gamma, GPS Lock, GPS Quality, GPS Satellite Count, Compass Bearing" );
+                    StreamWriter writer;
 
-                int i = 0;
-                foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
-                {
-                    if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
-                    {
-                        i++;
-                    }
-                }
-
-                ProgressBar progBar = new ProgressBar( "Exporting", i, 0, 0, false );
-                progBar.StartPosition = FormStartPosition.CenterScreen;
-                progBar.Show();
-
-                foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
-                {
-                    if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
-                    {
-                        progBar.progressBarControl.Value += 1;
-                        Application.DoEvents();
-
-                        DataUtil.ReviewRecord record = L.ReviewRecords[ (int)item.Tag ];
-
-                        // Reload the measurement
-                        Data.Measurement measurement = Data.Measurement.Load( Path.Combine( Properties.Settings.Default.OutputFolder, record.FileName ) );
-                        if( measurement.MeasurementImage == null )
-                        {
-                            LegacyDLLUtil.SetupEx( 0, 0, 0, 0 );
-                            LegacyDLLUtil.Measure( measurement );
-                        }
-
-                        // Produce the CSV
-                        writer.Write( record.FileName + ", " );
-                        writer.Write( record.DateSaved + ", " );
-
-                        string x = measurement.Longitude;
-                        string y = measurement.Latitude;
-                        string z = measurement.Altitude;
-                        if( !x.Contains( "-" ) ) x = "0" + x;
-                        if( !y.Contains( "-" ) ) y = "0" + y;
-                        if( !z.Contains( "-" ) ) z = "0" + z;
-
-                        writer.Write( Double.Parse( x ).ToString( "#0.000000" ) + ", " );
-                        writer.Write( Double.Parse( y ).ToString( "#0.000000" ) + ", " );
-                        writer.Write( Double.Parse( z ).ToString( "#0.00" ) + ", " );
-                        writer.Write( measurement.LocationTags.Replace( ",", "" ) + ", " );
-                        writer.Write( measurement.LeafArea.Trim() + ", " );
-                        writer.Write( measurement.LeafAngle.Trim() + ", " );
-                        writer.Write( measurement.GapFraction.Trim() + ", " );
-                        writer.Write( measurement.Sunflecks.Trim() + ", " );
-                        writer.Write( measurement.PAR.Trim() + ", " );
-
-                        if( measurement.BinaryConversionMethod == ( int )Binarization.BinarizationMethod.Otsu )
-                        {
-                            writer.Write( "Otsu Method, " );
-                        }
-                        else if( measurement.BinaryConversionMethod == ( int )Binarization.BinarizationMethod.Entropy )
-                        {
-                            writer.Write( "Entropy Crossover Method, " );
-                        }
-                        else
-                        {
-                            writer.Write( "Manual Threshold, " );
-                        }
-                        writer.Write( measurement.BinaryConversionThreshold.ToString( "#0.00" ) + "%, " );
-
-                        writer.Write( measurement.CameraSettings.ViewableRange.ToString().Trim() + ", " );
-
-                        if( measurement.CameraSettings.Exposure_Automatic )
-                        {
-                            writer.Write( "Automatic, " );
-                        }
-                        else
-                        {
-                            writer.Write( ( measurement.CameraSettings.Exposure * 100 ).ToString( "#0.00" ) + "%, " );
-                        }
-
-                        writer.Write( ( measurement.CameraSettings.Brightness * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.CameraSettings.Contrast * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.CameraSettings.Saturation * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.CameraSettings.Gain * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.CameraSettings.Hue * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.ImageBrightness * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.ImageContrast * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( measurement.ImageGamma * 100 ).ToString( "#0.00" ) + "%, " );
-                        writer.Write( ( int.Parse( "0" + measurement.GPSSatelliteCount ) > 0 ? "Yes" : "No" ) + ", " );
-                        writer.Write( "N/A, " );   // GPS quality not supported yet
-                        writer.Write( measurement.GPSSatelliteCount.Trim() + ", " );
-                        writer.Write( measurement.CompassBearing.ToString( "#0.00" ) );
-                        writer.Write( "\r\n" );
-                    }
-                }
-
-                writer.Close();
-                writer.Dispose();
-
-                progBar.Close();
-
-                this.Cursor = Cursors.Default;
-                if( i == 0 ) // Nothing exported
-                {
-                    MessageBox.Show( this, "No records were exported.", "Error exporting CSV", MessageBoxButtons.OK, MessageBoxIcon.Error );
-                }
-                else if( MessageBox.Show( this, i + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo ) == DialogResult.Yes )
-                {
                     try
                     {
-                        Process p = Process.Start( new ProcessStartInfo( exportDataDialog.FileName ) );
+                        writer = File.CreateText( exportDataDialog.FileName );
                     }
                     catch( Exception ex )
                     {
-                        if( ex.Message.Contains( "No application is associated" ) )
+                        MessageBox.Show( "Error writing to: " + exportDataDialog.FileName + "\n\nIf this file is open in Excel or another app, first close that app then try again" );
+                        btnNext.Enabled = true;
+                        this.Cursor = Cursors.Default;
+                        return;
+                    }
+
+                    int i = 0;
+                    ProgressBar progBar = null;
+                    try
+                    {
+                        writer.WriteLine( "File Name, Date Saved, Longitude, Latitude, Altitude, Tags, Leaf Area Index, Mean Leaf Angle, Transmission Coefficient, Sunflecks, PAR, Gap Fraction Mode, Gap Fraction Threshold, Camera Viewable Range, Camera Exposure, Camera Brightness, Camera Contrast, Camera Saturation, Camera Gain, Camera Hue, Image Brightness, Image Contrast, Image Gamma, GPS Lock, GPS Quality, GPS Satellite Count, Compass Bearing" );
+
+                        foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
                         {
-                            MessageBox.Show( this, "No program is associated in Windows with CSV files.", "Error opening exported CSV file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
+                            {
+                                i++;
+                            }
                         }
-                        else
+
+                        progBar = new ProgressBar( "Exporting", i, 0, 0, false );
+                        progBar.StartPosition = FormStartPosition.CenterScreen;
+                        progBar.Show();
+
+                        foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
                         {
-                            MessageBox.Show( this, ex.Message, "Error opening exported CSV file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
+                            {
+                                progBar.progressBarControl.Value += 1;
+                                Application.DoEvents();
+
+                                DataUtil.ReviewRecord record = L.ReviewRecords[ (int)item.Tag ];
+
+                                // Reload the measurement
+                                Data.Measurement measurement = Data.Measurement.Load( Path.Combine( Properties.Settings.Default.OutputFolder, record.FileName ) );
+                                if( measurement.MeasurementImage == null )
+                                {
+                                    LegacyDLLUtil.SetupEx( 0, 0, 0, 0 );
+                                    LegacyDLLUtil.Measure( measurement );
+                                }
+
+                                // Produce the CSV
+                                writer.Write( record.FileName + ", " );
+                                writer.Write( record.DateSaved + ", " );
+
+                                string x = measurement.Longitude;
+                                string y = measurement.Latitude;
+                                string z = measurement.Altitude;
+                                if( !x.Contains( "-" ) ) x = "0" + x;
+                                if( !y.Contains( "-" ) ) y = "0" + y;
+                                if( !z.Contains( "-" ) ) z = "0" + z;
+
+                                // Values are stored as the current culture writes them; the file
+                                // always takes a point as decimal separator, as a comma would shift the
+                                // columns.
+                                writer.Write( Double.Parse( x ).ToString( "#0.000000", CultureInfo.InvariantCulture ) + ", " );
+                                writer.Write( Double.Parse( y ).ToString( "#0.000000", CultureInfo.InvariantCulture ) + ", " );
+                                writer.Write( Double.Parse( z ).ToString( "#0.00", CultureInfo.InvariantCulture ) + ", " );
+                                writer.Write( measurement.LocationTags.Replace( ",", "" ) + ", " );
+                                writer.Write( measurement.LeafArea.Trim().Replace( ",", "." ) + ", " );
+                                writer.Write( measurement.LeafAngle.Trim().Replace( ",", "." ) + ", " );
+                                writer.Write( measurement.GapFraction.Trim().Replace( ",", "." ) + ", " );
+                                writer.Write( measurement.Sunflecks.Trim().Replace( ",", "." ) + ", " );
+                                writer.Write( measurement.PAR.Trim().Replace( ",", "." ) + ", " );
+
+                                if( measurement.BinaryConversionMethod == ( int )Binarization.BinarizationMethod.Otsu )
+                                {
+                                    writer.Write( "Otsu Method, " );
+                                }
+                                else if( measurement.BinaryConversionMethod == ( int )Binarization.BinarizationMethod.Entropy )
+                                {
+                                    writer.Write( "Entropy Crossover Method, " );
+                                }
+                                else
+                                {
+                                    writer.Write( "Manual Threshold, " );
+                                }
+                                writer.Write( measurement.BinaryConversionThreshold.ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+
+                                writer.Write( measurement.CameraSettings.ViewableRange.ToString().Trim() + ", " );
+
+                                if( measurement.CameraSettings.Exposure_Automatic )
+                                {
+                                    writer.Write( "Automatic, " );
+                                }
+                                else
+                                {
+                                    writer.Write( ( measurement.CameraSettings.Exposure * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                }
+
+                                writer.Write( ( measurement.CameraSettings.Brightness * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.CameraSettings.Contrast * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.CameraSettings.Saturation * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.CameraSettings.Gain * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.CameraSettings.Hue * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.ImageBrightness * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.ImageContrast * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( measurement.ImageGamma * 100 ).ToString( "#0.00", CultureInfo.InvariantCulture ) + "%, " );
+                                writer.Write( ( int.Parse( "0" + measurement.GPSSatelliteCount ) > 0 ? "Yes" : "No" ) + ", " );
+                                writer.Write( "N/A, " );   // GPS quality not supported yet
+                                writer.Write( measurement.GPSSatelliteCount.Trim() + ", " );
+                                writer.Write( measurement.CompassBearing.ToString( "#0.00", CultureInfo.InvariantCulture ) );
+                                writer.Write( "\r\n" );
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        // Closed also when a record fails to load or to parse, so the file is not
+                        // left open and locked.
+                        writer.Close();
+                        writer.Dispose();
+
+                        if( progBar != null )
+                        {
+                            progBar.Close();
+                        }
+                    }
+
+                    this.Cursor = Cursors.Default;
+                    if( i == 0 ) // Nothing exported
+                    {
+                        MessageBox.Show( this, "No records were exported.", "Error exporting CSV", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                    }
+                    else if( MessageBox.Show( this, i + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo ) == DialogResult.Yes )
+                    {
+                        try
+                        {
+                            Process p = Process.Start( new ProcessStartInfo( exportDataDialog.FileName ) );
+                        }
+                        catch( Exception ex )
+                        {
+                            if( ex.Message.Contains( "No application is associated" ) )
+                            {
+                                MessageBox.Show( this, "No program is associated in Windows with CSV files.", "Error opening exported CSV file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            }
+                            else
+                            {
+                                MessageBox.Show( this, ex.Message, "Error opening exported CSV file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            }
                         }
                     }
                 }
             }
-
-            btnNext.Enabled = true;
-            this.Cursor = Cursors.Default;
+            finally
+            {
+                // Restored also when the export fails.
+                btnNext.Enabled = true;
+                this.Cursor = Cursors.Default;
+            }
         }
 
         #endregion
@@ -274,7 +294,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             //
             // exportDataDialog
             //
-            this.exportDataDialog.Filter = "Keyhole Markup Language|*.kml|Spreadsheet compatible (CSV)|*.csv";
+            this.exportDataDialog.Filter = "Spreadsheet compatible (CSV)|*.csv";
             //
             // progressBar1
             //
