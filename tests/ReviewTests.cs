@@ -280,6 +280,23 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
+        public void KmlTemplateTakesTheAfternoonHourAndAPointDecimalPosition()
+        {
+            string lPath = SaveRecord(AppHost.OutputFolder, "rvkmlpm", "rvkmlpm", "-122,5", "45,6");
+            // Started for its output folder, where the template looks the record up.
+            Assert.NotNull(AppHost.Form);
+            Measurement lMeasurement = Measurement.Load(lPath);
+            lMeasurement.DateSaved = new DateTime(2024, 5, 6, 19, 8, 9);
+            Measurement.Save(lPath, lMeasurement);
+            string lText = null;
+
+            InCulture("fr-FR", () => lText = KMLUtil.UpdateKMLTemplate("%TIMESTAMP% %LONGITUDE%,%LATITUDE%", new DataUtil.ReviewRecord { FileName = "rvkmlpm.ci110" }));
+
+            Assert.Equal("2024-05-06 19:08:09 -122.5,45.6", lText);
+            File.Delete(lPath);
+        }
+
+        [Fact]
         public void LegacyDataUtilReadsAnOldRecordPairIntoAMeasurement()
         {
             string lFolder = Path.Combine(Path.GetTempPath(), "ci110-legacy-" + Guid.NewGuid().ToString("N"));

@@ -27,63 +27,79 @@ namespace RENTELIO.CI110.App.Utils
                 // The output file is created before the templates are read, so a missing template
                 // throws and leaves an empty file behind.
                 StreamWriter sw = File.CreateText(fileSaveDialog.FileName);
-                string annotationPath = FileUtil.GetProgramPath();
-
-                string kmlHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Header.txt");
-                string kmlPlacemarkHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Header.txt");
-                string kmlPlacemarkDescription = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
-                string kmlPlacemarkFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Footer.txt");
-
-                string kmlTourHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_Header.txt");
-                string kmlTourFlyTo = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_FlyTo.txt");
-                string kmlTourFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_Footer.txt");
-
-                string kmlFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Footer.txt");
-
-
-                // The bar's maximum is the record count and only the tour loop advances it, one
-                // step per record.
-                ProgressBar aPrograssForm = new ProgressBar("Exporting", aReviewRecords.Length, 0, 1, false);
-                aPrograssForm.StartPosition = FormStartPosition.CenterScreen;
-                aPrograssForm.Show();
-
-
-                // Order matters: header, every placemark, then the tour header, one fly-to per
-                // record, the tour footer and the document footer.
-                sw.Write(kmlHeader);
                 int itemCount = 0;
-                for (int i = 0; i < aReviewRecords.Length; i++)
+                ProgressBar aPrograssForm = null;
+                try
                 {
-                    DataUtil.ReviewRecord aRecord = aReviewRecords[i];
+                    string annotationPath = FileUtil.GetProgramPath();
 
-                    // Each template pass loads the measurement again, so every record is loaded
-                    // four times in all.
-                    sw.Write(UpdateKMLTemplate(kmlPlacemarkHeader, aRecord));
-                    sw.Write(UpdateKMLTemplate(kmlPlacemarkDescription, aRecord));
-                    sw.Write(UpdateKMLTemplate(kmlPlacemarkFooter, aRecord));
+                    string kmlHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Header.txt");
+                    string kmlPlacemarkHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Header.txt");
+                    string kmlPlacemarkDescription = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
+                    string kmlPlacemarkFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Footer.txt");
 
-                    itemCount = itemCount + 1;
+                    string kmlTourHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_Header.txt");
+                    string kmlTourFlyTo = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_FlyTo.txt");
+                    string kmlTourFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_Footer.txt");
+
+                    string kmlFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Footer.txt");
+
+
+                    // The bar's maximum is the record count and only the tour loop advances it, one
+                    // step per record.
+                    aPrograssForm = new ProgressBar("Exporting", aReviewRecords.Length, 0, 0, false);
+                    aPrograssForm.StartPosition = FormStartPosition.CenterScreen;
+                    aPrograssForm.Show();
+
+
+                    // Order matters: header, every placemark, then the tour header, one fly-to per
+                    // record, the tour footer and the document footer.
+                    sw.Write(kmlHeader);
+                    for (int i = 0; i < aReviewRecords.Length; i++)
+                    {
+                        DataUtil.ReviewRecord aRecord = aReviewRecords[i];
+
+                        // Each template pass loads the measurement again, so every record is loaded
+                        // four times in all.
+                        // A record that cannot be loaded gives empty text and is not counted.
+                        string placemarkHeader = UpdateKMLTemplate(kmlPlacemarkHeader, aRecord);
+                        sw.Write(placemarkHeader);
+                        sw.Write(UpdateKMLTemplate(kmlPlacemarkDescription, aRecord));
+                        sw.Write(UpdateKMLTemplate(kmlPlacemarkFooter, aRecord));
+
+                        if (placemarkHeader.Length > 0)
+                        {
+                            itemCount = itemCount + 1;
+                        }
                 
+                    }
+
+                    sw.Write(kmlTourHeader);
+
+                    for (int i = 0; i < aReviewRecords.Length; i++)
+                    {
+                        DataUtil.ReviewRecord aRecord = aReviewRecords[i];
+                        sw.Write(UpdateKMLTemplate(kmlTourFlyTo, aRecord));
+                        aPrograssForm.progressBarControl.Value = aPrograssForm.progressBarControl.Value + 1;
+                        Application.DoEvents();
+                    }
+
+
+                    sw.Write(kmlTourFooter);
+                    sw.Write(kmlFooter);
                 }
-
-                sw.Write(kmlTourHeader);
-
-                for (int i = 0; i < aReviewRecords.Length; i++)
+                finally
                 {
-                    DataUtil.ReviewRecord aRecord = aReviewRecords[i];
-                    sw.Write(UpdateKMLTemplate(kmlTourFlyTo, aRecord));
-                    aPrograssForm.progressBarControl.Value = aPrograssForm.progressBarControl.Value + 1;
-                    Application.DoEvents();
+                    // Closed also when a template is missing or a record fails, so the file
+                    // is not left open and locked.
+                    sw.Close();
+                    sw.Dispose();
+
+                    if (aPrograssForm != null)
+                    {
+                        aPrograssForm.Close();
+                    }
                 }
-
-
-                sw.Write(kmlTourFooter);
-                sw.Write(kmlFooter);
-
-                sw.Close();
-                sw.Dispose();
-
-                aPrograssForm.Close();
 
                 //allow our end user to see the results of their export, if a program exists on their machine, then kick off that process
                 if (MessageBox.Show(itemCount + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -157,8 +173,8 @@ namespace RENTELIO.CI110.App.Utils
                 LegacyDLLUtil.Measure(aMeasurementRecord);
             }
         
-            // "hh" is a 12-hour clock with no AM/PM marker, so 1 PM and 1 AM both come out as 01.
-            result = updateTemplateData(result, "%TIMESTAMP%", aMeasurementRecord.DateSaved.ToString("yyyy-MM-dd hh:mm:ss"));
+            // "HH" is the 24-hour clock, so 1 PM comes out as 13.
+            result = updateTemplateData(result, "%TIMESTAMP%", aMeasurementRecord.DateSaved.ToString("yyyy-MM-dd HH:mm:ss"));
 
             result = updateTemplateData(result, "%FILENAME%", aRecord.FileName);
             // The image placeholders are always blanked, so no photos go into the exported file.
@@ -172,27 +188,25 @@ namespace RENTELIO.CI110.App.Utils
             result = updateTemplateData(result, "%MEAN_LEAF_ANGLE%", aMeasurementRecord.LeafAngle);
             result = updateTemplateData(result, "%TRANSMISSION_COEFFICIENT_FOR_DEFUSE_PENETRATION%", aMeasurementRecord.GapFraction);
 
-            result = updateTemplateData(result, "%LATITUDE%", aMeasurementRecord.Latitude);
-            result = updateTemplateData(result, "%LONGITUDE%", aMeasurementRecord.Longitude);
-            result = updateTemplateData(result, "%ALTITUDE%", aMeasurementRecord.Altitude);
+            // The position is stored as the current culture writes it; KML takes a point as
+            // decimal separator and a comma between the coordinates.
+            result = updateTemplateData(result, "%LATITUDE%", aMeasurementRecord.Latitude.Replace(",", "."));
+            result = updateTemplateData(result, "%LONGITUDE%", aMeasurementRecord.Longitude.Replace(",", "."));
+            result = updateTemplateData(result, "%ALTITUDE%", aMeasurementRecord.Altitude.Replace(",", "."));
 
             // Each division adds one line ending in "</br>"; an index past the end of a shorter
-            // array is caught here and leaves these placeholders unreplaced.
+            // array is caught here, and the placeholders take the lines gathered until then.
+            string zenithDivisionStats = "";
+            string extinctionStats = "";
+            string transmissionStats = "";
             try
             {
-                string zenithDivisionStats = "";
-                string extinctionStats = "";
-                string transmissionStats = "";
                 for (int i = 0; i < aMeasurementRecord.ZenithDivisions; i++)
                 {
                     zenithDivisionStats = zenithDivisionStats + aMeasurementRecord.ZenithAngles[i].Trim() + "</br>";
                     extinctionStats = extinctionStats + aMeasurementRecord.ExtinctionCoefficients[i].Trim() + "</br>";
                     transmissionStats = transmissionStats + aMeasurementRecord.TransmissionCoefficients[i].Trim() + "</br>";
                 }
-                result = updateTemplateData(result, "%ZENITH_DIVISION_STATS%", zenithDivisionStats);
-                result = updateTemplateData(result, "%EXTINCTION_STATS%", extinctionStats);
-                result = updateTemplateData(result, "%TRANSMISSION_STATS%", transmissionStats);
-
             }
             catch (Exception ex)
             {
@@ -200,25 +214,27 @@ namespace RENTELIO.CI110.App.Utils
                 Console.Write(ex.ToString());
     
             }
+            result = updateTemplateData(result, "%ZENITH_DIVISION_STATS%", zenithDivisionStats);
+            result = updateTemplateData(result, "%EXTINCTION_STATS%", extinctionStats);
+            result = updateTemplateData(result, "%TRANSMISSION_STATS%", transmissionStats);
            
-            // Same pattern for azimuth sectors; on failure the placeholders stay in the output as
-            // written.
+            // Same pattern for azimuth sectors.
+            string azimuthAngleStats = "";
+            string leafDistribution = "";
             try
             {
-                string azimuthAngleStats = "";
-                string leafDistribution = "";
                 for (int i = 0; i < aMeasurementRecord.AzimuthDivions; i++)
                 {
                     azimuthAngleStats = azimuthAngleStats + aMeasurementRecord.AzimuthAngles[i].Trim() + "</br>";
                     leafDistribution = leafDistribution + aMeasurementRecord.LeafDistribution[i].Trim() + "</br>";
                 }
-                result = updateTemplateData(result, "%AZIMUTH_DIVISION_STATS%", azimuthAngleStats);
-                result = updateTemplateData(result, "%LEAF_DISTRIBUTION%", leafDistribution);
             }
             catch (Exception ex)
             {
                 Console.Write(ex.ToString());
             }
+            result = updateTemplateData(result, "%AZIMUTH_DIVISION_STATS%", azimuthAngleStats);
+            result = updateTemplateData(result, "%LEAF_DISTRIBUTION%", leafDistribution);
             return result;
         }
 

@@ -125,7 +125,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             // 
             // exportDataDialog
             // 
-            this.exportDataDialog.Filter = "Keyhole Markup Language|*.kml|Spreadsheet compatible (CSV)|*.csv";
+            this.exportDataDialog.Filter = "Keyhole Markup Language|*.kml";
             // 
             // lblGoogleEarthInstalled
             // 
