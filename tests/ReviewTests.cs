@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml;
 using RENTELIO.CI110.App;
 using RENTELIO.CI110.App.Data;
+using RENTELIO.CI110.App.Devices.Spatial;
 using RENTELIO.CI110.App.UI.TabPages;
 using RENTELIO.CI110.App.Utils;
 using Xunit;
@@ -294,6 +295,34 @@ namespace RENTELIO.CI110.Tests
 
             Assert.Equal("2024-05-06 19:08:09 -122.5,45.6", lText);
             File.Delete(lPath);
+        }
+
+        [Fact]
+        public void HtmlExportPageWritesKmlUnderTheKmlExtensionWhicheverTypeIsPicked()
+        {
+            string lPath = SaveRecord(AppHost.OutputFolder, "rvhtml", "rvhtml", "-122.5", "45.6");
+            string lName = Path.Combine(AppHost.OutputFolder, "rvhtml");
+            Control lPage = AppHost.Run(() =>
+            {
+                ReviewTab lReview = Search("rvhtml");
+                MarkAll(lReview);
+                Control lHtml = new ExportHTML();
+                lReview.Controls.Add(lHtml);
+                return lHtml;
+            });
+            Action<Form> lLastTypeAndName = f =>
+            {
+                ComboBox lTypes = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).Last();
+                lTypes.SelectedIndex = lTypes.Items.Count - 1;
+                SaveAs(lName)(f);
+            };
+
+            Answer(() => AppHost.Click(lPage, "btnNext"), lLastTypeAndName, Press("No"));
+            AppHost.Run(() => lPage.Dispose());
+
+            Assert.False(File.Exists(lName + ".csv"));
+            Assert.Contains("<name>rvhtml.ci110</name>", File.ReadAllText(lName + ".kml"));
+            Array.ForEach(new[] { lPath, lName + ".kml" }, File.Delete);
         }
 
         [Fact]

@@ -49,104 +49,121 @@ namespace RENTELIO.CI110.App.Devices.Spatial
         private void btnNext_Click( object sender, EventArgs e )
         {
             btnNext.Enabled = false;
-
-            // Make sure the default name is filled in
-            if( exportDataDialog.FileName.Length == 0 )
+            try
             {
-                exportDataDialog.FileName = "Untitled CI-110 Tour and Placemarks.kml";
-            }
-            exportDataDialog.InitialDirectory = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
-
-            // Display the save dialog to the user
-            if( exportDataDialog.ShowDialog( this ) == DialogResult.OK )
-            {
-                //
-                // Setup base kml lines
-                //
-                this.Cursor = Cursors.WaitCursor;
-                StreamWriter writer = File.CreateText( exportDataDialog.FileName );
-
-                string path = FileUtil.GetProgramPath();
-
-                string header = File.ReadAllText( path + @"\KML\KML_Header.txt" );
-                string placemarkHeader = File.ReadAllText( path + @"\KML\KML_Placemark_Header.txt" );
-                string placemarkBody = File.ReadAllText( path + @"\KML\KML_Placemark_Description_Data.html" );
-                string placemarkFooter = File.ReadAllText( path + @"\KML\KML_Placemark_Footer.txt" );
-                string footer = File.ReadAllText( path + @"\KML\KML_Footer.txt" );
-
-                string tourHeader = File.ReadAllText( path + @"\KML\KML_Tour_Header.txt" );
-                string tourBody = File.ReadAllText( path + @"\KML\KML_Tour_FlyTo.txt" );
-                string tourFooter = File.ReadAllText( path + @"\KML\KML_Tour_Footer.txt" );
-
-                writer.Write( header );
-
-                //
-                // Write placemarks
-                //
-
-                int i = 0;
-                foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
+                // Make sure the default name is filled in
+                if( exportDataDialog.FileName.Length == 0 )
                 {
-                    if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
-                    {
-                        DataUtil.ReviewRecord record = L.ReviewRecords[ ( int )item.Tag ];
-
-                        writer.Write( KMLUtil.UpdateKMLTemplate( placemarkHeader, record ) );
-                        writer.Write( KMLUtil.UpdateKMLTemplate( placemarkBody, record ) );
-                        writer.Write( KMLUtil.UpdateKMLTemplate( placemarkFooter, record ) );
-                        i++;
-                    }
+                    exportDataDialog.FileName = "Untitled CI-110 Tour and Placemarks.kml";
                 }
+                exportDataDialog.InitialDirectory = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
 
-                //
-                // Add tour
-                //
-
-                writer.Write( tourHeader );
-
-                foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
+                // Display the save dialog to the user
+                if( exportDataDialog.ShowDialog( this ) == DialogResult.OK )
                 {
-                    if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
-                    {
-                        DataUtil.ReviewRecord record = L.ReviewRecords[ ( int )item.Tag ];
-                        writer.Write( KMLUtil.UpdateKMLTemplate( tourBody, record ) );
-                    }
-                }
-
-                writer.Write( tourFooter );
-
-                //
-                // Close
-                //
-
-                writer.Write( footer );
-
-                writer.Close();
-                writer.Dispose();
-
-                this.Cursor = Cursors.Default;
-
-                if( MessageBox.Show( this, i + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo ) == DialogResult.Yes )
-                {
+                    //
+                    // Setup base kml lines
+                    //
+                    this.Cursor = Cursors.WaitCursor;
+                    StreamWriter writer = File.CreateText( exportDataDialog.FileName );
+                    int i = 0;
                     try
                     {
-                        Process p = Process.Start( new ProcessStartInfo( exportDataDialog.FileName ) );
-                    }
-                    catch( Exception ex )
-                    {
-                        if( ex.Message.Contains( "No application is associated" ) )
+                        string path = FileUtil.GetProgramPath();
+
+                        string header = File.ReadAllText( path + @"\KML\KML_Header.txt" );
+                        string placemarkHeader = File.ReadAllText( path + @"\KML\KML_Placemark_Header.txt" );
+                        string placemarkBody = File.ReadAllText( path + @"\KML\KML_Placemark_Description_Data.html" );
+                        string placemarkFooter = File.ReadAllText( path + @"\KML\KML_Placemark_Footer.txt" );
+                        string footer = File.ReadAllText( path + @"\KML\KML_Footer.txt" );
+
+                        string tourHeader = File.ReadAllText( path + @"\KML\KML_Tour_Header.txt" );
+                        string tourBody = File.ReadAllText( path + @"\KML\KML_Tour_FlyTo.txt" );
+                        string tourFooter = File.ReadAllText( path + @"\KML\KML_Tour_Footer.txt" );
+
+                        writer.Write( header );
+
+                        //
+                        // Write placemarks
+                        //
+
+                        foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
                         {
-                            MessageBox.Show( this, "No program is associated in Windows with KML files.  Install Google Earth (or another KML compatible application) then try again.", "Error opening exported KML file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
+                            {
+                                DataUtil.ReviewRecord record = L.ReviewRecords[ ( int )item.Tag ];
+
+                                // A record that cannot be loaded gives empty text and is not counted.
+                                string placemark = KMLUtil.UpdateKMLTemplate( placemarkHeader, record );
+                                writer.Write( placemark );
+                                writer.Write( KMLUtil.UpdateKMLTemplate( placemarkBody, record ) );
+                                writer.Write( KMLUtil.UpdateKMLTemplate( placemarkFooter, record ) );
+                                if( placemark.Length > 0 )
+                                {
+                                    i++;
+                                }
+                            }
                         }
-                        else
+
+                        //
+                        // Add tour
+                        //
+
+                        writer.Write( tourHeader );
+
+                        foreach( ListViewItem item in Program.MainForm.tpReview.lstRecords.Items )
                         {
-                            MessageBox.Show( this, ex.Message, "Error opening exported KML file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
+                            {
+                                DataUtil.ReviewRecord record = L.ReviewRecords[ ( int )item.Tag ];
+                                writer.Write( KMLUtil.UpdateKMLTemplate( tourBody, record ) );
+                            }
+                        }
+
+                        writer.Write( tourFooter );
+
+                        //
+                        // Close
+                        //
+
+                        writer.Write( footer );
+                    }
+                    finally
+                    {
+                        // Closed also when a template is missing or a record fails, so the file is
+                        // not left open and locked.
+                        writer.Close();
+                        writer.Dispose();
+                    }
+
+                    this.Cursor = Cursors.Default;
+
+                    if( MessageBox.Show( this, i + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo ) == DialogResult.Yes )
+                    {
+                        try
+                        {
+                            Process p = Process.Start( new ProcessStartInfo( exportDataDialog.FileName ) );
+                        }
+                        catch( Exception ex )
+                        {
+                            if( ex.Message.Contains( "No application is associated" ) )
+                            {
+                                MessageBox.Show( this, "No program is associated in Windows with KML files.  Install Google Earth (or another KML compatible application) then try again.", "Error opening exported KML file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            }
+                            else
+                            {
+                                MessageBox.Show( this, ex.Message, "Error opening exported KML file", MessageBoxButtons.OK, MessageBoxIcon.Error );
+                            }
                         }
                     }
                 }
             }
-            btnNext.Enabled = true;
-            this.Cursor = Cursors.Default;
+            finally
+            {
+                // Restored also when the export fails.
+                btnNext.Enabled = true;
+                this.Cursor = Cursors.Default;
+            }
         }
 
         #endregion
@@ -220,7 +237,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             //
             // exportDataDialog
             //
-            this.exportDataDialog.Filter = "Keyhole Markup Language|*.kml|Spreadsheet compatible (CSV)|*.csv";
+            this.exportDataDialog.Filter = "Keyhole Markup Language|*.kml";
             //
             // progressBar1
             //
