@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using RENTELIO.CI110.App;
 using RENTELIO.CI110.App.Data;
+using RENTELIO.CI110.App.Devices.Spatial;
 using RENTELIO.CI110.App.UI.TabPages;
 using RENTELIO.CI110.App.Utils;
 using Xunit;
@@ -118,6 +121,24 @@ namespace RENTELIO.CI110.Tests
             };
         }
 
+        /// <summary>
+        /// Runs aCode with the thread's culture set to aName, as on a system set up for that
+        /// language, and restores it.
+        /// </summary>
+        private static void InCulture(string aName, Action aCode)
+        {
+            CultureInfo lCulture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(aName);
+            try
+            {
+                aCode();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = lCulture;
+            }
+        }
+
         [Fact]
         public void GetReviewRecordsFindsFiltersByKeywordAndCaps()
         {
@@ -194,6 +215,27 @@ namespace RENTELIO.CI110.Tests
         }
 
         [Fact]
+        public void CsvExportOnAFrenchSystemWritesPointDecimalsAndLeavesNoPartOfAFailedRecord()
+        {
+            // The first record is stored as a French system writes it and is measured in the
+            // export; the second one's "45.6", written elsewhere, fails there after its first
+            // columns.
+            string[] lPaths = { SaveRecord(AppHost.OutputFolder, "rvfr1", "rvfr", "-122,5", "45,6", new Bitmap(640, 480)), SaveRecord(AppHost.OutputFolder, "rvfr2", "rvfr", "-122.5", "45.6") };
+            string lCsv = Path.Combine(AppHost.OutputFolder, "rvfr.csv");
+            ReviewTab lReview = AppHost.Run(() => Search("rvfr"));
+            AppHost.Run(() => MarkAll(lReview));
+
+            Answer(() => InCulture("fr-FR", () => CSVUtil.Export(lReview)), SaveAs(lCsv), Press("No"), Press("OK"), Press("No"));
+
+            string[] lLines = File.ReadAllLines(lCsv);
+            Assert.Equal(2, lLines.Length);
+            Assert.All(lLines, l => Assert.Equal(27, l.Split(',').Length));
+            Assert.StartsWith("rvfr1.ci110, ", lLines[1]);
+            Assert.Contains(", -122.500000, 45.600000, 0.00, rvfr, ", lLines[1]);
+            Array.ForEach(lPaths.Concat(new[] { lCsv }).ToArray(), File.Delete);
+        }
+
+        [Fact]
         public void KmlExportWritesPlacemarksForTheRecordsWithAPositionAndMeasuresThoseWithoutAnalysis()
         {
             Bitmap lLeftHalfLeaves = new Bitmap(640, 480);
@@ -235,6 +277,51 @@ namespace RENTELIO.CI110.Tests
             Assert.Contains("Leaf Area Index: " + lExpected.LeafArea + "<", lMeasured);
             Assert.Contains("Transmission Coefficient: " + lExpected.GapFraction + "<", lMeasured);
             Array.ForEach(lPaths.Concat(new[] { lKml }).ToArray(), File.Delete);
+        }
+
+        [Fact]
+        public void KmlTemplateTakesTheAfternoonHourAndAPointDecimalPosition()
+        {
+            string lPath = SaveRecord(AppHost.OutputFolder, "rvkmlpm", "rvkmlpm", "-122,5", "45,6");
+            // Started for its output folder, where the template looks the record up.
+            Assert.NotNull(AppHost.Form);
+            Measurement lMeasurement = Measurement.Load(lPath);
+            lMeasurement.DateSaved = new DateTime(2024, 5, 6, 19, 8, 9);
+            Measurement.Save(lPath, lMeasurement);
+            string lText = null;
+
+            InCulture("fr-FR", () => lText = KMLUtil.UpdateKMLTemplate("%TIMESTAMP% %LONGITUDE%,%LATITUDE%", new DataUtil.ReviewRecord { FileName = "rvkmlpm.ci110" }));
+
+            Assert.Equal("2024-05-06 19:08:09 -122.5,45.6", lText);
+            File.Delete(lPath);
+        }
+
+        [Fact]
+        public void HtmlExportPageWritesKmlUnderTheKmlExtensionWhicheverTypeIsPicked()
+        {
+            string lPath = SaveRecord(AppHost.OutputFolder, "rvhtml", "rvhtml", "-122.5", "45.6");
+            string lName = Path.Combine(AppHost.OutputFolder, "rvhtml");
+            Control lPage = AppHost.Run(() =>
+            {
+                ReviewTab lReview = Search("rvhtml");
+                MarkAll(lReview);
+                Control lHtml = new ExportHTML();
+                lReview.Controls.Add(lHtml);
+                return lHtml;
+            });
+            Action<Form> lLastTypeAndName = f =>
+            {
+                ComboBox lTypes = f.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).Last();
+                lTypes.SelectedIndex = lTypes.Items.Count - 1;
+                SaveAs(lName)(f);
+            };
+
+            Answer(() => AppHost.Click(lPage, "btnNext"), lLastTypeAndName, Press("No"));
+            AppHost.Run(() => lPage.Dispose());
+
+            Assert.False(File.Exists(lName + ".csv"));
+            Assert.Contains("<name>rvhtml.ci110</name>", File.ReadAllText(lName + ".kml"));
+            Array.ForEach(new[] { lPath, lName + ".kml" }, File.Delete);
         }
 
         /// <summary>
