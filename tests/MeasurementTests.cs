@@ -4,10 +4,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DirectShowLib;
 using Ionic.Zip;
 using RENTELIO.CI110.App;
 using RENTELIO.CI110.App.Data;
 using RENTELIO.CI110.App.Devices;
+using RENTELIO.CI110.App.DirectShow;
 using RENTELIO.CI110.App.Properties;
 using RENTELIO.CI110.App.UI.TabPages;
 using RENTELIO.CI110.App.Utils;
@@ -100,6 +102,32 @@ namespace RENTELIO.CI110.Tests
                 Assert.Equal(Camera.CameraState.Stopped, Camera.State);
                 Assert.Equal("525", Program.CurrentMeasurement.PAR);
                 Assert.Equal("25", Program.CurrentMeasurement.Sunflecks);
+                Assert.Equal(new Size(640, 480), AppHost.Run(() => Program.CurrentMeasurement.CameraImage.Size));
+                Color lPixel = AppHost.Run(() => Program.CurrentMeasurement.CameraImage.GetPixel(320, 240));
+                Assert.True(lPixel.R > 150 && lPixel.R > lPixel.G && lPixel.G > lPixel.B, lPixel.ToString());
+            });
+        }
+
+        [Fact]
+        public void CameraPropertyReadsAsAFractionAndInitCameraKeepsARunningGraphOrBuildsOneAfterRelease()
+        {
+            Live(aTab =>
+            {
+                AppHost.Run(() =>
+                {
+                    // The stand-in's exposure runs from -11 to -2, so -6 lies 5/9 of the way.
+                    DirectShowHelper.DirectShowSampleGrabber.m_CameraControl.Set(CameraControlProperty.Exposure, -6, CameraControlFlags.Manual);
+                    Assert.Equal(5f / 9, DirectShowHelper.GetProperty(CameraControlProperty.Exposure), 3);
+
+                    VideoSampleGrabber lGrabber = DirectShowHelper.DirectShowSampleGrabber;
+                    Assert.True(DirectShowHelper.InitCamera(false, aTab.pnlCameraImage));
+                    Assert.Same(lGrabber, DirectShowHelper.DirectShowSampleGrabber);
+
+                    DirectShowHelper.Release();
+                    Assert.True(DirectShowHelper.InitCamera(false, aTab.pnlCameraImage));
+                    Assert.NotSame(lGrabber, DirectShowHelper.DirectShowSampleGrabber);
+                    AppHost.Click(aTab, "btnStart");
+                });
                 Color lPixel = AppHost.Run(() => Program.CurrentMeasurement.CameraImage.GetPixel(320, 240));
                 Assert.True(lPixel.R > 150 && lPixel.R > lPixel.G && lPixel.G > lPixel.B, lPixel.ToString());
             });

@@ -147,9 +147,11 @@ namespace RENTELIO.CI110.App.DirectShow
                     int plDefault;
                     CameraControlFlags pControlFlag;
                     int hr = DirectShowSampleGrabber.m_CameraControl.GetRange(aProperty, out plMin, out plMax, out plSteppingDelta, out plDefault, out pControlFlag);
-                    // This is integer division, so the result is truncated before it is converted
-                    // to float.
-                    ret = (plMin / plMax);
+                    int plValue;
+                    hr = DirectShowSampleGrabber.m_CameraControl.Get(aProperty, out plValue, out pControlFlag);
+                    // The setting as a fraction of the range, the form ChangeProperty takes. For
+                    // example, min -11, max -2 and a setting of -6 give 5 / 9 = 0.56.
+                    ret = (float)(plValue - plMin) / (plMax - plMin);
                 }
             }
             catch (Exception e)
@@ -353,9 +355,9 @@ namespace RENTELIO.CI110.App.DirectShow
         /// </returns>
         public static bool InitCamera(bool aReload, Control aPreviewPic)
         {
-            // Enabled stays false, and so does the wand, unless a graph is built in this call. A
-            // call with no reload and an existing grabber therefore returns false.
-            Enabled = false;
+            // An existing grabber that is not to be reloaded is an initialized camera; otherwise
+            // Enabled stays false, and so does the wand, unless a graph is built in this call.
+            Enabled = DirectShowSampleGrabber != null && !aReload;
             int vidCap = 0;
             int audCap = 0;
             try
@@ -444,6 +446,8 @@ namespace RENTELIO.CI110.App.DirectShow
                     gfx.TranslateTransform(640, 480);
                     gfx.ScaleTransform(-1, -1);
                     gfx.DrawImage(cameraImageBuffer, 0, 0, 640, 480);
+                    gfx.Dispose();
+                    cameraImageBuffer.Dispose();
                 }
             }
             catch (Exception e)
@@ -472,9 +476,9 @@ namespace RENTELIO.CI110.App.DirectShow
 
             if (DirectShowSampleGrabber != null)
             {
-                // DirectShowSampleGrabber is disposed but not set to null, so a later InitCamera
-                // without a reload still sees it as present.
+                // Set to null, so a later InitCamera builds a new graph.
                 DirectShowSampleGrabber.Dispose();
+                DirectShowSampleGrabber = null;
             }
 
             if (m_VideoPtr != IntPtr.Zero)
