@@ -299,15 +299,16 @@ namespace DirectShowLib
         }
 
         /// <summary>
-        /// The camera's capture pin, with the format set through IAMStreamConfig (640 x 480 MJPG
-        /// until set).
+        /// The camera's capture pin, with the format set through IAMStreamConfig (640 x 480
+        /// uncompressed RGB24 until set). Like a real pin it refuses a format block whose
+        /// compression is not that of the subtype.
         /// </summary>
         private class CapturePin : Pin, IAMStreamConfig
         {
             internal CapturePin(IFilter aOwner)
                 : base(aOwner, "Capture", PinDirection.Output, PinCategory.Capture)
             {
-                SetFormat(MediaSubType.MJPG, 640, 480);
+                SetFormat(MediaSubType.RGB24, 640, 480);
             }
 
             int IAMStreamConfig.GetFormat(out AMMediaType aType)
@@ -324,7 +325,7 @@ namespace DirectShowLib
                     return HResult.E_POINTER;
                 }
                 VideoInfoHeader lHeader = (VideoInfoHeader)Marshal.PtrToStructure(aType.formatPtr, typeof(VideoInfoHeader));
-                if ((aType.subType != MediaSubType.MJPG && aType.subType != MediaSubType.RGB24) || lHeader.BmiHeader.Width <= 0 || lHeader.BmiHeader.Height == 0)
+                if ((aType.subType != MediaSubType.MJPG && aType.subType != MediaSubType.RGB24) || lHeader.BmiHeader.Compression != DsUtils.Compression(aType.subType) || lHeader.BmiHeader.Width <= 0 || lHeader.BmiHeader.Height == 0)
                 {
                     return HResult.VFW_E_INVALIDMEDIATYPE;
                 }

@@ -118,6 +118,8 @@ namespace DirectShowLib
         public int Width;
         public int Height;
         public short BitCount;
+        public int Compression;
+        public int ImageSize;
     }
 
     /// <summary>
@@ -171,6 +173,8 @@ namespace DirectShowLib
             lHeader.BmiHeader.Width = aWidth;
             lHeader.BmiHeader.Height = aHeight;
             lHeader.BmiHeader.BitCount = 24;
+            lHeader.BmiHeader.Compression = Compression(aSubType);
+            lHeader.BmiHeader.ImageSize = Stride(aWidth) * aHeight;
             aType.majorType = MediaType.Video;
             aType.subType = aSubType;
             aType.formatType = FormatType.VideoInfo;
@@ -180,6 +184,14 @@ namespace DirectShowLib
             aType.formatSize = Marshal.SizeOf(typeof(VideoInfoHeader));
             aType.formatPtr = Marshal.AllocCoTaskMem(aType.formatSize);
             Marshal.StructureToPtr(lHeader, aType.formatPtr, false);
+        }
+
+        /// <summary>
+        /// The format block's compression for a subtype: the FOURCC 'MJPG', or 0 (BI_RGB) for RGB24.
+        /// </summary>
+        internal static int Compression(Guid aSubType)
+        {
+            return aSubType == MediaSubType.MJPG ? 0x47504A4D : 0;
         }
 
         /// <summary>

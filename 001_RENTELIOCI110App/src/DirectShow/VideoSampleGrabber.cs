@@ -95,11 +95,15 @@ namespace RENTELIO.CI110.App.DirectShow
                 // when both the flag is set and the pointer is non-zero.
                 m_WantOne = true;
                 // After 10 seconds with no frame, the buffer is freed and IntPtr.Zero is returned.
-                // Callers treat zero as a failed grab.
+                // Callers treat zero as a failed grab. BufferCB copies under the same lock, so a
+                // frame arriving just then is not copied into freed memory.
                 if (!m_PictureReady.WaitOne(10000, false))
                 {
-                    Marshal.FreeCoTaskMem(m_FramePointer);
-                    m_FramePointer = IntPtr.Zero;
+                    lock (this)
+                    {
+                        Marshal.FreeCoTaskMem(m_FramePointer);
+                        m_FramePointer = IntPtr.Zero;
+                    }
                 }
             }
             catch (Exception e)
@@ -273,11 +277,14 @@ namespace RENTELIO.CI110.App.DirectShow
                 DsError.ThrowExceptionForHR(hr);
 
 
-                // Width and height are patched into the camera's current default format, so all
-                // other fields keep the device's values.
+                // Width and height, and the compression and image size that go with MJPG at that
+                // size, are patched into the camera's current default format, so all other fields
+                // keep the device's values.
                 VideoInfoHeader v = (VideoInfoHeader)Marshal.PtrToStructure(media.formatPtr, typeof(VideoInfoHeader));
                 v.BmiHeader.Width = iWidth;
                 v.BmiHeader.Height = iHeight;
+                v.BmiHeader.Compression = 0x47504A4D; // FOURCC 'MJPG'
+                v.BmiHeader.ImageSize = iWidth * iHeight * v.BmiHeader.BitCount / 8;
 
                 media.majorType = MediaType.Video;
                 media.subType = MediaSubType.MJPG;
@@ -324,17 +331,20 @@ namespace RENTELIO.CI110.App.DirectShow
                 // The flag is cleared before copying, so only the first frame after a request is
                 // captured.
                 m_WantOne = false;
-                if (m_FramePointer != IntPtr.Zero)
+                lock (this)
                 {
-                    try
+                    if (m_FramePointer != IntPtr.Zero)
                     {
-                        // The copy uses BufferLen, not the allocated size, so the buffer allocated
-                        // in GetImagePointer must be large enough for it.
-                        Win32Util.CopyMemory(m_FramePointer, pBuffer, BufferLen);
-                        m_PictureReady.Set();
-                    }
-                    catch (Exception)
-                    {
+                        try
+                        {
+                            // The copy uses BufferLen, not the allocated size, so the buffer
+                            // allocated in GetImagePointer must be large enough for it.
+                            Win32Util.CopyMemory(m_FramePointer, pBuffer, BufferLen);
+                            m_PictureReady.Set();
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
             }
