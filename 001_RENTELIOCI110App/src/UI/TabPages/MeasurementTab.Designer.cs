@@ -100,6 +100,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         private void InitializeComponent()
         {
             Graphics g = this.CreateGraphics();
+            g.Dispose();
             this.components = new System.ComponentModel.Container();
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MeasurementTab));

@@ -480,8 +480,11 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     Program.CurrentMeasurement.OriginalImageFilePath = aFileName;
                     // Image.FromFile holds the file open until the bitmap is disposed.
                     Bitmap OriginalImage = (Bitmap)Image.FromFile(aFileName);
-                    // Imported images are rotated 180 degrees before use.
-                    OriginalImage = GraphicsUtil.RotateImage(OriginalImage, 180);
+                    // Imported images are rotated 180 degrees before use; the rotated copy lets
+                    // the file go.
+                    Bitmap FileImage = OriginalImage;
+                    OriginalImage = GraphicsUtil.RotateImage(FileImage, 180);
+                    FileImage.Dispose();
                     Size NewSize = GraphicsUtil.ResizeMaintainAspectRatio(450, 450, OriginalImage.Width, OriginalImage.Height);
                     Bitmap ResizedOriginalImage = GraphicsUtil.Create24BitBitmap(640, 480);
                     ResizedOriginalImage.SetResolution(OriginalImage.HorizontalResolution, OriginalImage.VerticalResolution);
@@ -491,6 +494,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     RectangleF destRect = new RectangleF(((NewSize.Width - 640) / 2) * -1, ((NewSize.Height - 480) / 2) * -1, NewSize.Width, NewSize.Height);
                     RectangleF srcRect = new RectangleF(0, 0, OriginalImage.Width, OriginalImage.Height);
                     g.DrawImage(OriginalImage, destRect, srcRect, GraphicsUnit.Pixel);
+                    g.Dispose();
+                    OriginalImage.Dispose();
                     Program.CurrentMeasurement.CameraImage = ResizedOriginalImage;
                     Program.CurrentMeasurement.CameraImageThumbnail = Camera.GetCameraImageThumbnail(Program.CurrentMeasurement.CameraImage);
                     Program.CurrentMeasurement.MeasurementImage = null;
@@ -589,6 +594,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 {
                     CompassUtil.UpdateBitmap(compassDrawingGraphics, 0);
                 }
+                compassDrawingGraphics.Dispose();
                 // Two nested ellipses in one path give an alternate-fill ring from the 20 px inset
                 // rectangle out to the full 725 px circle. The compass layer is clipped to this
                 // border ring.
@@ -636,6 +642,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                         Application.DoEvents();
                     }
                 }
+                path.Dispose();
             }
         }
 
@@ -742,12 +749,14 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 GraphicsPath path = new GraphicsPath();
                 path.AddEllipse(cameraImageBackgroundBorderRect);
                 previewImageGraphics.SetClip(path);
+                path.Dispose();
                 previewImageGraphics.Clear(Color.Black);
                 // With nothing to draw, the preview stays black and returns early. The early
                 // return is skipped while saving, so the saving circle is still drawn.
                 if (!savingRecord && (Program.CurrentMeasurement == null || (Program.CurrentMeasurement.CameraImage == null && !ucLocation.Visible)))
                 {
                     previewImageGraphics.Clear(Color.Black);
+                    previewImageGraphics.Dispose();
                     return;
                 }
                 if (Program.CurrentMeasurement.CameraImageThumbnail == null && Program.CurrentMeasurement.CameraImage != null)
@@ -785,6 +794,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                         Bitmap tempBitmap = GraphicsUtil.Create24BitBitmap(Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
                         Graphics gDrawingForImageEffects = Graphics.FromImage(tempBitmap);
                         gDrawingForImageEffects.DrawImage(Program.CurrentMeasurement.CameraImageThumbnail, 0, 0, Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
+                        gDrawingForImageEffects.Dispose();
                         GraphicsUtil.AdjustBrightnessContrastGamma(tempBitmap, (int)(Program.CurrentMeasurement.ImageBrightness * 100), (int)(Program.CurrentMeasurement.ImageContrast * 100), (int)(Program.CurrentMeasurement.ImageGamma * 100));
                         previewImageGraphics.DrawImage(tempBitmap, destinationForMeasurementPreview);
                         tempBitmap.Dispose();
@@ -795,6 +805,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                         Bitmap tempBitmap = GraphicsUtil.Create24BitBitmap(Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
                         Graphics gDrawingForImageEffects = Graphics.FromImage(tempBitmap);
                         gDrawingForImageEffects.DrawImage(Program.CurrentMeasurement.CameraImageThumbnail, 0, 0, Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
+                        gDrawingForImageEffects.Dispose();
                         GraphicsUtil.AdjustBrightnessContrastGamma(tempBitmap, (int)(Program.CurrentMeasurement.ImageBrightness * 100), (int)(Program.CurrentMeasurement.ImageContrast * 100), (int)(Program.CurrentMeasurement.ImageGamma * 100));
                         previewImageGraphics.DrawImage(tempBitmap, destinationForMeasurementPreview);
                         tempBitmap.Dispose();
@@ -805,6 +816,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                         Bitmap tempBitmap = GraphicsUtil.Create24BitBitmap(Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
                         Graphics gDrawingForImageEffects = Graphics.FromImage(tempBitmap);
                         gDrawingForImageEffects.DrawImage(Program.CurrentMeasurement.CameraImageThumbnail, 0, 0, Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
+                        gDrawingForImageEffects.Dispose();
                         GraphicsUtil.AdjustBrightnessContrastGamma(tempBitmap, (int)(Program.CurrentMeasurement.ImageBrightness * 100), (int)(Program.CurrentMeasurement.ImageContrast * 100), (int)(Program.CurrentMeasurement.ImageGamma * 100));
 
                         // The sky and cloud filter runs only when the original image is not
@@ -860,8 +872,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
                             Bitmap tempBitmap = GraphicsUtil.Create24BitBitmap(Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
                             Graphics gDrawingForImageEffects = Graphics.FromImage(tempBitmap);
                             gDrawingForImageEffects.DrawImage(Program.CurrentMeasurement.CameraImageThumbnail, 0, 0, Program.CurrentMeasurement.CameraImageThumbnail.Width, Program.CurrentMeasurement.CameraImageThumbnail.Height);
+                            gDrawingForImageEffects.Dispose();
                             GraphicsUtil.AdjustBrightnessContrastGamma(tempBitmap, (int)(Program.CurrentMeasurement.ImageBrightness * 100), (int)(Program.CurrentMeasurement.ImageContrast * 100), (int)(Program.CurrentMeasurement.ImageGamma * 100));
                             previewImageGraphics.DrawImage(tempBitmap, destinationForMeasurementPreview);
+                            tempBitmap.Dispose();
                         }
                     }
                     else
@@ -883,6 +897,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
                 previewImageGraphics.Flush();
                 previewImageGraphics.ResetClip();
+                previewImageGraphics.Dispose();
                 if (PreviewImagePictureBox.Image != PreviewImageBitmap)
                 {
                     PreviewImagePictureBox.Image = PreviewImageBitmap;
