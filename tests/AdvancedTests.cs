@@ -121,24 +121,32 @@ namespace RENTELIO.CI110.Tests
             Assert.True(WandMonitor.UpdateState);
         }
 
+        /// <summary>
+        /// Opens Camera Lens Alignment from the Advanced tab, with the camera stand-in showing a
+        /// blank picture saved at aPicture, and waits until Apply can be pressed.
+        /// </summary>
+        private static void OpenLensAlignment(LensAlignment aPage, string aPicture)
+        {
+            new Bitmap(64, 48).Save(aPicture, System.Drawing.Imaging.ImageFormat.Png);
+            Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", aPicture);
+            AppHost.Run(() =>
+            {
+                AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Advanced;
+                AppHost.Click(AppHost.Form.Controls.Find("tpAdvanced", true).Single(), "btnCameraLensAlignment");
+            });
+            Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Field<Button>(aPage, "btnApply").Enabled)));
+        }
+
         [Fact]
         public void LensAlignmentApplyWritesTheOffsetsToTheWandAndTheSettings()
         {
             AttachWand(State);
             float[] lBefore = { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY };
             string lPicture = Path.Combine(Path.GetTempPath(), "ci110-lens-" + Guid.NewGuid().ToString("N") + ".png");
-            new Bitmap(64, 48).Save(lPicture, System.Drawing.Imaging.ImageFormat.Png);
-            Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", lPicture);
-            Control lAdvanced = AppHost.Form.Controls.Find("tpAdvanced", true).Single();
-            LensAlignment lPage = (LensAlignment)lAdvanced.Controls.Find("tpLensAlignment", true).Single();
+            LensAlignment lPage = (LensAlignment)AppHost.Form.Controls.Find("tpLensAlignment", true).Single();
             try
             {
-                AppHost.Run(() =>
-                {
-                    AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Advanced;
-                    AppHost.Click(lAdvanced, "btnCameraLensAlignment");
-                });
-                Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Field<Button>(lPage, "btnApply").Enabled)));
+                OpenLensAlignment(lPage, lPicture);
                 AppHost.Run(() =>
                 {
                     Field<FrameAlignment>(lPage, "ucFrameAlignment").SetValues(1.25f, 3.5f, 170);
@@ -191,18 +199,10 @@ namespace RENTELIO.CI110.Tests
             float[] lBefore = { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY };
             ushort lMaxPARBefore = WandMonitor.LastMaxPAR;
             string lPicture = Path.Combine(Path.GetTempPath(), "ci110-lens-" + Guid.NewGuid().ToString("N") + ".png");
-            new Bitmap(64, 48).Save(lPicture, System.Drawing.Imaging.ImageFormat.Png);
-            Environment.SetEnvironmentVariable("CAMERA_STANDIN_IMAGE", lPicture);
-            Control lAdvanced = AppHost.Form.Controls.Find("tpAdvanced", true).Single();
-            LensAlignment lPage = (LensAlignment)lAdvanced.Controls.Find("tpLensAlignment", true).Single();
+            LensAlignment lPage = (LensAlignment)AppHost.Form.Controls.Find("tpLensAlignment", true).Single();
             try
             {
-                AppHost.Run(() =>
-                {
-                    AppHost.Form.tabPages.CurrentPage = TabPages.TabPage.Advanced;
-                    AppHost.Click(lAdvanced, "btnCameraLensAlignment");
-                });
-                Assert.True(WandStandIn.WaitFor(() => AppHost.Run(() => Field<Button>(lPage, "btnApply").Enabled)));
+                OpenLensAlignment(lPage, lPicture);
                 AppHost.Run(() => Field<FrameAlignment>(lPage, "ucFrameAlignment").SetValues(1.25f, 0, 170));
                 Assert.Equal(new[] { true, true }, ClickAnsweringMessage(() => Click(lPage, "btnApply")));
                 Assert.Equal(new[] { 1.25f, 0f }, new[] { Settings.Default.LensOffsetX, Settings.Default.LensOffsetY });
