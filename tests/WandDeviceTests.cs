@@ -71,7 +71,7 @@ namespace RENTELIO.CI110.Tests
             Assert.Equal(-122.5f, lDevice.Longitude);
             Assert.Equal(45.25f, lDevice.Latitude);
             Assert.Equal(123.45f, lDevice.Altitude, 2);
-            Assert.Equal(7, lDevice.Sattelites);
+            Assert.Equal(7, lDevice.Satellites);
             Assert.True(lDevice.GPSFix);
             Assert.False(lDevice.TriggerState);
             Assert.Equal(10.5f, lDevice.PARSensors[0], 1);

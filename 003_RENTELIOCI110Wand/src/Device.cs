@@ -46,7 +46,7 @@ namespace RENTELIO.CI110.Wand
         public float Longitude           = 0.0f;
         public float Latitude            = 0.0f;
         public float Altitude            = 0.0f;
-        public int   Sattelites          = 0;
+        public int   Satellites          = 0;
         public bool  GPSFix              = false;
         public int   Bearing             = 0;
         public float[] PARSensors        = new float[24];
@@ -372,28 +372,28 @@ namespace RENTELIO.CI110.Wand
 
             // BitConverter reads in host byte order, and every multi-byte field here is decoded
             // the same way.
-            int lTemp = BitConverter.ToUInt16(lBuffer, lOffset);
+            int lBearing = BitConverter.ToUInt16(lBuffer, lOffset);
             lOffset += 2;
             // The raw bearing is shifted by 540 and then folded into 0..360. For example, raw 600
             // gives 60, and raw 100 gives -440, then 440, then 80.
-            lTemp = (lTemp - 180) - 360;
+            lBearing = (lBearing - 180) - 360;
 
 
-            if (lTemp > 360)
+            if (lBearing > 360)
             {
-                lTemp = lTemp % 360;
+                lBearing = lBearing % 360;
             }
-            else if (lTemp < 0)
+            else if (lBearing < 0)
             {
-                lTemp = lTemp * -1;
-            }
-
-            if (lTemp > 360)
-            {
-                lTemp = lTemp % 360;
+                lBearing = lBearing * -1;
             }
 
-            Bearing = lTemp;
+            if (lBearing > 360)
+            {
+                lBearing = lBearing % 360;
+            }
+
+            Bearing = lBearing;
 
             Longitude = BitConverter.ToSingle(lBuffer, lOffset);
             lOffset += 4;
@@ -406,7 +406,7 @@ namespace RENTELIO.CI110.Wand
             Altitude = (float)BitConverter.ToInt32(lBuffer, lOffset) / 100; // fix-point to float
             lOffset += 4;
 
-            Sattelites = lBuffer[lOffset];
+            Satellites = lBuffer[lOffset];
             ++lOffset;
 
             // The fix flag counts as set only when this byte is 0xFF.
@@ -419,42 +419,21 @@ namespace RENTELIO.CI110.Wand
 
             for (int i = 0; i < 24; ++i)
             {
-                byte[] lPARByte =
-                    new byte[]
-                    {
-                        lBuffer[lOffset],
-                        lBuffer[lOffset + 1],
-                    };
-
                 // This value is stored scaled down by 10, so 1234 on the wire becomes 123.4.
-                PARSensors[i] = (float)BitConverter.ToUInt16(lPARByte, 0) / 10; // because it only support 10bit, alternatively it could be 1024
+                PARSensors[i] = (float)BitConverter.ToUInt16(lBuffer, lOffset) / 10; // because it only support 10bit, alternatively it could be 1024
                 lOffset += 2;
             }
 
             for (int i = 0; i < 24; ++i)
             {
-                byte[] lPARByte =
-                    new byte[]
-                    {
-                        lBuffer[lOffset],
-                        lBuffer[lOffset + 1],
-                    };
-
                 // The same 24 channels are sent again unscaled, directly after the scaled block.
-                PARSensorsRaw[i] = (float)BitConverter.ToUInt16(lPARByte, 0);
+                PARSensorsRaw[i] = BitConverter.ToUInt16(lBuffer, lOffset);
                 lOffset += 2;
             }
 
 
 
-            byte[] lSerialNumberBytes =
-                new byte[]
-                {
-                    lBuffer[lOffset],
-                    lBuffer[lOffset + 1],
-                };
-
-            SnapshotNumber = BitConverter.ToUInt16(lSerialNumberBytes, 0);
+            SnapshotNumber = BitConverter.ToUInt16(lBuffer, lOffset);
             lOffset += 2;
 
 

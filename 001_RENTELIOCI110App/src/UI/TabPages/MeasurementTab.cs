@@ -965,7 +965,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                             Program.CurrentMeasurement.Latitude = WandMonitor.Device.Latitude.ToString();
                             Program.CurrentMeasurement.Longitude = WandMonitor.Device.Longitude.ToString();
                             Program.CurrentMeasurement.Altitude = WandMonitor.Device.Altitude.ToString();
-                            Program.CurrentMeasurement.GPSSatelliteCount = WandMonitor.Device.Sattelites.ToString();
+                            Program.CurrentMeasurement.GPSSatelliteCount = WandMonitor.Device.Satellites.ToString();
                         }
                         else
                         {
