@@ -32,10 +32,10 @@ namespace RENTELIO.Common.USBStack
         public USBDevice(String aVendorID, String aProductID)
         {
             Watcher = new USBWatcher(aVendorID, aProductID, 1);
-            Watcher.StatusChanged += deviceMonitor_StatusChanged;
+            Watcher.StatusChanged += Watcher_StatusChanged;
             // Runs the handler once with the current state so a unit that is already plugged in is
             // opened now. No subscriber exists yet, so only Attached changes.
-            deviceMonitor_StatusChanged(Watcher.DeviceAttached);
+            Watcher_StatusChanged(Watcher.DeviceAttached);
         }
 
         public bool SendBulk(byte[] aData)
@@ -55,7 +55,7 @@ namespace RENTELIO.Common.USBStack
 
             // Success means every byte was written. A thrown call counts as zero bytes written,
             // and a short write also fails.
-            sendingDataSucceeded = (int)bytesWritten == aData.Length;
+            sendingDataSucceeded = bytesWritten == aData.Length;
 
             return sendingDataSucceeded;
         }
@@ -91,7 +91,7 @@ namespace RENTELIO.Common.USBStack
             return ReadingDataSuccessful;
         }
 
-        private void deviceMonitor_StatusChanged(bool aConnected)
+        private void Watcher_StatusChanged(bool aConnected)
         {
             // USB Device attached
             if (aConnected)
