@@ -320,7 +320,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.btnPARSensorCalibration.TabIndex = 547;
             this.btnPARSensorCalibration.Text = "4";
             this.btnPARSensorCalibration.UseVisualStyleBackColor = false;
-            this.btnPARSensorCalibration.Click += new System.EventHandler(this.button5_Click);
+            this.btnPARSensorCalibration.Click += new System.EventHandler(this.btnPARSensorCalibration_Click);
             // 
             // pnlCameraLensAlignment
             // 
@@ -378,7 +378,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.btnCameraLensAlignment.TabIndex = 545;
             this.btnCameraLensAlignment.Text = "4";
             this.btnCameraLensAlignment.UseVisualStyleBackColor = false;
-            this.btnCameraLensAlignment.Click += new System.EventHandler(this.button3_Click);
+            this.btnCameraLensAlignment.Click += new System.EventHandler(this.btnCameraLensAlignment_Click);
             // 
             // pnlOutputFolder
             // 

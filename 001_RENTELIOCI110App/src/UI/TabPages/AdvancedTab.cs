@@ -17,19 +17,19 @@ namespace RENTELIO.CI110.App.UI.TabPages
             InitializeComponent();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void LoadSettings_Click(object sender, EventArgs e)
         {
             Application.DoEvents();
             loadSettingsDialog.ShowDialog();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void SaveSettings_Click(object sender, EventArgs e)
         {
             Application.DoEvents();
             saveSettingsDialog.ShowDialog();
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void btnPARSensorCalibration_Click(object sender, EventArgs e)
         {
             Application.DoEvents();
             // The sub-pages overlay the whole tab at the same location, so BringToFront is what
@@ -70,7 +70,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             lblSoftwareVersion.Text = "Version " + ClickOnceUtil.AssemblyVersion.ToString();
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnCameraLensAlignment_Click(object sender, EventArgs e)
         {
             Application.DoEvents();
             tpLensAlignment.Setup();
@@ -195,7 +195,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void LoadDeployMode_Click(object sender, EventArgs e)
         {
             WandMonitor.Device.LoadDeployMode();
         }
