@@ -21,7 +21,7 @@ namespace RENTELIO.CI110.App
         }
 
         // Cancel button click event handler
-        private void button2_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             Shutdown();
         }
@@ -127,7 +127,7 @@ namespace RENTELIO.CI110.App
         }
         #endregion Private Methods
 
-        private void btnPARSpan_Click(object sender, EventArgs e)
+        private void btnSpanPAR_Click(object sender, EventArgs e)
         {
             Keypad.ShowKeypad(trkSpanPAR);
         }
@@ -239,7 +239,7 @@ namespace RENTELIO.CI110.App
             while (setPAR != lightLevel && attempts++ < 5) 
             {
                 System.Threading.Thread.Sleep(500);
-                Devices.WandMonitor.Device.SetPARMax((UInt16)(setPAR));
+                Devices.WandMonitor.Device.SetPARMax(setPAR);
                 System.Threading.Thread.Sleep(500);
 
                 Devices.WandMonitor.Device.GetMaximumPAR(out lightLevel); 
@@ -332,7 +332,7 @@ namespace RENTELIO.CI110.App
             this.btnCancel.TabIndex = 505;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = false;
-            this.btnCancel.Click += new System.EventHandler(this.button2_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // timerRefresh
             // 
@@ -561,7 +561,7 @@ namespace RENTELIO.CI110.App
             this.btnSpanPAR.Name = "btnSpanPAR";
             this.btnSpanPAR.Size = new System.Drawing.Size(33, 43);
             this.btnSpanPAR.TabIndex = 515;
-            this.btnSpanPAR.Click += new System.EventHandler(this.btnPARSpan_Click);
+            this.btnSpanPAR.Click += new System.EventHandler(this.btnSpanPAR_Click);
             // 
             // PARCalibration
             // 
