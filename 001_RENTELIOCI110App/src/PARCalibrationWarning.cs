@@ -10,8 +10,8 @@ namespace RENTELIO.CI110.App
     {
         private Label lblTitle;
         private Label lblSubTitle;
-        private Button btnOK;
-        private Button btnCancel;
+        private Button btnNo;
+        private Button btnYes;
         private PARCalibration PARCalibration;
 
         private IContainer components = null;
@@ -24,17 +24,17 @@ namespace RENTELIO.CI110.App
         /// <summary>
         /// Shows or hides the warning controls.
         /// </summary>
-        /// <param name="aHide"></param>
-        public void UpdateUI(bool aHide)
+        /// <param name="aVisible"></param>
+        public void UpdateUI(bool aVisible)
         {
             // The parameter holds the visibility to apply, so passing true shows the controls.
-            this.lblSubTitle.Visible = aHide;
-            this.lblTitle.Visible = aHide;
-            this.btnCancel.Visible = aHide;
-            this.btnOK.Visible = aHide;
+            this.lblSubTitle.Visible = aVisible;
+            this.lblTitle.Visible = aVisible;
+            this.btnYes.Visible = aVisible;
+            this.btnNo.Visible = aVisible;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnYes_Click(object sender, EventArgs e)
         {
             // The warning controls are hidden and repainted before the calibration setup runs, so
             // they are not left on screen while it works.
@@ -49,7 +49,7 @@ namespace RENTELIO.CI110.App
             this.PARCalibration.BringToFront();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnNo_Click(object sender, EventArgs e)
         {
             // "No" hides the whole warning control.
             this.Visible = false;
@@ -69,8 +69,8 @@ namespace RENTELIO.CI110.App
             ComponentResourceManager resources = new ComponentResourceManager(typeof(PARCalibrationWarning));
             this.lblTitle = new System.Windows.Forms.Label();
             this.lblSubTitle = new System.Windows.Forms.Label();
-            this.btnOK = new System.Windows.Forms.Button();
-            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnNo = new System.Windows.Forms.Button();
+            this.btnYes = new System.Windows.Forms.Button();
             this.PARCalibration = new PARCalibration();
 
             this.SuspendLayout();
@@ -97,30 +97,30 @@ namespace RENTELIO.CI110.App
             this.lblSubTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
             // 
-            // btnOK
+            // btnNo
             // 
-            this.btnOK.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.btnOK.Font = new System.Drawing.Font("Calibri", 20F);
-            this.btnOK.Location = new System.Drawing.Point(662, 367);
-            this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(140, 45);
-            this.btnOK.TabIndex = 504;
-            this.btnOK.Text = "No";
-            this.btnOK.UseVisualStyleBackColor = false;
-            this.btnOK.Click += new System.EventHandler(this.button1_Click);
+            this.btnNo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.btnNo.Font = new System.Drawing.Font("Calibri", 20F);
+            this.btnNo.Location = new System.Drawing.Point(662, 367);
+            this.btnNo.Name = "btnNo";
+            this.btnNo.Size = new System.Drawing.Size(140, 45);
+            this.btnNo.TabIndex = 504;
+            this.btnNo.Text = "No";
+            this.btnNo.UseVisualStyleBackColor = false;
+            this.btnNo.Click += new System.EventHandler(this.btnNo_Click);
 
             // 
-            // btnCancel
+            // btnYes
             // 
-            this.btnCancel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.btnCancel.Font = new System.Drawing.Font("Calibri", 20F);
-            this.btnCancel.Location = new System.Drawing.Point(516, 367);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(140, 45);
-            this.btnCancel.TabIndex = 505;
-            this.btnCancel.Text = "Yes";
-            this.btnCancel.UseVisualStyleBackColor = false;
-            this.btnCancel.Click += new System.EventHandler(this.button2_Click);
+            this.btnYes.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.btnYes.Font = new System.Drawing.Font("Calibri", 20F);
+            this.btnYes.Location = new System.Drawing.Point(516, 367);
+            this.btnYes.Name = "btnYes";
+            this.btnYes.Size = new System.Drawing.Size(140, 45);
+            this.btnYes.TabIndex = 505;
+            this.btnYes.Text = "Yes";
+            this.btnYes.UseVisualStyleBackColor = false;
+            this.btnYes.Click += new System.EventHandler(this.btnYes_Click);
 
             // PARCalibration
             this.PARCalibration.BackColor = System.Drawing.Color.White;
@@ -141,8 +141,8 @@ namespace RENTELIO.CI110.App
 
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.lblSubTitle);
-            this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnYes);
+            this.Controls.Add(this.btnNo);
             this.Controls.Add(this.PARCalibration);
 
             this.DoubleBuffered = true;
