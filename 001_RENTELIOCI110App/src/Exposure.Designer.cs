@@ -33,7 +33,7 @@ namespace RENTELIO.CI110.App
             this.refreshValues = new System.Windows.Forms.Timer(this.components);
             this.btnExposure = new RENTELIO.CI110.App.KeypadButton();
             this.trkExposure = new RENTELIO.CI110.App.TrackBarPlus();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblExposurePerc = new System.Windows.Forms.Label();
             this.lblCameraMode = new System.Windows.Forms.Label();
             this.lstExposureMode = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
@@ -70,15 +70,15 @@ namespace RENTELIO.CI110.App
             this.trkExposure.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trkExposure_MouseDown);
             this.trkExposure.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkExposure_MouseUp);
             // 
-            // label3
+            // lblExposurePerc
             // 
-            this.label3.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
-            this.label3.Location = new System.Drawing.Point(384, 124);
-            this.label3.Margin = new System.Windows.Forms.Padding(0);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(47, 23);
-            this.label3.TabIndex = 110;
-            this.label3.Text = "%";
+            this.lblExposurePerc.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
+            this.lblExposurePerc.Location = new System.Drawing.Point(384, 124);
+            this.lblExposurePerc.Margin = new System.Windows.Forms.Padding(0);
+            this.lblExposurePerc.Name = "lblExposurePerc";
+            this.lblExposurePerc.Size = new System.Drawing.Size(47, 23);
+            this.lblExposurePerc.TabIndex = 110;
+            this.lblExposurePerc.Text = "%";
             // 
             // lblCameraMode
             // 
@@ -110,7 +110,7 @@ namespace RENTELIO.CI110.App
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.lblCameraMode);
             this.Controls.Add(this.lstExposureMode);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.lblExposurePerc);
             this.Controls.Add(this.btnExposure);
             this.Controls.Add(this.trkExposure);
             this.DoubleBuffered = true;
@@ -126,7 +126,7 @@ namespace RENTELIO.CI110.App
         private System.Windows.Forms.Timer refreshValues;
         private RENTELIO.CI110.App.KeypadButton btnExposure;
         private RENTELIO.CI110.App.TrackBarPlus trkExposure;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblExposurePerc;
         private System.Windows.Forms.Label lblCameraMode;
         private System.Windows.Forms.ComboBox lstExposureMode;
     }

@@ -94,13 +94,13 @@ namespace RENTELIO.CI110.App
                 // Automatic mode hides the manual exposure controls.
                 if (lstExposureMode.SelectedIndex == 0)
                 { 
-                    label3.Visible = false;
+                    lblExposurePerc.Visible = false;
                     btnExposure.Visible = false;
                     trkExposure.Visible = false;
                 }
                 else
                 {
-                    label3.Visible = true;
+                    lblExposurePerc.Visible = true;
                     btnExposure.Visible = true;
                     trkExposure.Visible = true;
                 }
