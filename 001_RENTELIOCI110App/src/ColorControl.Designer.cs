@@ -31,12 +31,12 @@ namespace RENTELIO.CI110.App
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ColorControl));
             this.refreshValues = new System.Windows.Forms.Timer(this.components);
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblHueOrGainPerc = new System.Windows.Forms.Label();
             this.btnHue = new RENTELIO.CI110.App.KeypadButton();
             this.trkHueOrGain = new RENTELIO.CI110.App.TrackBarPlus();
             this.lblCameraMode = new System.Windows.Forms.Label();
             this.lstCameraMode = new System.Windows.Forms.ComboBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblSaturationPerc = new System.Windows.Forms.Label();
             this.btnSaturation = new RENTELIO.CI110.App.KeypadButton();
             this.trkSaturation = new RENTELIO.CI110.App.TrackBarPlus();
             this.SuspendLayout();
@@ -45,15 +45,15 @@ namespace RENTELIO.CI110.App
             // 
             this.refreshValues.Tick += new System.EventHandler(this.refreshValues_Tick);
             // 
-            // label3
+            // lblHueOrGainPerc
             // 
-            this.label3.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
-            this.label3.Location = new System.Drawing.Point(384, 21);
-            this.label3.Margin = new System.Windows.Forms.Padding(0);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(47, 23);
-            this.label3.TabIndex = 110;
-            this.label3.Text = "%";
+            this.lblHueOrGainPerc.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
+            this.lblHueOrGainPerc.Location = new System.Drawing.Point(384, 21);
+            this.lblHueOrGainPerc.Margin = new System.Windows.Forms.Padding(0);
+            this.lblHueOrGainPerc.Name = "lblHueOrGainPerc";
+            this.lblHueOrGainPerc.Size = new System.Drawing.Size(47, 23);
+            this.lblHueOrGainPerc.TabIndex = 110;
+            this.lblHueOrGainPerc.Text = "%";
             // 
             // btnHue
             // 
@@ -79,7 +79,7 @@ namespace RENTELIO.CI110.App
             this.trkHueOrGain.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkHueOrGain.Value = 60D;
             this.trkHueOrGain.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkHueOrGain.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+            this.trkHueOrGain.ValueChanged += new System.EventHandler(this.trkHueOrGain_ValueChanged);
             // 
             // lblCameraMode
             // 
@@ -108,15 +108,15 @@ namespace RENTELIO.CI110.App
             this.lstCameraMode.Visible = false;
             this.lstCameraMode.SelectedIndexChanged += new System.EventHandler(this.lstCameraMode_SelectedIndexChanged);
             // 
-            // label2
+            // lblSaturationPerc
             // 
-            this.label2.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
-            this.label2.Location = new System.Drawing.Point(384, 150);
-            this.label2.Margin = new System.Windows.Forms.Padding(0);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(47, 23);
-            this.label2.TabIndex = 117;
-            this.label2.Text = "%";
+            this.lblSaturationPerc.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
+            this.lblSaturationPerc.Location = new System.Drawing.Point(384, 150);
+            this.lblSaturationPerc.Margin = new System.Windows.Forms.Padding(0);
+            this.lblSaturationPerc.Name = "lblSaturationPerc";
+            this.lblSaturationPerc.Size = new System.Drawing.Size(47, 23);
+            this.lblSaturationPerc.TabIndex = 117;
+            this.lblSaturationPerc.Text = "%";
             // 
             // btnSaturation
             // 
@@ -127,7 +127,7 @@ namespace RENTELIO.CI110.App
             this.btnSaturation.Name = "btnSaturation";
             this.btnSaturation.Size = new System.Drawing.Size(33, 43);
             this.btnSaturation.TabIndex = 116;
-            this.btnSaturation.Click += new System.EventHandler(this.btnSaturation_Click_1);
+            this.btnSaturation.Click += new System.EventHandler(this.btnSaturation_Click);
             // 
             // trkSaturation
             // 
@@ -142,18 +142,18 @@ namespace RENTELIO.CI110.App
             this.trkSaturation.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkSaturation.Value = 50D;
             this.trkSaturation.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkSaturation.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+            this.trkSaturation.ValueChanged += new System.EventHandler(this.trkHueOrGain_ValueChanged);
             // 
             // ColorControl
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblSaturationPerc);
             this.Controls.Add(this.btnSaturation);
             this.Controls.Add(this.trkSaturation);
             this.Controls.Add(this.lblCameraMode);
             this.Controls.Add(this.lstCameraMode);
-            this.Controls.Add(this.label3);
+            this.Controls.Add(this.lblHueOrGainPerc);
             this.Controls.Add(this.btnHue);
             this.Controls.Add(this.trkHueOrGain);
             this.DoubleBuffered = true;
@@ -167,12 +167,12 @@ namespace RENTELIO.CI110.App
         #endregion
 
         private System.Windows.Forms.Timer refreshValues;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblHueOrGainPerc;
         private KeypadButton btnHue;
         private TrackBarPlus trkHueOrGain;
         private System.Windows.Forms.Label lblCameraMode;
         private System.Windows.Forms.ComboBox lstCameraMode;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label lblSaturationPerc;
         private KeypadButton btnSaturation;
         private TrackBarPlus trkSaturation;
     }

@@ -20,7 +20,7 @@ namespace RENTELIO.CI110.App
         /// Shared by both sliders. Each change restarts the timer, so the camera is updated once
         /// after the user stops adjusting, not on every step.
         /// </summary>
-        private void trkRed_ValueChanged(object sender, EventArgs e)
+        private void trkHueOrGain_ValueChanged(object sender, EventArgs e)
         {
             if (this.Visible)
             {
@@ -75,7 +75,7 @@ namespace RENTELIO.CI110.App
             Keypad.ShowKeypad(trkHueOrGain);
         }
 
-        private void btnSaturation_Click_1(object sender, EventArgs e)
+        private void btnSaturation_Click(object sender, EventArgs e)
         {
             Keypad.ShowKeypad(trkSaturation);
         }
@@ -91,8 +91,8 @@ namespace RENTELIO.CI110.App
                     Program.CurrentMeasurement.CameraSettings.ColorEnabled = true;
                     btnHue.Visible = true;
                     btnSaturation.Visible = true;
-                    label2.Visible = true;
-                    label3.Visible = true;
+                    lblSaturationPerc.Visible = true;
+                    lblHueOrGainPerc.Visible = true;
                     trkHueOrGain.Visible = true;
                     trkSaturation.Visible = true;
                 }
@@ -101,8 +101,8 @@ namespace RENTELIO.CI110.App
                     Program.CurrentMeasurement.CameraSettings.ColorEnabled = false;
                     btnHue.Visible = false;
                     btnSaturation.Visible = false;
-                    label2.Visible = false;
-                    label3.Visible = false;
+                    lblSaturationPerc.Visible = false;
+                    lblHueOrGainPerc.Visible = false;
                     trkHueOrGain.Visible = false;
                     trkSaturation.Visible = false;
                 }
