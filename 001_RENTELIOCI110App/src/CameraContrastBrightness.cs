@@ -21,7 +21,7 @@ namespace RENTELIO.CI110.App
         }
 
         // Event fires when any trackbar is scrolled
-        private void trkRed_ValueChanged(object sender, EventArgs e)
+        private void trkContrast_ValueChanged(object sender, EventArgs e)
         {
             // Stopping and restarting the timer on every change holds the apply back while a
             // slider is moving. When the control is hidden, as during AttachMeasurementTab,
@@ -205,7 +205,7 @@ namespace RENTELIO.CI110.App
             this.trkBrightness.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkBrightness.Value = 50D;
             this.trkBrightness.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkBrightness.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+            this.trkBrightness.ValueChanged += new System.EventHandler(this.trkContrast_ValueChanged);
             this.trkBrightness.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseDown);
             this.trkBrightness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseUp);
             // 
@@ -234,7 +234,7 @@ namespace RENTELIO.CI110.App
             this.trkContrast.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkContrast.Value = 50D;
             this.trkContrast.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkContrast.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+            this.trkContrast.ValueChanged += new System.EventHandler(this.trkContrast_ValueChanged);
             this.trkContrast.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseDown);
             this.trkContrast.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseUp);
             // 
