@@ -90,7 +90,7 @@ namespace RENTELIO.CI110.App
 			this.trkBrightness.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
 			this.trkBrightness.Value = 50D;
 			this.trkBrightness.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-			this.trkBrightness.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+			this.trkBrightness.ValueChanged += new System.EventHandler(this.trkContrast_ValueChanged);
 			this.trkBrightness.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseDown);
 			this.trkBrightness.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseUp);
 			// 
@@ -119,7 +119,7 @@ namespace RENTELIO.CI110.App
 			this.trkContrast.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
 			this.trkContrast.Value = 50D;
 			this.trkContrast.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-			this.trkContrast.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+			this.trkContrast.ValueChanged += new System.EventHandler(this.trkContrast_ValueChanged);
 			this.trkContrast.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseDown);
 			this.trkContrast.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseUp);
 			// 
@@ -158,7 +158,7 @@ namespace RENTELIO.CI110.App
 			this.trkGamma.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
 			this.trkGamma.Value = 50D;
 			this.trkGamma.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-			this.trkGamma.ValueChanged += new System.EventHandler(this.trkRed_ValueChanged);
+			this.trkGamma.ValueChanged += new System.EventHandler(this.trkContrast_ValueChanged);
 			this.trkGamma.MouseDown += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseDown);
 			this.trkGamma.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkContrast_MouseUp);
 			// 
@@ -178,7 +178,7 @@ namespace RENTELIO.CI110.App
 			this.DoubleBuffered = true;
 			this.Name = "ImageContrastBrightnessGamma";
 			this.Size = new System.Drawing.Size(464, 400);
-			this.VisibleChanged += new System.EventHandler(this.BrightnessContrast_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.ImageContrastBrightnessGamma_VisibleChanged);
 			this.ResumeLayout(false);
 
 		}

@@ -18,7 +18,7 @@ namespace RENTELIO.CI110.App
 		/// Shared ValueChanged handler for all three sliders. Changes made while hidden or while
 		/// the camera is starting are ignored.
 		/// </summary>
-		private void trkRed_ValueChanged(object sender, EventArgs e)
+		private void trkContrast_ValueChanged(object sender, EventArgs e)
 		{
 			if (Visible)
 			{
@@ -99,7 +99,7 @@ namespace RENTELIO.CI110.App
 		{
 		}
 
-		private void BrightnessContrast_VisibleChanged(object sender, EventArgs e)
+		private void ImageContrastBrightnessGamma_VisibleChanged(object sender, EventArgs e)
 		{
 		}
 
