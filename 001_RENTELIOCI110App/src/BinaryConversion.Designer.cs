@@ -36,7 +36,7 @@ namespace RENTELIO.CI110.App
             this.lblThresholdPerc = new System.Windows.Forms.Label();
             this.refreshValues = new System.Windows.Forms.Timer(this.components);
             this.btnThreshold = new RENTELIO.CI110.App.KeypadButton();
-            this.trkTreshold = new RENTELIO.CI110.App.TrackBarPlus();
+            this.trkThreshold = new RENTELIO.CI110.App.TrackBarPlus();
             this.refreshControls = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
@@ -64,7 +64,7 @@ namespace RENTELIO.CI110.App
             this.lstConversionMethods.Name = "lstConversionMethods";
             this.lstConversionMethods.Size = new System.Drawing.Size(437, 44);
             this.lstConversionMethods.TabIndex = 111;
-            this.lstConversionMethods.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.lstConversionMethods.SelectedIndexChanged += new System.EventHandler(this.lstConversionMethods_SelectedIndexChanged);
             // 
             // lblThresholdPerc
             // 
@@ -92,23 +92,23 @@ namespace RENTELIO.CI110.App
             this.btnThreshold.TabIndex = 104;
             this.btnThreshold.Click += new System.EventHandler(this.btnThreshold_Click);
             this.btnThreshold.Load += new System.EventHandler(this.btnThreshold_Load);
-            this.btnThreshold.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnThresholdKeypad_MouseUp);
+            this.btnThreshold.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnThreshold_MouseUp);
             // 
-            // trkTreshold
+            // trkThreshold
             // 
-            this.trkTreshold.BackColor = System.Drawing.Color.White;
-            this.trkTreshold.Location = new System.Drawing.Point(3, 116);
-            this.trkTreshold.Maximum = 100D;
-            this.trkTreshold.Minimum = 1D;
-            this.trkTreshold.Name = "trkTreshold";
-            this.trkTreshold.Size = new System.Drawing.Size(397, 120);
-            this.trkTreshold.TabIndex = 103;
-            this.trkTreshold.Title = "Threshold Value";
-            this.trkTreshold.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
-            this.trkTreshold.Value = 50D;
-            this.trkTreshold.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Decimal;
-            this.trkTreshold.ValueChanged += new System.EventHandler(this.trkTreshold_ValueChanged);
-            this.trkTreshold.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkTreshold_MouseUp);
+            this.trkThreshold.BackColor = System.Drawing.Color.White;
+            this.trkThreshold.Location = new System.Drawing.Point(3, 116);
+            this.trkThreshold.Maximum = 100D;
+            this.trkThreshold.Minimum = 1D;
+            this.trkThreshold.Name = "trkThreshold";
+            this.trkThreshold.Size = new System.Drawing.Size(397, 120);
+            this.trkThreshold.TabIndex = 103;
+            this.trkThreshold.Title = "Threshold Value";
+            this.trkThreshold.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
+            this.trkThreshold.Value = 50D;
+            this.trkThreshold.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Decimal;
+            this.trkThreshold.ValueChanged += new System.EventHandler(this.trkThreshold_ValueChanged);
+            this.trkThreshold.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkThreshold_MouseUp);
             // 
             // refreshControls
             // 
@@ -124,7 +124,7 @@ namespace RENTELIO.CI110.App
             this.Controls.Add(this.lblConversionMethod);
             this.Controls.Add(this.lstConversionMethods);
             this.Controls.Add(this.btnThreshold);
-            this.Controls.Add(this.trkTreshold);
+            this.Controls.Add(this.trkThreshold);
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "BinaryConversion";
@@ -139,7 +139,7 @@ namespace RENTELIO.CI110.App
         private System.Windows.Forms.Label lblConversionMethod;
         private System.Windows.Forms.ComboBox lstConversionMethods;
         private KeypadButton btnThreshold;
-        private TrackBarPlus trkTreshold;
+        private TrackBarPlus trkThreshold;
         private System.Windows.Forms.Label lblThresholdPerc;
         private System.Windows.Forms.Timer refreshValues;
         private System.Windows.Forms.Timer refreshControls;

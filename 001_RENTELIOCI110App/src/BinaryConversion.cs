@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using RENTELIO.CI110.App.Utils;
 using RENTELIO.CI110.App.Data;
+using RENTELIO.CI110.App.Imaging.Binarization;
 using RENTELIO.CI110.App.UserControls.SharedControls;
 
 namespace RENTELIO.CI110.App
@@ -33,7 +34,7 @@ namespace RENTELIO.CI110.App
         /// <summary>
         /// Set conversion method based on selected conversion method.
         /// </summary>
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void lstConversionMethods_SelectedIndexChanged(object sender, EventArgs e)
         {
             //Check to prevent value being changed when page is first loaded.
             if (!lstConversionMethods.Focused)
@@ -44,27 +45,27 @@ namespace RENTELIO.CI110.App
             // it.
             if (lstConversionMethods.SelectedIndex == 0)    //Manual Threshold
             {
-                if (Program.CurrentMeasurement.BinaryConversionMethod != 0)
+                if (Program.CurrentMeasurement.BinaryConversionMethod != (int)BinarizationMethod.Manual)
                 {
-                    Program.CurrentMeasurement.BinaryConversionMethod = 0;
+                    Program.CurrentMeasurement.BinaryConversionMethod = (int)BinarizationMethod.Manual;
                     Program.CurrentMeasurement.MeasurementImageThumbnail = null;
                     refreshControls.Enabled = false;
                 }
             }
             else if (lstConversionMethods.SelectedIndex == 1)    //Otsu Mehtod
             {
-                if (Program.CurrentMeasurement.BinaryConversionMethod != 1)
+                if (Program.CurrentMeasurement.BinaryConversionMethod != (int)BinarizationMethod.Otsu)
                 {
-                    Program.CurrentMeasurement.BinaryConversionMethod = 1;
+                    Program.CurrentMeasurement.BinaryConversionMethod = (int)BinarizationMethod.Otsu;
                     Program.CurrentMeasurement.MeasurementImageThumbnail = null;
                     refreshControls.Enabled = true;
                 }
             }
             else if (lstConversionMethods.SelectedIndex == 2)    //Entropy Crossover Method
             {
-                if (Program.CurrentMeasurement.BinaryConversionMethod != 2)
+                if (Program.CurrentMeasurement.BinaryConversionMethod != (int)BinarizationMethod.Entropy)
                 {
-                    Program.CurrentMeasurement.BinaryConversionMethod = 2;
+                    Program.CurrentMeasurement.BinaryConversionMethod = (int)BinarizationMethod.Entropy;
                     Program.CurrentMeasurement.MeasurementImageThumbnail = null;
                     refreshControls.Enabled = true;
                 }                
@@ -79,11 +80,11 @@ namespace RENTELIO.CI110.App
         /// <summary>
         /// Open Keypad on mouse up.
         /// </summary>
-        private void btnThresholdKeypad_MouseUp(object sender, MouseEventArgs e)
+        private void btnThreshold_MouseUp(object sender, MouseEventArgs e)
         {
             // Only a keypad result of OK counts; it switches to manual threshold and starts the
             // same half-second debounce as dragging the slider.
-            Keypad entryForm = new Keypad(trkTreshold);
+            Keypad entryForm = new Keypad(trkThreshold);
 
             if (entryForm.DialogResult == DialogResult.OK)
             {
@@ -113,7 +114,7 @@ namespace RENTELIO.CI110.App
                 // A direct call remeasures only when no thumbnail exists yet; any call remeasures
                 // when the slider differs from the stored threshold.
                 if (((sender == null) && (Program.CurrentMeasurement.MeasurementImageThumbnail == null)) ||
-                    (Program.CurrentMeasurement.BinaryConversionThreshold != trkTreshold.Value))
+                    (Program.CurrentMeasurement.BinaryConversionThreshold != trkThreshold.Value))
                 {
                     // The timer is stopped first so another tick cannot start a second measurement
                     // while this one runs.
@@ -121,13 +122,13 @@ namespace RENTELIO.CI110.App
 
                     lstConversionMethods.Enabled = false;
 
-                    trkTreshold.Enabled = false;
+                    trkThreshold.Enabled = false;
                     // Disabling and redrawing the slider before the measurement keeps the user
                     // from changing it while processing.
-                    trkTreshold.DrawEverything(true);
-                    trkTreshold.Refresh();
+                    trkThreshold.DrawEverything(true);
+                    trkThreshold.Refresh();
 
-                    Program.CurrentMeasurement.BinaryConversionThreshold = trkTreshold.Value;
+                    Program.CurrentMeasurement.BinaryConversionThreshold = trkThreshold.Value;
                     Program.CurrentMeasurement.BinaryConversionMethod = lstConversionMethods.SelectedIndex;
                     // The processing flag is set only for this draw, so the measurement tab shows
                     // that work is in progress before the blocking measurement call.
@@ -139,11 +140,11 @@ namespace RENTELIO.CI110.App
 
                     // Measure may change the threshold, for example when Otsu or entropy computes
                     // it, so the slider is set back from the measurement.
-                    trkTreshold.Value = Program.CurrentMeasurement.BinaryConversionThreshold;
+                    trkThreshold.Value = Program.CurrentMeasurement.BinaryConversionThreshold;
                     Program.MainForm.tpMeasurement.DrawVisibleLayer();
-                    trkTreshold.Enabled = true;
-                    trkTreshold.DrawEverything(true);
-                    trkTreshold.Refresh();
+                    trkThreshold.Enabled = true;
+                    trkThreshold.DrawEverything(true);
+                    trkThreshold.Refresh();
                 }
                 else if (Program.CurrentMeasurement.MeasurementImageThumbnail != null)
                 {
@@ -176,7 +177,7 @@ namespace RENTELIO.CI110.App
         /// <summary>
         /// When the value of the trackbar is changed.
         /// </summary>
-        private void trkTreshold_ValueChanged(object sender, EventArgs e)
+        private void trkThreshold_ValueChanged(object sender, EventArgs e)
         {
             // Each change restarts the one-second wait in refreshValues_Tick.
             lastThresholdValueChangeTick = DateTime.Now.Ticks;
@@ -193,11 +194,11 @@ namespace RENTELIO.CI110.App
             {
                 // The stored threshold is rounded to four places before comparing so tiny
                 // differences do not reset the slider.
-                if (Math.Round(Program.CurrentMeasurement.BinaryConversionThreshold, 4) != trkTreshold.Value)
+                if (Math.Round(Program.CurrentMeasurement.BinaryConversionThreshold, 4) != trkThreshold.Value)
                 {
-                    trkTreshold.Value = Program.CurrentMeasurement.BinaryConversionThreshold;
-                    trkTreshold.Refresh();
-                    trkTreshold.DrawEverything(true);
+                    trkThreshold.Value = Program.CurrentMeasurement.BinaryConversionThreshold;
+                    trkThreshold.Refresh();
+                    trkThreshold.DrawEverything(true);
                 }
 
                 if (lstConversionMethods.SelectedIndex != Program.CurrentMeasurement.BinaryConversionMethod)
@@ -214,7 +215,7 @@ namespace RENTELIO.CI110.App
         /// <summary>
         /// Force Manual threshold when Otsu or Entropy are selected.
         /// </summary>
-        private void trkTreshold_MouseUp(object sender, MouseEventArgs e)
+        private void trkThreshold_MouseUp(object sender, MouseEventArgs e)
         {
             // Releasing the slider forces manual threshold and clears the thumbnail so the
             // measurement runs immediately.
