@@ -33,9 +33,9 @@ namespace RENTELIO.CI110.App
 
             // Ranges come from the designer: PAR 1 to 2000, Chi 0.01 to 10, zenith 1 to 90
             // degrees.
-            Program.CurrentMeasurement.Chi = (double)trkLeafDistribution.Value;
-            Program.CurrentMeasurement.PARAboveCanopy = (double)trkPARAboveCanopy.Value;
-            Program.CurrentMeasurement.SolarZenith = (double)trkSolarZenith.Value;
+            Program.CurrentMeasurement.Chi = trkLeafDistribution.Value;
+            Program.CurrentMeasurement.PARAboveCanopy = trkPARAboveCanopy.Value;
+            Program.CurrentMeasurement.SolarZenith = trkSolarZenith.Value;
         }
 
         public void AttachMeasurementTab(UserControls.SharedControls.PictureBoxEx aPictureBox)
