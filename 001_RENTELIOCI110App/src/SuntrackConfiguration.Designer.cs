@@ -15,26 +15,26 @@ namespace RENTELIO.CI110.App
 
         private void InitializeComponent()
         {
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnEnableSuntracks = new System.Windows.Forms.Button();
             this.lblEnableSuntracks = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
-            // button1
+            // btnEnableSuntracks
             // 
-            this.button1.Enabled = true;
-            this.button1.Font = new System.Drawing.Font("Wingdings", 22F * Program.scaleFactor);
-            this.button1.ForeColor = System.Drawing.Color.Green;
-            this.button1.Location = new System.Drawing.Point(3, 47);
-            this.button1.Name = "button1";
-            this.button1.Padding = new System.Windows.Forms.Padding(3, 4, 0, 0);
-            this.button1.Size = new System.Drawing.Size(50, 43);
-            this.button1.TabIndex = 115;
-            this.button1.Tag = "";
-            this.button1.Text = "ü";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnEnableSuntracks.Enabled = true;
+            this.btnEnableSuntracks.Font = new System.Drawing.Font("Wingdings", 22F * Program.scaleFactor);
+            this.btnEnableSuntracks.ForeColor = System.Drawing.Color.Green;
+            this.btnEnableSuntracks.Location = new System.Drawing.Point(3, 47);
+            this.btnEnableSuntracks.Name = "btnEnableSuntracks";
+            this.btnEnableSuntracks.Padding = new System.Windows.Forms.Padding(3, 4, 0, 0);
+            this.btnEnableSuntracks.Size = new System.Drawing.Size(50, 43);
+            this.btnEnableSuntracks.TabIndex = 115;
+            this.btnEnableSuntracks.Tag = "";
+            this.btnEnableSuntracks.Text = "ü";
+            this.btnEnableSuntracks.UseVisualStyleBackColor = true;
+            this.btnEnableSuntracks.Click += new System.EventHandler(this.btnEnableSuntracks_Click);
             // 
             // lblEnableSuntracks
             // 
@@ -74,7 +74,7 @@ namespace RENTELIO.CI110.App
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.lblEnableSuntracks);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnEnableSuntracks);
             this.DoubleBuffered = true;
             this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "SuntrackConfiguration";
@@ -84,7 +84,7 @@ namespace RENTELIO.CI110.App
 
         }
 
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnEnableSuntracks;
         private System.Windows.Forms.Label lblEnableSuntracks;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label2;

@@ -12,16 +12,16 @@ namespace RENTELIO.CI110.App
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnEnableSuntracks_Click(object sender, EventArgs e)
         {
             // The button colour is the only toggle state here: each click swaps green and silver.
-            if(button1.ForeColor == Color.Green)
+            if(btnEnableSuntracks.ForeColor == Color.Green)
             {
-                button1.ForeColor = Color.Silver;
+                btnEnableSuntracks.ForeColor = Color.Silver;
             }
             else
             {
-                button1.ForeColor = Color.Green;
+                btnEnableSuntracks.ForeColor = Color.Green;
             }
         }
     }
