@@ -18,7 +18,7 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
             Graphics graphics = Graphics.FromImage(aBitmap);
             ImageAttributes ia = new ImageAttributes();
 
-            float[][] flist, fdata;
+            float[][] fdata;
             fdata = new float[][] { 
 					new float[] {0.5f, 0.5f, 0.5f, 0, 0},
 					new float[] {0.5f, 0.5f, 0.5f, 0, 0},
@@ -26,7 +26,7 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
 					new float[] {0, 0, 0, 1, 0},
 					new float[] {0, 0, 0, 0, 1}};
 
-            System.Drawing.Imaging.ColorMatrix myColorMatrix = new System.Drawing.Imaging.ColorMatrix(flist = fdata);
+            System.Drawing.Imaging.ColorMatrix myColorMatrix = new System.Drawing.Imaging.ColorMatrix(fdata);
             ia.SetColorMatrix(myColorMatrix);
             graphics.DrawImage(aBitmap,
                 new Rectangle(0, 0, aBitmap.Width, aBitmap.Height),
@@ -52,17 +52,17 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
 		    float _brightness_min = 1;
 		    // Format32bppArgb uses 4 bytes per pixel, laid out in memory as B, G, R and then
 		    // alpha.
-		    int _total_bytes_per_row = 4;
+		    int _bytes_per_pixel = 4;
 
             for (int yy = 0; yy < aBitmap.Height; yy++)
 		    {
 
                 // Rows are reached through Stride rather than Width*4, because a row may be
                 // padded.
-                byte* _current_row_ref = (byte*)((byte*)_bmp_data.Scan0) + (yy * _bmp_data.Stride);
+                byte* _current_row_ref = (byte*)_bmp_data.Scan0 + (yy * _bmp_data.Stride);
                 for (int xx = 0; xx < aBitmap.Width; xx++)
 			    {
-				    int _current_byte_offset = xx * _total_bytes_per_row;
+				    int _current_byte_offset = xx * _bytes_per_pixel;
                     Color _current_color = Color.FromArgb(_current_row_ref[_current_byte_offset + 2], _current_row_ref[_current_byte_offset + 1], _current_row_ref[_current_byte_offset + 0]);
                     float _current_brightness = _current_color.GetBrightness();
 
@@ -76,10 +76,10 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
             for (int yy = 0; yy < aBitmap.Height; yy++)
 		    {
 
-                byte* _current_row_ref = (byte*)((byte*)_bmp_data.Scan0) + (yy * _bmp_data.Stride);
+                byte* _current_row_ref = (byte*)_bmp_data.Scan0 + (yy * _bmp_data.Stride);
                 for (int xx = 0; xx < aBitmap.Width; xx++)
 			    {
-				    int _current_byte_offset = xx * _total_bytes_per_row;
+				    int _current_byte_offset = xx * _bytes_per_pixel;
                     Color _current_color = Color.FromArgb(_current_row_ref[_current_byte_offset + 2], _current_row_ref[_current_byte_offset + 1], _current_row_ref[_current_byte_offset + 0]);
                     // For example, with a minimum of 0.2 and a maximum of 0.8, a pixel of
                     // brightness 0.5 scales to 0.5.
@@ -89,8 +89,8 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
 				    {
                         _current_row_ref[_current_byte_offset + 3] = 0;// transparency
                         _current_row_ref[_current_byte_offset + 2] = 11;
-                        _current_row_ref[_current_byte_offset + 1] = (byte)255;
-                        _current_row_ref[_current_byte_offset] = (byte)3;
+                        _current_row_ref[_current_byte_offset + 1] = 255;
+                        _current_row_ref[_current_byte_offset] = 3;
 				    }
 				    else
                         _current_row_ref[_current_byte_offset + 3] = 120;//transparency

@@ -42,7 +42,7 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
 
             // With p the level shares, a part of share P has the entropy ln P - Σ p ln p / P.
             double lTotalPLogP = 0;
-            for (int k = 0; k < 256; k++)
+            for (int k = 0; k < lHistogram.Length; k++)
             {
                 double p = lHistogram[k] / lPixels.Length;
                 if (p > 0) lTotalPLogP += p * Math.Log(p);

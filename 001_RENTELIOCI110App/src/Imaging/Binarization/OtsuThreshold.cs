@@ -30,7 +30,7 @@ namespace RENTELIO.CI110.App.Imaging.Binarization
             }
 
             double lSum = 0;
-            for (int k = 0; k < 256; k++) lSum += k * lHistogram[k];
+            for (int k = 0; k < lHistogram.Length; k++) lSum += k * lHistogram[k];
 
             int lBest = 0;
             double lBestVariance = -1;
