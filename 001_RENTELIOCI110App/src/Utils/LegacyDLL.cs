@@ -208,7 +208,7 @@ namespace RENTELIO.CI110.App.Utils
         /// viewable range (the edge of the circle is π/2). The program passes -1 for the azimuth
         /// sector, the whole circle, the only one the fit is made for.
         /// </summary>
-        public static double GetTranmissionEfficient(double aZenithAngle, int aAzimuthSector)
+        public static double GetExtinctionCoefficient(double aZenithAngle, int aAzimuthSector)
         {
             return Extinction(aZenithAngle * mViewableRange / 180.0, mLeafAngleParameter);
         }
@@ -217,7 +217,7 @@ namespace RENTELIO.CI110.App.Utils
         /// The gap fraction of a zenith ring, 0 for a ring with no counted pixel. The program passes
         /// -1 for the azimuth sector, the whole circle, the only one the rings are counted for.
         /// </summary>
-        public static double GetTranmissionEfficientExpected(int aAzimuthSector, int aZenithBand)
+        public static double GetTransmissionCoefficient(int aAzimuthSector, int aZenithBand)
         {
             return aZenithBand < mBandTotal.Length && mBandTotal[aZenithBand] > 0 ? (double)mBandSky[aZenithBand] / mBandTotal[aZenithBand] : 0;
         }

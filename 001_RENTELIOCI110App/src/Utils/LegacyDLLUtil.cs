@@ -166,14 +166,14 @@ namespace RENTELIO.CI110.App.Utils
                 GraphicsUtil.MakeGrayscaleImage(croppedimage);
 
                 // perform threshold on aMeasurement image based on automated method
-                if (aMeasurement.BinaryConversionMethod == 1)
+                if (aMeasurement.BinaryConversionMethod == (int)Binarization.BinarizationMethod.Otsu)
                 {
                     // The automatic threshold is inverted as 100 minus the computed value and
                     // rounded to two places; method 1 uses Otsu, method 2 entropy, and any other
                     // value keeps the stored threshold.
                     aMeasurement.BinaryConversionThreshold = Math.Round(100 - (float)RENTELIO.CI110.App.Imaging.Binarization.OtsuThreshold.GetThreshold(croppedimage), 2);
                 }
-                else if (aMeasurement.BinaryConversionMethod == 2)
+                else if (aMeasurement.BinaryConversionMethod == (int)Binarization.BinarizationMethod.Entropy)
                 {
                     aMeasurement.BinaryConversionThreshold = Math.Round(100 - (float)RENTELIO.CI110.App.Imaging.Binarization.EntropyThreshold.GetThreshold(croppedimage, Binarization.EntropyThreshold.HistogramType.HueSaturationBrightness), 2);
                 }
@@ -216,8 +216,8 @@ namespace RENTELIO.CI110.App.Utils
 
             // Zenith angles are mapped to radians over the viewable range, e.g. 45 on a range of
             // 180 gives pi/4.
-            double lStart = ((double)(Math.PI) * aMeasurement.ZenithBlackoutAngle1) / (float)aMeasurement.CameraSettings.ViewableRange;
-            double lEnd = ((double)(Math.PI) * aMeasurement.ZenithBlackoutAngle2) / (float)aMeasurement.CameraSettings.ViewableRange;
+            double lStart = (Math.PI * aMeasurement.ZenithBlackoutAngle1) / (float)aMeasurement.CameraSettings.ViewableRange;
+            double lEnd = (Math.PI * aMeasurement.ZenithBlackoutAngle2) / (float)aMeasurement.CameraSettings.ViewableRange;
 
             // With zero zenith divisions the arrays are empty and the loop never runs.
             double lStep = (lEnd - lStart) / aMeasurement.ZenithDivisions;
@@ -232,12 +232,12 @@ namespace RENTELIO.CI110.App.Utils
                 // plus one eighth of the span.
                 double lDLLAngle = lStart + ((i + 0.5) * lStep);
 
-                double lTransCoeff = LegacyDLL.GetTranmissionEfficient(lDLLAngle, -1);
+                double lExtinctionCoefficient = LegacyDLL.GetExtinctionCoefficient(lDLLAngle, -1);
 
                 // The radian midpoint is converted back to degrees for display.
                 aMeasurement.ZenithAngles[i] = (((float)aMeasurement.CameraSettings.ViewableRange *lDLLAngle) / Math.PI).ToString("#0.00") + "°";
-                aMeasurement.ExtinctionCoefficients[i] = Math.Round(lTransCoeff, 2).ToString("#0.00");
-                aMeasurement.TransmissionCoefficients[i] = Math.Round(LegacyDLL.GetTranmissionEfficientExpected(-1, i), 2).ToString("#0.00");
+                aMeasurement.ExtinctionCoefficients[i] = Math.Round(lExtinctionCoefficient, 2).ToString("#0.00");
+                aMeasurement.TransmissionCoefficients[i] = Math.Round(LegacyDLL.GetTransmissionCoefficient(-1, i), 2).ToString("#0.00");
             }
 
             // Decimal division keeps the fraction, so 360 over 7 divisions gives 51.43 and the
