@@ -50,22 +50,22 @@ namespace RENTELIO.CI110.App.Devices
         public static Bitmap GetDefaultCameraImage()
         {
             Bitmap bmp = GraphicsUtil.Create24BitBitmap(640, 640);
-            Graphics img = Graphics.FromImage(bmp);
-            img.Clear(Color.Black);
-            img.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            img.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
-            img.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            img.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
+            Graphics g = Graphics.FromImage(bmp);
+            g.Clear(Color.Black);
+            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+            g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
+            g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+            g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
             // Lens offsets are percentages of a 640x480 frame. For example, LensOffsetX 5 and
             // LensOffsetY 10 put the top-left corner at (32, 48).
             Rectangle LensImageLocation = new Rectangle(
-                (int)(640 * ((float)Program.CurrentMeasurement.CameraSettings.LensOffsetX * .01)),
-                (int)(480 * ((float)Program.CurrentMeasurement.CameraSettings.LensOffsetY * .01)), 614, 460);
-            img.DrawImage(global::RENTELIO.CI110.App.Properties.Resources.DefaultImage, 
+                (int)(640 * (Program.CurrentMeasurement.CameraSettings.LensOffsetX * .01)),
+                (int)(480 * (Program.CurrentMeasurement.CameraSettings.LensOffsetY * .01)), 614, 460);
+            g.DrawImage(global::RENTELIO.CI110.App.Properties.Resources.DefaultImage, 
                 LensImageLocation.X, LensImageLocation.Y);
 
-            img.Flush();
-            img.Dispose();
+            g.Flush();
+            g.Dispose();
 
             return bmp;
         }
@@ -77,35 +77,35 @@ namespace RENTELIO.CI110.App.Devices
         public static Bitmap GetCameraImageThumbnail(Bitmap aRawCameraImage)
         {
             Bitmap bmp = GraphicsUtil.Create24BitBitmap(640, 480);
-            Graphics img = Graphics.FromImage(bmp);
-            img.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-            img.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
-            img.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
+            Graphics g = Graphics.FromImage(bmp);
+            g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
+            g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
+            g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
             
-            img.Clear(Color.Black);
+            g.Clear(Color.Black);
             if (Settings.Default.CameraFlip == false)
             {
                 // The scale is applied before the translate, so y maps to Height - y. Without the
                 // translate the flipped image would be drawn above the canvas and nothing would
                 // show.
-                img.TranslateTransform(0f, bmp.Height);
-                img.ScaleTransform(1f, -1f);
+                g.TranslateTransform(0f, bmp.Height);
+                g.ScaleTransform(1f, -1f);
             }
             else
             {
-                img.TranslateTransform(bmp.Width, bmp.Height);
-                img.ScaleTransform(-1f, -1f);
+                g.TranslateTransform(bmp.Width, bmp.Height);
+                g.ScaleTransform(-1f, -1f);
             }
 
             // With no camera image the thumbnail stays plain black.
             if (aRawCameraImage != null)
             {
-                img.Clear(Color.Red);
-                img.DrawImage(aRawCameraImage, 0, 0, 640, 480);
+                g.Clear(Color.Red);
+                g.DrawImage(aRawCameraImage, 0, 0, 640, 480);
             }
 
-            img.Flush();
-            img.Dispose();
+            g.Flush();
+            g.Dispose();
             return bmp;
         }
 
