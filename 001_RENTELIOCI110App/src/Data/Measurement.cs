@@ -161,14 +161,14 @@ namespace RENTELIO.CI110.App.Data
             CompressionLevel cachingCompressionLevel = CompressionLevel.BestSpeed;
 
             //Fast-Caching system.  Compresses just a small chunk of info to quickly load
-            DataUtil.ReviewRecord review_adder = DataUtil.BuildRecord(obj, System.IO.Path.GetFileName(aFilePath), "");
+            DataUtil.ReviewRecord reviewRecord = DataUtil.BuildRecord(obj, System.IO.Path.GetFileName(aFilePath), "");
             // Fields are joined with 'ÿ', so any 'ÿ' inside a field is turned into a space first.
             // Otherwise LoadReviewRecord would split the text into the wrong fields. For example,
             // ticks, "a.zip", "Field" and "oak" become "<ticks>ÿa.zipÿFieldÿoak".
-            String cache = review_adder.DateSaved.Ticks.ToString().Replace('ÿ', ' ') + 'ÿ' +
-                            review_adder.FileName.Replace('ÿ', ' ') + 'ÿ' +
-                            review_adder.Location.Replace('ÿ', ' ') + 'ÿ' +
-                            review_adder.Tags.Replace('ÿ', ' ');
+            String cache = reviewRecord.DateSaved.Ticks.ToString().Replace('ÿ', ' ') + 'ÿ' +
+                            reviewRecord.FileName.Replace('ÿ', ' ') + 'ÿ' +
+                            reviewRecord.Location.Replace('ÿ', ' ') + 'ÿ' +
+                            reviewRecord.Tags.Replace('ÿ', ' ');
 
             // Stored uncompressed so the review list can read it quickly without loading the whole
             // measurement.
@@ -200,10 +200,10 @@ namespace RENTELIO.CI110.App.Data
                 // Looks up the public static ImageFormat property equal to the chosen format and
                 // uses its name as the extension, for example Jpeg gives "jpg" and Png gives
                 // "png". Single throws if no property matches.
-                var reply = typeof(ImageFormat)
+                var extension = typeof(ImageFormat)
                     .GetProperties(BindingFlags.Static | BindingFlags.Public).ToList()
                     .ConvertAll(new Converter<PropertyInfo, object>(property => property.GetValue(null, null))).Single(image_format => image_format.Equals(imageFormat)).ToString().ToLower().Replace("jpeg", "jpg");
-                CompressionUtil.CompressFile(ms, "MeasurementImage." + reply, aFilePath, cachingCompressionLevel);
+                CompressionUtil.CompressFile(ms, "MeasurementImage." + extension, aFilePath, cachingCompressionLevel);
             }
 
             if (obj.CameraImage == null)
@@ -221,10 +221,10 @@ namespace RENTELIO.CI110.App.Data
                 ImageFormat imageFormat = getImageFormat(obj);
                 obj.CameraImage.Save(ms, imageFormat);
                 ms.Position = 0;
-                var reply = typeof(ImageFormat)
+                var extension = typeof(ImageFormat)
                     .GetProperties(BindingFlags.Static | BindingFlags.Public).ToList()
                     .ConvertAll(new Converter<PropertyInfo, object>(property => property.GetValue(null, null))).Single(image_format => image_format.Equals(imageFormat)).ToString().ToLower().Replace("jpeg", "jpg");
-                CompressionUtil.CompressFile(ms, "CameraImage." + reply, aFilePath, cachingCompressionLevel);
+                CompressionUtil.CompressFile(ms, "CameraImage." + extension, aFilePath, cachingCompressionLevel);
             }
         }
 
@@ -306,7 +306,7 @@ namespace RENTELIO.CI110.App.Data
         /// </summary>
         public static DataUtil.ReviewRecord LoadReviewRecord(String aFilePath)
         {
-            DataUtil.ReviewRecord review_adder = null;
+            DataUtil.ReviewRecord reviewRecord = null;
             
             MemoryStream ms = CompressionUtil.DecompressFile("cache.dat", aFilePath);
 
@@ -318,22 +318,22 @@ namespace RENTELIO.CI110.App.Data
                     // Where the default encoding is UTF-8 (Mono) the entry starts with a byte
                     // order mark, which is dropped.
                     String[] vars = System.Text.Encoding.Default.GetString(ms.ToArray()).TrimStart('\uFEFF').Split('ÿ');
-                    review_adder = new DataUtil.ReviewRecord();
-                    review_adder.DateSaved = new DateTime(long.Parse(vars[0]));
-                    review_adder.FileName = vars[1];
-                    review_adder.Location = vars[2];
-                    review_adder.Tags = vars[3];
+                    reviewRecord = new DataUtil.ReviewRecord();
+                    reviewRecord.DateSaved = new DateTime(long.Parse(vars[0]));
+                    reviewRecord.FileName = vars[1];
+                    reviewRecord.Location = vars[2];
+                    reviewRecord.Tags = vars[3];
                 }
             }
 
             catch (Exception xcpt)
             {
-                review_adder = new DataUtil.ReviewRecord();
-                review_adder.DateSaved = DateTime.Now;
-                review_adder.FileName = System.IO.Path.GetFileName(aFilePath);
+                reviewRecord = new DataUtil.ReviewRecord();
+                reviewRecord.DateSaved = DateTime.Now;
+                reviewRecord.FileName = System.IO.Path.GetFileName(aFilePath);
             }
 
-            return review_adder;
+            return reviewRecord;
         }
 
         /// <summary>
