@@ -18,10 +18,10 @@ namespace RENTELIO.CI110.App.DirectShow
     public class VideoSampleGrabber :  ISampleGrabberCB, IDisposable
     {
         // Constructor
-        public VideoSampleGrabber(DsDevice aVideoDevice, DsDevice aAudioDevice, int aWidth, int aHeight, short aBPP, Control aDisplaycontrol)
+        public VideoSampleGrabber(DsDevice aVideoDevice, DsDevice aAudioDevice, int aWidth, int aHeight, short aBPP, Control aDisplayControl)
         {
             // Set up the capture graph
-            SetupGraph(aVideoDevice, aAudioDevice, aWidth, aHeight, aBPP, aDisplaycontrol);
+            SetupGraph(aVideoDevice, aAudioDevice, aWidth, aHeight, aBPP, aDisplayControl);
             // The event is created after SetupGraph has already started the graph, so BufferCB can
             // run before this line; it only touches the event when m_WantOne is set, which
             // GetImagePointer sets later.
@@ -135,7 +135,7 @@ namespace RENTELIO.CI110.App.DirectShow
             m_CameraControl = m_BaseFilter as IAMCameraControl;
             m_VideoControl = m_BaseFilter as IAMVideoControl;
             
-            IPin pPreview = null;
+            IPin pSTInput = null;
 
             m_VideoCapturePin = DsFindPin.ByCategory(m_BaseFilter, PinCategory.Capture, 0);
 
@@ -146,8 +146,8 @@ namespace RENTELIO.CI110.App.DirectShow
             // The Smart Tee lets the preview window and the grabber share the single capture pin.
             IBaseFilter smartTee = (IBaseFilter)new SmartTee();
             hr = m_VideoGraph.AddFilter(smartTee, "SmartTee");
-            pPreview = DsFindPin.ByDirection(smartTee, PinDirection.Input, 0);
-            hr = m_VideoGraph.Connect(m_VideoCapturePin, pPreview);
+            pSTInput = DsFindPin.ByDirection(smartTee, PinDirection.Input, 0);
+            hr = m_VideoGraph.Connect(m_VideoCapturePin, pSTInput);
 
             IPin pSTPreview = DsFindPin.ByName(smartTee, "Preview");
             IPin pSTCapture = DsFindPin.ByName(smartTee, "Capture");
@@ -167,7 +167,7 @@ namespace RENTELIO.CI110.App.DirectShow
 
             // VMR9 is created here so its output rectangle can be set before anything is connected
             // to it.
-            IBaseFilter vmr9 = (IBaseFilter)new VideoMixingRenderer9() as IBaseFilter;
+            IBaseFilter vmr9 = (IBaseFilter)new VideoMixingRenderer9();
             hr = m_VideoGraph.AddFilter(vmr9, "Video mixing renderer");
             IVMRFilterConfig9 filterConfig = vmr9 as IVMRFilterConfig9;
             filterConfig.SetNumberOfStreams(1);
@@ -229,21 +229,21 @@ namespace RENTELIO.CI110.App.DirectShow
         public void ConfigVideoWindow(Control hControl)
         {
             int hr;
-            IVideoWindow  mVideoWin = m_VideoGraph as IVideoWindow;
+            IVideoWindow  videoWin = m_VideoGraph as IVideoWindow;
             // The window is detached while style and position are changed, and re-parented to the
             // control at the end.
-            hr = mVideoWin.put_Owner(IntPtr.Zero);
+            hr = videoWin.put_Owner(IntPtr.Zero);
             DsError.ThrowExceptionForHR(hr);
 
-            hr = mVideoWin.put_WindowStyle(WindowStyle.Child | WindowStyle.ClipSiblings | WindowStyle.ClipChildren | WindowStyle.DlgFrame);
+            hr = videoWin.put_WindowStyle(WindowStyle.Child | WindowStyle.ClipSiblings | WindowStyle.ClipChildren | WindowStyle.DlgFrame);
             DsError.ThrowExceptionForHR(hr);
 
             // This is a horrid hack that position the video within it's enclosing parent so that the video is centered under the chin piece
             // Note it would have been better to have specified this in the init file but I dont have the time to setup that right now.
-            hr = mVideoWin.SetWindowPosition((int)(Camera.VideoWindowSize.Width * (Properties.Settings.Default.LensOffsetX / 100f) * -1), (int)(Camera.VideoWindowSize.Height * (Properties.Settings.Default.LensOffsetY / 100f) * -1), Camera.VideoWindowSize.Width, Camera.VideoWindowSize.Height);
+            hr = videoWin.SetWindowPosition((int)(Camera.VideoWindowSize.Width * (Properties.Settings.Default.LensOffsetX / 100f) * -1), (int)(Camera.VideoWindowSize.Height * (Properties.Settings.Default.LensOffsetY / 100f) * -1), Camera.VideoWindowSize.Width, Camera.VideoWindowSize.Height);
             DsError.ThrowExceptionForHR(hr);
 
-            hr = mVideoWin.put_Owner(hControl.Handle);
+            hr = videoWin.put_Owner(hControl.Handle);
             DsError.ThrowExceptionForHR(hr);
 
         }
@@ -264,13 +264,13 @@ namespace RENTELIO.CI110.App.DirectShow
             DsError.ThrowExceptionForHR(hr);
         }
 
-        public void SetVideoMediaType(IPin pStill, int iWidth, int iHeight, short iBPP)
+        public void SetVideoMediaType(IPin pCapture, int iWidth, int iHeight, short iBPP)
         {
             int hr;
             AMMediaType media = null;
             try
             {
-                IAMStreamConfig videoStreamConfig = pStill as IAMStreamConfig;
+                IAMStreamConfig videoStreamConfig = pCapture as IAMStreamConfig;
 
 
                 hr = videoStreamConfig.GetFormat(out media);
