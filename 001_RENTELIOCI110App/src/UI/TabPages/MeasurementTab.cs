@@ -116,7 +116,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // '.' turns it into "0", so negative values, NaN, infinity and exponent forms all show
             // as 0.
             string parLAI = PARLAIUtil.GetLAI(aMeasurement.Chi, aMeasurement.PARAboveCanopy, Double.Parse(aMeasurement.PAR), aMeasurement.SolarZenith).ToString();
-            double dblChi = 0;
+            double parLAIValue = 0;
             foreach (char c in parLAI)
             {
                 if ((!Char.IsNumber(c)) && (c != '.'))
@@ -125,10 +125,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     break;
                 }
             }
-            result = Double.TryParse(parLAI, out dblChi);
+            result = Double.TryParse(parLAI, out parLAIValue);
             if (result)
             {
-                lblPARLAI.Text = dblChi.ToString("#0.00");
+                lblPARLAI.Text = parLAIValue.ToString("#0.00");
             }
             else
             {
@@ -143,10 +143,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // The blackout range is split into ZenithDivisions equal bands, and each band is
             // labelled at its centre. For example, 0 to 60 with 4 divisions gives width 15,
             // half-width 7.5, and labels 7.50, 22.50, 37.50 and 52.50.
-            double zenithWidth = ((double)(aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / (double)aMeasurement.ZenithDivisions);
-            double startAngle = (double)aMeasurement.ZenithBlackoutAngle1;
-            double endAngle = (double)aMeasurement.ZenithBlackoutAngle2;
-            double zenithInterval = ((double)(aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / (double)aMeasurement.ZenithDivisions / (double)2.0);
+            double zenithWidth = ((aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / aMeasurement.ZenithDivisions);
+            double startAngle = aMeasurement.ZenithBlackoutAngle1;
+            double endAngle = aMeasurement.ZenithBlackoutAngle2;
+            double zenithInterval = ((aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / aMeasurement.ZenithDivisions / 2.0);
 
             lblZenithStats.Text = "";
             lblExtinctionCoefficientStats.Text = "";
@@ -155,7 +155,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             for (int i = 0; i < aMeasurement.ZenithDivisions; ++i)
             {
                 lblZenithStats.Text += (aMeasurement.ZenithBlackoutAngle1 + (zenithWidth * i) + zenithInterval).ToString("#0.00") + "°\n";
-                double nextOffset = (double)startAngle + ((double)(i + 0.5) * (double)zenithInterval);
+                double nextOffset = startAngle + ((i + 0.5) * zenithInterval);
                 // TransmissionCoefficients and ExtinctionCoefficients must hold at least
                 // ZenithDivisions entries, or indexing throws.
                 lblTransmissionCoefficientStats.Text += aMeasurement.TransmissionCoefficients[i] + "\n";
@@ -181,7 +181,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // The azimuth labels always split a full 360 degrees, whatever the blackout angles.
             // For example, 4 divisions give 0-90, 90-180, 180-270 and 270-360. LeafDistribution
             // must hold AzimuthDivions entries.
-            double azimuthWidth = ((double)360 / (double)aMeasurement.AzimuthDivions);
+            double azimuthWidth = ((double)360 / aMeasurement.AzimuthDivions);
 
             lblAzimuthStats.Text = "";
             lblDistributionStats.Text = "";
@@ -203,17 +203,17 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // measurement finishes.
             lblSunflecksValue.Text = "0.0%"; lblPARValue.Text = "0.0"; lblLeafAreaIndexValue.Text = "0.00"; lblMeanLeafAngleValue.Text = "0.00°"; lblTransmissionCoefficientValue.Text = "0.00";
 
-            double zenithWidth = ((double)(aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / (double)aMeasurement.ZenithDivisions);
-            double startAngle = (double)aMeasurement.ZenithBlackoutAngle1;
-            double endAngle = (double)aMeasurement.ZenithBlackoutAngle2;
-            double zenithInterval = ((double)(aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / (double)aMeasurement.ZenithDivisions / (double)2.0);
+            double zenithWidth = ((aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / aMeasurement.ZenithDivisions);
+            double startAngle = aMeasurement.ZenithBlackoutAngle1;
+            double endAngle = aMeasurement.ZenithBlackoutAngle2;
+            double zenithInterval = ((aMeasurement.ZenithBlackoutAngle2 - aMeasurement.ZenithBlackoutAngle1) / aMeasurement.ZenithDivisions / 2.0);
 
             lblZenithStats.Text = ""; lblExtinctionCoefficientStats.Text = ""; lblTransmissionCoefficientStats.Text = "";
 
             for (int i = 0; i < aMeasurement.ZenithDivisions; ++i)
             {
                 lblZenithStats.Text += (aMeasurement.ZenithBlackoutAngle1 + (zenithWidth * i) + zenithInterval).ToString("#0.00") + "°\n";
-                double nextOffset = (double)startAngle + ((double)(i + 0.5) * (double)zenithInterval);
+                double nextOffset = startAngle + ((i + 0.5) * zenithInterval);
                 lblTransmissionCoefficientStats.Text += "0.00\n";
                 lblExtinctionCoefficientStats.Text += "0.00\n";
             }
@@ -235,7 +235,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 azimuthHigh = aMeasurement.AzimuthBlackoutAngle1;
             }
 
-            double azimuthWidth = ((double)360 / (double)aMeasurement.AzimuthDivions);
+            double azimuthWidth = ((double)360 / aMeasurement.AzimuthDivions);
 
             lblAzimuthStats.Text = ""; lblDistributionStats.Text = "";
 
@@ -466,8 +466,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         {
             if (aFileName == string.Empty)
             {
-                DialogResult scanImage = importImageDialog.ShowDialog();
-                if (scanImage == DialogResult.OK)
+                if (importImageDialog.ShowDialog() == DialogResult.OK)
                 {
                     aFileName = importImageDialog.FileName;
                 }
@@ -672,8 +671,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 pnlCameraImage.Visible = false;
                 GraphicsPath p = new GraphicsPath();
                 p.AddEllipse(0, 0, pnlCameraImage.Width, pnlCameraImage.Height);
-                Region r = new Region(p);
-                pnlCameraImage.Invalidate(r);
+                pnlCameraImage.Invalidate(new Region(p));
                 Application.DoEvents();
 
                 Application.DoEvents();
@@ -739,8 +737,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 // The lens offsets are percentages of the video window size. For example, with
                 // LensOffsetX 14.5 and a 640 px wide window, the image moves left by (int)(640 x
                 // 0.145) = 92 px, then right by 5. The width and height are each shrunk by 6 px.
-                Rectangle destinationForMeasurementPreview = new Rectangle(cameraWindowOffset.X - (int)((float)Camera.VideoWindowSize.Width * ((float)Program.CurrentMeasurement.CameraSettings.LensOffsetX / (float)100)) + 5,
-                    cameraWindowOffset.Y - (int)((float)Camera.VideoWindowSize.Height * ((float)Program.CurrentMeasurement.CameraSettings.LensOffsetY / 100)) + 3 + 1, Camera.VideoWindowSize.Width - 6, Camera.VideoWindowSize.Height - 6);
+                Rectangle destinationForMeasurementPreview = new Rectangle(cameraWindowOffset.X - (int)(Camera.VideoWindowSize.Width * (Program.CurrentMeasurement.CameraSettings.LensOffsetX / 100)) + 5,
+                    cameraWindowOffset.Y - (int)(Camera.VideoWindowSize.Height * (Program.CurrentMeasurement.CameraSettings.LensOffsetY / 100)) + 3 + 1, Camera.VideoWindowSize.Width - 6, Camera.VideoWindowSize.Height - 6);
 
                 Graphics previewImageGraphics = Graphics.FromImage(PreviewImageBitmap);
                 previewImageGraphics.InterpolationMode = InterpolationMode.NearestNeighbor;
@@ -1127,10 +1125,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
                         {
                             Program.CurrentMeasurement.CameraSettings.Exposure_Automatic = true;
                             Program.CurrentMeasurement.CameraSettings.Exposure = 0;
-                            Program.CurrentMeasurement.CameraSettings.Contrast = ((float)contrast / (float)100);
-                            Program.CurrentMeasurement.CameraSettings.Brightness = ((float)brightness / (float)100);
-                            Program.CurrentMeasurement.CameraSettings.Saturation = ((float)saturation / (float)100);
-                            Program.CurrentMeasurement.CameraSettings.Gain = ((float)gain / (float)100);
+                            Program.CurrentMeasurement.CameraSettings.Contrast = ((float)contrast / 100);
+                            Program.CurrentMeasurement.CameraSettings.Brightness = ((float)brightness / 100);
+                            Program.CurrentMeasurement.CameraSettings.Saturation = ((float)saturation / 100);
+                            Program.CurrentMeasurement.CameraSettings.Gain = ((float)gain / 100);
                             startingHashCode = Program.CurrentMeasurement.GetHashCode();
                             // Raises the trigger as if the wand button had been pressed, so
                             // buttonMonitor_Tick on the UI thread performs the capture and save.
@@ -1400,8 +1398,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
                     // This is the same lens-offset shift as the main preview, scaled to a 111 x 83
                     // thumbnail frame. For example, LensOffsetX 14.5 gives (int)(111 x 0.145) = 16
                     // px to the left.
-                    RectangleF destinationForMeasurementPreview = new RectangleF((-1) * (int)((float)111 * ((float)Program.CurrentMeasurement.CameraSettings.LensOffsetX / (float)100)),
-                        (-1) * (int)((float)83 * ((float)Program.CurrentMeasurement.CameraSettings.LensOffsetY / (float)100)), 111, 83);
+                    RectangleF destinationForMeasurementPreview = new RectangleF((-1) * (int)(111 * (Program.CurrentMeasurement.CameraSettings.LensOffsetX / 100)),
+                        (-1) * (int)(83 * (Program.CurrentMeasurement.CameraSettings.LensOffsetY / 100)), 111, 83);
 
                     g.DrawImage(Program.CurrentMeasurement.CameraImageThumbnail, destinationForMeasurementPreview);
                 }
