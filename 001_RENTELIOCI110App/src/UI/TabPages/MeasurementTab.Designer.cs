@@ -256,7 +256,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.btnStart.TabIndex = 91;
             this.btnStart.Text = "Start";
             this.btnStart.UseVisualStyleBackColor = false;
-            this.btnStart.Click += new System.EventHandler(this.btnStartPause_Click);
+            this.btnStart.Click += new System.EventHandler(this.btnStart_Click);
             // 
             // lblPARLAITitle
             // 

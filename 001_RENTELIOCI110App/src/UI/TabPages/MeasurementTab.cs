@@ -986,7 +986,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             }
         }
 
-        public void btnStartPause_Click(object sender, EventArgs e)
+        public void btnStart_Click(object sender, EventArgs e)
         {
             btnStart.Enabled = false;
             startingCamera = true;
