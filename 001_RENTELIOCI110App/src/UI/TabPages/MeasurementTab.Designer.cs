@@ -194,7 +194,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.lblExtinctionCoefficientStats.Font = new System.Drawing.Font("Calibri", 16F);
             this.lblExtinctionCoefficientStats.ForeColor = System.Drawing.Color.DarkGreen;
             this.lblExtinctionCoefficientStats.Location = new System.Drawing.Point(200, 183);
-            this.lblExtinctionCoefficientStats.Name = "lblRadiationStats";
+            this.lblExtinctionCoefficientStats.Name = "lblExtinctionCoefficientStats";
             this.lblExtinctionCoefficientStats.Size = new System.Drawing.Size(89, 285);
             this.lblExtinctionCoefficientStats.TabIndex = 70;
             this.lblExtinctionCoefficientStats.Text = "0.0000";
@@ -204,7 +204,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.lblTransmissionCoefficientStats.Font = new System.Drawing.Font("Calibri", 16F);
             this.lblTransmissionCoefficientStats.ForeColor = System.Drawing.Color.DarkGreen;
             this.lblTransmissionCoefficientStats.Location = new System.Drawing.Point(111, 183);
-            this.lblTransmissionCoefficientStats.Name = "lblAbsorptionStats";
+            this.lblTransmissionCoefficientStats.Name = "lblTransmissionCoefficientStats";
             this.lblTransmissionCoefficientStats.Size = new System.Drawing.Size(83, 285);
             this.lblTransmissionCoefficientStats.TabIndex = 65;
             this.lblTransmissionCoefficientStats.Text = "0.0000";
@@ -239,7 +239,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.btnEditData.Enabled = false;
             this.btnEditData.Font = new System.Drawing.Font("Calibri", 20F);
             this.btnEditData.Location = new System.Drawing.Point(167, 685);
-            this.btnEditData.Name = "btnPreview";
+            this.btnEditData.Name = "btnEditData";
             this.btnEditData.Size = new System.Drawing.Size(140, 45);
             this.btnEditData.TabIndex = 92;
             this.btnEditData.Text = "Data";
@@ -529,7 +529,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // 
             this.ucPARSensors.BackColor = System.Drawing.Color.White;
             this.ucPARSensors.Location = new System.Drawing.Point(16, 76);
-            this.ucPARSensors.Name = "ucPARAveraging";
+            this.ucPARSensors.Name = "ucPARSensors";
             this.ucPARSensors.Size = new System.Drawing.Size(464, 400);
             this.ucPARSensors.TabIndex = 143;
             this.ucPARSensors.Visible = false;
