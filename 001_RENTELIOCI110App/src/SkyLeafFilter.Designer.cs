@@ -26,7 +26,7 @@ namespace RENTELIO.CI110.App
             this.pnlLeafAreaLightest1 = new System.Windows.Forms.Panel();
             this.label5 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
-            this.lblGammaPerc = new System.Windows.Forms.Label();
+            this.lblIntensityPerc = new System.Windows.Forms.Label();
             this.pnlLeafAreaDarkest2 = new System.Windows.Forms.Panel();
             this.pnlSkyLightest2 = new System.Windows.Forms.Panel();
             this.pnlLeafAreaLightest2 = new System.Windows.Forms.Panel();
@@ -116,16 +116,16 @@ namespace RENTELIO.CI110.App
             this.label6.Text = "Sky Colors";
             this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lblGammaPerc
+            // lblIntensityPerc
             // 
-            this.lblGammaPerc.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
-            this.lblGammaPerc.Location = new System.Drawing.Point(384, 272);
-            this.lblGammaPerc.Margin = new System.Windows.Forms.Padding(0);
-            this.lblGammaPerc.Name = "lblGammaPerc";
-            this.lblGammaPerc.Size = new System.Drawing.Size(47, 23);
-            this.lblGammaPerc.TabIndex = 128;
-            this.lblGammaPerc.Text = "%";
-            this.lblGammaPerc.Visible = false;
+            this.lblIntensityPerc.Font = new System.Drawing.Font("Calibri", 18F * Program.scaleFactor);
+            this.lblIntensityPerc.Location = new System.Drawing.Point(384, 272);
+            this.lblIntensityPerc.Margin = new System.Windows.Forms.Padding(0);
+            this.lblIntensityPerc.Name = "lblIntensityPerc";
+            this.lblIntensityPerc.Size = new System.Drawing.Size(47, 23);
+            this.lblIntensityPerc.TabIndex = 128;
+            this.lblIntensityPerc.Text = "%";
+            this.lblIntensityPerc.Visible = false;
             // 
             // pnlLeafAreaDarkest2
             // 
@@ -284,7 +284,7 @@ namespace RENTELIO.CI110.App
             this.Controls.Add(this.pnlSkyLightest2);
             this.Controls.Add(this.pnlLeafAreaLightest2);
             this.Controls.Add(this.pnlSkyDarkest2);
-            this.Controls.Add(this.lblGammaPerc);
+            this.Controls.Add(this.lblIntensityPerc);
             this.Controls.Add(this.label6);
             this.Controls.Add(this.label5);
             this.Controls.Add(this.btnIntensity);
@@ -307,7 +307,7 @@ namespace RENTELIO.CI110.App
         private TrackBarPlus trkIntensity;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label lblGammaPerc;
+        private System.Windows.Forms.Label lblIntensityPerc;
         public System.Windows.Forms.Panel pnlSkyLightest1;
         public System.Windows.Forms.Panel pnlSkyDarkest1;
         public System.Windows.Forms.Panel pnlLeafAreaDarkest1;

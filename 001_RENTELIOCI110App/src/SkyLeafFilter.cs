@@ -319,7 +319,7 @@ namespace RENTELIO.CI110.App
 
                 // Setting up what panels to show depending on mode
                 trkIntensity.Visible = mCurrentSample != ColorSamples.None;
-                lblGammaPerc.Visible = trkIntensity.Visible;
+                lblIntensityPerc.Visible = trkIntensity.Visible;
                 btnIntensity.Visible = trkIntensity.Visible;
             }
         }
