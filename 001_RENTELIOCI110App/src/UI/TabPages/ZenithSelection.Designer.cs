@@ -181,8 +181,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "ZenithSelection";
             this.Size = new System.Drawing.Size(464, 400);
-            this.Load += new System.EventHandler(this.ZenithTab_Load);
-            this.VisibleChanged += new System.EventHandler(this.ZenithTab_VisibleChanged);
+            this.Load += new System.EventHandler(this.ZenithSelection_Load);
+            this.VisibleChanged += new System.EventHandler(this.ZenithSelection_VisibleChanged);
             this.ResumeLayout(false);
 
         }

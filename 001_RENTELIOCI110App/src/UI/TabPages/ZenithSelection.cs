@@ -53,7 +53,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             InitializeComponent();
         }
 
-        private void ZenithTab_Load(object sender, EventArgs e)
+        private void ZenithSelection_Load(object sender, EventArgs e)
         {
         }
 
@@ -210,8 +210,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
             ZenithImageMouseUpY = -1;
 
             trkDivisions.Value = Program.CurrentMeasurement.ZenithDivisions;
-            trkStartingAngle.Maximum = (double)Program.CurrentMeasurement.CameraSettings.ViewableRange;
-            trkEndingAngle.Maximum = (double)Program.CurrentMeasurement.CameraSettings.ViewableRange;
+            trkStartingAngle.Maximum = Program.CurrentMeasurement.CameraSettings.ViewableRange;
+            trkEndingAngle.Maximum = Program.CurrentMeasurement.CameraSettings.ViewableRange;
 
             // Limits each stored angle to half the viewable range, so doubled it fits the slider
             // maximum. With a range of 170, a stored 90 becomes 85.
@@ -273,7 +273,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         {
 
 
-            testZ();
+            DrawZenithMask();
 
             lastStartingAngleDegrees = trkStartingAngle.Value;
             lastEndingAngleDegrees = trkEndingAngle.Value;
@@ -292,36 +292,36 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
             double deltaX = ZenithImageMouseDownX - centerPoint.X;
             double deltaY = ZenithImageMouseDownY - centerPoint.Y;
-            double mouseDownRadious = Math.Round(Math.Sqrt(deltaX * deltaX + deltaY * deltaY), MidpointRounding.AwayFromZero);
+            double mouseDownRadius = Math.Round(Math.Sqrt(deltaX * deltaX + deltaY * deltaY), MidpointRounding.AwayFromZero);
 
             deltaX = ZenithImageMouseUpX - centerPoint.X;
             deltaY = ZenithImageMouseUpY - centerPoint.Y;
-            double mouseUpRadious = Math.Round(Math.Sqrt(deltaX * deltaX + deltaY * deltaY), MidpointRounding.AwayFromZero);
+            double mouseUpRadius = Math.Round(Math.Sqrt(deltaX * deltaX + deltaY * deltaY), MidpointRounding.AwayFromZero);
 
-            if (mouseDownRadious != mouseUpRadious)
+            if (mouseDownRadius != mouseUpRadius)
             {
-                if (mouseDownRadious > mouseUpRadious)
+                if (mouseDownRadius > mouseUpRadius)
                 {
-                    trkEndingAngle.Value = Properties.Settings.Default.LensFormat - getZenithDegreesFromRadius(centerPoint.X, mouseDownRadious);
-                    trkStartingAngle.Value = getZenithDegreesFromRadius(centerPoint.Y, mouseUpRadious);
+                    trkEndingAngle.Value = Properties.Settings.Default.LensFormat - getZenithDegreesFromRadius(centerPoint.X, mouseDownRadius);
+                    trkStartingAngle.Value = getZenithDegreesFromRadius(centerPoint.Y, mouseUpRadius);
                 }
                 else
                 {
-                    trkStartingAngle.Value = getZenithDegreesFromRadius(centerPoint.X, mouseDownRadious);
-                    trkEndingAngle.Value = Properties.Settings.Default.LensFormat - getZenithDegreesFromRadius(centerPoint.Y, mouseUpRadious);
+                    trkStartingAngle.Value = getZenithDegreesFromRadius(centerPoint.X, mouseDownRadius);
+                    trkEndingAngle.Value = Properties.Settings.Default.LensFormat - getZenithDegreesFromRadius(centerPoint.Y, mouseUpRadius);
                 }
             }
-            testZ();
+            DrawZenithMask();
         }
 
-        private void testZ()
+        private void DrawZenithMask()
         {
 
 
             // Converts slider degrees to pixel radii across 701 pixels of viewable range. With a
             // range of 170 and an inner value of 34, the radius is 701 / 170 * 34 / 2 = 70.1 px.
-            double startingDegrees = (double)701 / (double)Program.CurrentMeasurement.CameraSettings.ViewableRange * (float)Math.Round(trkStartingAngle.Value) / 2;
-            double endingDegrees = (double)701 / (double)Program.CurrentMeasurement.CameraSettings.ViewableRange * (Program.CurrentMeasurement.CameraSettings.ViewableRange - (float)Math.Round(trkEndingAngle.Value)) / 2;
+            double startingRadius = (double)701 / (double)Program.CurrentMeasurement.CameraSettings.ViewableRange * (float)Math.Round(trkStartingAngle.Value) / 2;
+            double endingRadius = (double)701 / (double)Program.CurrentMeasurement.CameraSettings.ViewableRange * (Program.CurrentMeasurement.CameraSettings.ViewableRange - (float)Math.Round(trkEndingAngle.Value)) / 2;
 
             Graphics g;
             float x;
@@ -347,17 +347,17 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 g.InterpolationMode = InterpolationMode.NearestNeighbor;
 
                 g.Clear(Color.Transparent);
-                g.DrawImage(Program.MainForm.tpMeasurement.PreviewImageBitmap, 0, 0, 725, 725);
+                g.DrawImage(Program.MainForm.tpMeasurement.PreviewImageBitmap, 0, 0, picWidth, picHeight);
 
                 // Only the corner is clamped at 0 and the width is kept, so a circle larger than
                 // the image is no longer centred.
-                x = fixOffset((float)(centerPoint.X - startingDegrees));
-                y = fixOffset((float)(centerPoint.Y - startingDegrees));
-                w = (float)(startingDegrees * 2);
+                x = fixOffset((float)(centerPoint.X - startingRadius));
+                y = fixOffset((float)(centerPoint.Y - startingRadius));
+                w = (float)(startingRadius * 2);
 
-                x1 = fixOffset((float)(centerPoint.X - endingDegrees));
-                y1 = fixOffset((float)(centerPoint.Y - endingDegrees));
-                w1 = (float)(endingDegrees * 2);
+                x1 = fixOffset((float)(centerPoint.X - endingRadius));
+                y1 = fixOffset((float)(centerPoint.Y - endingRadius));
+                w1 = (float)(endingRadius * 2);
 
                 clip = new GraphicsPath();
 
@@ -414,7 +414,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             f.SetClip(cameraPath);
 
             
-            f.DrawImage(ZenithSelectionBitmap, 0, 0, 725, 725);
+            f.DrawImage(ZenithSelectionBitmap, 0, 0, picWidth, picHeight);
             f.Dispose();
             cameraPath.Dispose();
         }
@@ -431,9 +431,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             if (percentValue > 100) percentValue = 100;
 
             // The cast truncates, so 84.9 gives 84.
-            float sumValue = (int)(percentValue * ((double)trkEndingAngle.Maximum / (double)100));
-
-            return (int)sumValue;
+            return (int)(percentValue * (trkEndingAngle.Maximum / 100));
         }
 
         private float fixSize(float aValue)
@@ -466,7 +464,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             }
         }
 
-        private void ZenithTab_VisibleChanged(object sender, EventArgs e)
+        private void ZenithSelection_VisibleChanged(object sender, EventArgs e)
         {
         }
 
@@ -494,7 +492,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 if (Program.CurrentMeasurement.ZenithBlackoutAngle1 != trkStartingAngle.Value)
                 {
                     // The stored value is half the slider value: a slider at 20 stores 10.
-                    Program.CurrentMeasurement.ZenithBlackoutAngle1 = (double)trkStartingAngle.Value / 2;
+                    Program.CurrentMeasurement.ZenithBlackoutAngle1 = trkStartingAngle.Value / 2;
                     valueChanged = true;
                 }
 
