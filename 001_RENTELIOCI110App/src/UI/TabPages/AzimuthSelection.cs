@@ -51,7 +51,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         //--------------------------------------------------------------------------
 
-        private void AzimuthTab_Load(object sender, EventArgs e)
+        private void AzimuthSelection_Load(object sender, EventArgs e)
         {
         }
 
@@ -331,13 +331,13 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         //-----------------------------------------------------------------------
 
-        private void DrawPie(Graphics aGraphics, int aStartAngle, int aSweepAngle)
+        private void DrawPie(Graphics aGraphics, int aStartAngle, int aEndAngle)
         {
             int startAngle = aStartAngle;
-            int sweepAngle = aSweepAngle;
-            // Two values come in: the start angle and the end angle, whose name says sweep. When
-            // the end is below the start the arc wraps past 360, so the sweep is the end plus what
-            // is left of the circle. Example: start 300, end 40 gives 40 + 60 = 100 degrees.
+            int sweepAngle = aEndAngle;
+            // Two values come in: the start angle and the end angle. When the end is below the
+            // start the arc wraps past 360, so the sweep is the end plus what is left of the
+            // circle. Example: start 300, end 40 gives 40 + 60 = 100 degrees.
             if (sweepAngle < startAngle)
             {
                 sweepAngle = sweepAngle + Math.Abs(360 - startAngle);
@@ -395,7 +395,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         /// This one handler is wired to all three sliders. Any change to a slider saves all three
         /// values. The thumbnail is cleared whenever a saved value changes.
         /// </summary>
-        private void trkEndingAngle_ValueChanged_1(object sender, EventArgs e)
+        private void trkEndingAngle_ValueChanged(object sender, EventArgs e)
         {
             if (!attaching)
             {
@@ -442,7 +442,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
             // The keypad buttons call the handler directly, so the value typed on the keypad is
             // saved even if the slider had no way to raise its own event.
-            trkEndingAngle_ValueChanged_1(null, null);
+            trkEndingAngle_ValueChanged(null, null);
         }
 
         private void btnBlankout1_Click(object sender, System.EventArgs e)
@@ -450,7 +450,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             Keypad.ShowKeypad(trkStartingAngle);
             trkStartingAngle.Focus();
 
-            trkEndingAngle_ValueChanged_1(null, null);
+            trkEndingAngle_ValueChanged(null, null);
         }
 
         private void btnBlackout2_Click(object sender, System.EventArgs e)
@@ -458,7 +458,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             Keypad.ShowKeypad(trkEndingAngle);
             trkEndingAngle.Focus();
 
-            trkEndingAngle_ValueChanged_1(null, null);
+            trkEndingAngle_ValueChanged(null, null);
         }
 
         #region Windows Form Designer generated code
@@ -546,7 +546,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.trkStartingAngle.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkStartingAngle.Value = 0D;
             this.trkStartingAngle.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkStartingAngle.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged_1);
+            this.trkStartingAngle.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged);
             this.trkStartingAngle.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkStartingAngle_MouseUp);
             this.trkStartingAngle.Validating += new System.ComponentModel.CancelEventHandler(this.trkStartingAngle_Validating);
             // 
@@ -564,7 +564,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.trkDivisions.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkDivisions.Value = 4D;
             this.trkDivisions.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkDivisions.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged_1);
+            this.trkDivisions.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged);
             // 
             // btnBlackout2
             // 
@@ -591,7 +591,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.trkEndingAngle.TitleFontColor = System.Drawing.Color.FromArgb(((int)(((byte)(57)))), ((int)(((byte)(78)))), ((int)(((byte)(114)))));
             this.trkEndingAngle.Value = 360D;
             this.trkEndingAngle.ValueMask = RENTELIO.CI110.App.TrackBarPlus.ValueMasks.Integer;
-            this.trkEndingAngle.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged_1);
+            this.trkEndingAngle.ValueChanged += new System.EventHandler(this.trkEndingAngle_ValueChanged);
             this.trkEndingAngle.MouseUp += new System.Windows.Forms.MouseEventHandler(this.trkEndingAngle_MouseUp);
             this.trkEndingAngle.Validating += new System.ComponentModel.CancelEventHandler(this.trkEndingAngle_Validating);
             // 
@@ -623,7 +623,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.Font = new System.Drawing.Font("Calibri", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Name = "AzimuthSelection";
             this.Size = new System.Drawing.Size(464, 400);
-            this.Load += new System.EventHandler(this.AzimuthTab_Load);
+            this.Load += new System.EventHandler(this.AzimuthSelection_Load);
             this.ResumeLayout(false);
 
         }
