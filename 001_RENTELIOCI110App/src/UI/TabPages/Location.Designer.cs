@@ -32,7 +32,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Location));
-            this.refreshImage = new System.Windows.Forms.Timer(this.components);
+            this.refreshValues = new System.Windows.Forms.Timer(this.components);
             this.lblLongitudeTitle = new System.Windows.Forms.Label();
             this.lblLatitudeTitle = new System.Windows.Forms.Label();
             this.lblTagsTitle = new System.Windows.Forms.Label();
@@ -46,10 +46,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.pnlControls.SuspendLayout();
             this.SuspendLayout();
             // 
-            // refreshImage
+            // refreshValues
             // 
-            this.refreshImage.Interval = 10000;
-            this.refreshImage.Tick += new System.EventHandler(this.refreshImage_Tick);
+            this.refreshValues.Interval = 10000;
+            this.refreshValues.Tick += new System.EventHandler(this.refreshValues_Tick);
             // 
             // lblLongitudeTitle
             // 
@@ -113,7 +113,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.txtLongitudeValue.Text = "0.000000°";
             this.txtLongitudeValue.TextChanged += new System.EventHandler(this.txtLongitudeValue_TextChanged);
             this.txtLongitudeValue.Enter += new System.EventHandler(this.txtLongitudeValue_Enter);
-            this.txtLongitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave_1);
+            this.txtLongitudeValue.Leave += new System.EventHandler(this.txtCoordinateValue_Leave);
             this.txtLongitudeValue.Leave += new System.EventHandler(this.txtLongitudeValue_Leave);
             // 
             // txtLatitudeValue
@@ -129,7 +129,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             this.txtLatitudeValue.Text = "0.000000°";
             this.txtLatitudeValue.TextChanged += new System.EventHandler(this.txtLongitudeValue_TextChanged);
             this.txtLatitudeValue.Enter += new System.EventHandler(this.txtLongitudeValue_Enter);
-            this.txtLatitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave_1);
+            this.txtLatitudeValue.Leave += new System.EventHandler(this.txtCoordinateValue_Leave);
             this.txtLatitudeValue.Leave += new System.EventHandler(this.txtLatitudeValue_Leave);
             // 
             // pnlControls
@@ -199,7 +199,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         #endregion
 
-        private System.Windows.Forms.Timer refreshImage;
+        private System.Windows.Forms.Timer refreshValues;
 
         private System.Windows.Forms.Label lblLongitudeTitle;
         private System.Windows.Forms.Label lblLatitudeTitle;

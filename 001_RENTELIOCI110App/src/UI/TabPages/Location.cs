@@ -27,7 +27,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         #region Methods
 
-        private void refreshImage_Tick(object sender, EventArgs e)
+        private void refreshValues_Tick(object sender, EventArgs e)
         {
             System.Console.WriteLine("refreshImage_Tick");
             if (Camera.State == Camera.CameraState.Started)
@@ -76,8 +76,8 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
             // This overrides the 10 second interval set in the designer, so live values refresh
             // once per second.
-            this.refreshImage.Interval = 1000;
-            this.refreshImage.Enabled = true;
+            this.refreshValues.Interval = 1000;
+            this.refreshValues.Enabled = true;
         }
 
         public void DetachMeasurementTab(PictureBoxEx aPictureBox)
@@ -86,7 +86,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // enabled.
             if (Camera.State == Camera.CameraState.Started)
             {
-                this.refreshImage.Enabled = false;
+                this.refreshValues.Enabled = false;
             }
         }
 
@@ -160,7 +160,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
         /// This handler is shared by both coordinate boxes. It puts back six decimals and the
         /// degree sign, so "45.1" becomes "45.100000°".
         /// </summary>
-        private void txtLatitudeValue_Leave_1(object sender, EventArgs e)
+        private void txtCoordinateValue_Leave(object sender, EventArgs e)
         {
             TextBox textbox = (TextBox)sender;
             textbox.Text = textbox.Text.Replace("°", "").ToDouble().ToString("##.000000") + "°";
