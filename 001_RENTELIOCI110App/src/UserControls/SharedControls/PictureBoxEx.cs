@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using L = RENTELIO.CI110.App.Utils.GraphicsUtil;
+using RENTELIO.CI110.App.Utils;
 
 namespace RENTELIO.CI110.App.UserControls.SharedControls
 {
@@ -38,7 +38,7 @@ namespace RENTELIO.CI110.App.UserControls.SharedControls
             {
                 // Made only when no image was set: a blank bitmap sized to the control at first
                 // paint, and not rebuilt on resize.
-                buffer = L.Create32BitBitmap( this.Width, this.Height );
+                buffer = GraphicsUtil.Create32BitBitmap( this.Width, this.Height );
             }
 
             // Create a graphics object on which the control can paint without flicker
