@@ -352,7 +352,7 @@ namespace RENTELIO.CI110.App
             leftEndX += usedLength;
 
             //Draw unused part of bar
-            g.DrawImage(Properties.Resources.Unused, leftEndX, barY, unusedLength - 3, (int)Properties.Resources.Used.Height);
+            g.DrawImage(Properties.Resources.Unused, leftEndX, barY, unusedLength - 3, Properties.Resources.Used.Height);
 
             //Draw right bar end
             g.DrawImage(Properties.Resources.RightEnd, leftEndX + unusedLength - 3, barY, 2, Properties.Resources.RightEnd.Height);
