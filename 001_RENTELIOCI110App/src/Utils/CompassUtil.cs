@@ -127,8 +127,7 @@ namespace RENTELIO.CI110.App.Utils
                 {
                     int height = 725;
                     int width = 725;
-                    float centreInt = height;
-                    float centreFloat = centreInt / 2.0F;   // Centre of image
+                    float centreFloat = height / 2.0F;   // Centre of image
                     int lineSize = 30;
                     System.Drawing.Drawing2D.GraphicsPath fillPath = new System.Drawing.Drawing2D.GraphicsPath();
                     fillPath.AddEllipse(0, 0, height, width); // Draw line on the circle
@@ -155,10 +154,10 @@ namespace RENTELIO.CI110.App.Utils
 
                     // Draw line
                     bufferG.DrawLine(getCurrentPen(aCompassBearing),
-                                     (float)((centreFloat + addSize) * cosBearing + xCentre),
-                                     (float)(-(centreFloat + addSize) * sinBearing + yCentre),
-                                     (float)((centreFloat - addSize) * cosBearing + xCentre),
-                                     (float)(-(centreFloat - addSize) * sinBearing + yCentre));
+                                     (centreFloat + addSize) * cosBearing + xCentre,
+                                     -(centreFloat + addSize) * sinBearing + yCentre,
+                                     (centreFloat - addSize) * cosBearing + xCentre,
+                                     -(centreFloat - addSize) * sinBearing + yCentre);
 
                     bufferG.ResetClip();
                     fillPath.Dispose();
