@@ -29,7 +29,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         private void refreshValues_Tick(object sender, EventArgs e)
         {
-            System.Console.WriteLine("refreshImage_Tick");
+            System.Console.WriteLine("refreshValues_Tick");
             if (Camera.State == Camera.CameraState.Started)
             {
                 // Records already stored on disk keep the values loaded in AttachMeasurementTab;
