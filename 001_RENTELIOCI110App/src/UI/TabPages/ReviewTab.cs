@@ -38,12 +38,12 @@ namespace RENTELIO.CI110.App.UI.TabPages
             FullRowSelect = 0x00000020,
             OneClickActivate = 0x00000040,
             TwoClickActivate = 0x00000080,
-            FlatsB = 0x00000100,
+            FlatSB = 0x00000100,
             Regional = 0x00000200,
             InfoTip = 0x00000400,
             UnderlineHot = 0x00000800,
             UnderlineCold = 0x00001000,
-            MultilWorkAreas = 0x00002000,
+            MultiWorkAreas = 0x00002000,
             LabelTip = 0x00004000,
             BorderSelect = 0x00008000,
             DoubleBuffer = 0x00010000,
@@ -152,12 +152,12 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // The scrollbar pages in steps of ten rows. For example, 25 items give Maximum
             // (25-1)/10 = 2, and Value 1 maps to row 10. An empty list gives (0-1)/10 = 0, because
             // integer division truncates toward zero.
-            vScrollBar1.Maximum = (lstRecords.Items.Count - 1) / 10;
+            vsbRecords.Maximum = (lstRecords.Items.Count - 1) / 10;
 
-            vScrollBar1.Minimum = 0;
+            vsbRecords.Minimum = 0;
 
             // After Items.Clear nothing is selected, so this sets 0.
-            vScrollBar1.Value = lstRecords.SelectedIndices.Count > 0 ? lstRecords.SelectedIndices[0] : 0;
+            vsbRecords.Value = lstRecords.SelectedIndices.Count > 0 ? lstRecords.SelectedIndices[0] : 0;
 
             lstRecords.Select();
             lstRecords.Focus();
@@ -548,12 +548,12 @@ namespace RENTELIO.CI110.App.UI.TabPages
                 if (lstRecords.SelectedIndices.Count > 0)
                 {
                     // The last row forces the thumb to Maximum, so it matches the jump in
-                    // vScrollBar1_ValueChanged. An out-of-range Value is swallowed by the empty
+                    // vsbRecords_ValueChanged. An out-of-range Value is swallowed by the empty
                     // catch.
                     if (lstRecords.SelectedIndices[0] == lstRecords.Items.Count - 1)
-                        vScrollBar1.Value = vScrollBar1.Maximum;
+                        vsbRecords.Value = vsbRecords.Maximum;
                     else
-                        vScrollBar1.Value = lstRecords.SelectedIndices[0] / 10;
+                        vsbRecords.Value = lstRecords.SelectedIndices[0] / 10;
                 }
             }
             catch (Exception)
@@ -612,28 +612,28 @@ namespace RENTELIO.CI110.App.UI.TabPages
 
         private void mnuExportToHTML_Click(object sender, EventArgs e)
         {
-            ExportHTMLControl.Visible = true;
-            ExportHTMLControl.BringToFront();
+            ExportCSVControl.Visible = true;
+            ExportCSVControl.BringToFront();
         }
 
-        private void vScrollBar1_ValueChanged(object sender, EventArgs e)
+        private void vsbRecords_ValueChanged(object sender, EventArgs e)
         {
             try
             {
                 // This only reacts while the user drags the thumb. Without the Capture check,
                 // Value changes set in SelectedIndexChanged would scroll the list back to the page
                 // start.
-                if (vScrollBar1.Capture)
+                if (vsbRecords.Capture)
                 {
                     // The last page jumps to the last item, because Value*10 can fall short of it
                     // (Maximum 2 only reaches row 20 of 25).
-                    if (vScrollBar1.Value == vScrollBar1.Maximum)
+                    if (vsbRecords.Value == vsbRecords.Maximum)
                     {
                         lstRecords.Items[lstRecords.Items.Count - 1].EnsureVisible();
                     }
                     else
                     {
-                        lstRecords.Items[vScrollBar1.Value * 10].EnsureVisible();
+                        lstRecords.Items[vsbRecords.Value * 10].EnsureVisible();
                     }
                 }
             }
@@ -650,7 +650,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             btnSearch.Enabled = false;
             btnSelectAll.Enabled = false;
             lstSearchKeywords.Enabled = false;
-            vScrollBar1.Enabled = false;
+            vsbRecords.Enabled = false;
             ProgressBar progress = new ProgressBar("Sorting...", 100, 0, 90, false);
             progress.ControlBox = false;
             progress.Show();
@@ -675,23 +675,22 @@ namespace RENTELIO.CI110.App.UI.TabPages
             btnSearch.Enabled = true;
             btnSelectAll.Enabled = true;
             lstSearchKeywords.Enabled = true;
-            vScrollBar1.Enabled = true;
+            vsbRecords.Enabled = true;
             sorting = false;
         }
 
-        private void label2_Click(object sender, EventArgs e)
+        private void lblDateTime_Click(object sender, EventArgs e)
         {
-            // Column 1 is the date, 2 the location and 3 the tags. The label names do not follow
-            // the column order.
+            // Column 1 is the date, 2 the location and 3 the tags.
             Sort(1);
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lblLocation_Click(object sender, EventArgs e)
         {
             Sort(2);
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void lblTags_Click(object sender, EventArgs e)
         {
             Sort(3);
         }
@@ -706,7 +705,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             btnExport.Enabled = true;
         }
 
-        private void exportAsCSVDatabaseCompatbileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void mnuExportToCSV_Click(object sender, EventArgs e)
         {
             CSVUtil.Export(this);
         }
@@ -730,13 +729,13 @@ namespace RENTELIO.CI110.App.UI.TabPages
         private Label label4;
         private ContextMenuStrip mnuExport;
         private ToolStripMenuItem mnuExportToKML;
-        private Devices.Spatial.ExportCSV ExportHTMLControl;
-        private ToolStripMenuItem exportAsCSVDatabaseCompatbileToolStripMenuItem;
+        private Devices.Spatial.ExportCSV ExportCSVControl;
+        private ToolStripMenuItem mnuExportToCSV;
         private ColumnHeader colFileName;
-        private Label label3;
-        private Label label2;
-        private Label label1;
-        private VScrollBar vScrollBar1;
+        private Label lblTags;
+        private Label lblDateTime;
+        private Label lblLocation;
+        private VScrollBar vsbRecords;
         private Label label5;
         private Panel pnlLoading;
         private Label label6;
@@ -772,10 +771,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
             btnSearch = new Button();
             panel1 = new Panel();
             label5 = new Label();
-            vScrollBar1 = new VScrollBar();
-            label3 = new Label();
-            label2 = new Label();
-            label1 = new Label();
+            vsbRecords = new VScrollBar();
+            lblTags = new Label();
+            lblDateTime = new Label();
+            lblLocation = new Label();
             btnSelectAll = new Button();
             btnOpen = new Button();
             btnDelete = new Button();
@@ -783,10 +782,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
             label4 = new Label();
             btnKeyboard = new KeyboardButton();
             mnuExport = new ContextMenuStrip(components);
-            exportAsCSVDatabaseCompatbileToolStripMenuItem = new ToolStripMenuItem();
+            mnuExportToCSV = new ToolStripMenuItem();
             mnuExportToKML = new ToolStripMenuItem();
             ExportKMLControl = new Devices.Spatial.ExportKML();
-            ExportHTMLControl = new Devices.Spatial.ExportCSV();
+            ExportCSVControl = new Devices.Spatial.ExportCSV();
             pnlLoading = new Panel();
             label6 = new Label();
             panel1.SuspendLayout();
@@ -896,10 +895,10 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // 
             panel1.BackColor = Color.White;
             panel1.Controls.Add(label5);
-            panel1.Controls.Add(vScrollBar1);
-            panel1.Controls.Add(label3);
-            panel1.Controls.Add(label2);
-            panel1.Controls.Add(label1);
+            panel1.Controls.Add(vsbRecords);
+            panel1.Controls.Add(lblTags);
+            panel1.Controls.Add(lblDateTime);
+            panel1.Controls.Add(lblLocation);
             panel1.Controls.Add(btnSelectAll);
             panel1.Controls.Add(btnOpen);
             panel1.Controls.Add(btnDelete);
@@ -922,50 +921,50 @@ namespace RENTELIO.CI110.App.UI.TabPages
             label5.TabIndex = 519;
             label5.Text = "File Name";
             // 
-            // vScrollBar1
+            // vsbRecords
             // 
-            vScrollBar1.LargeChange = 1;
-            vScrollBar1.Location = new Point(1236, 0);
-            vScrollBar1.Name = "vScrollBar1";
-            vScrollBar1.Size = new Size(44, 589);
-            vScrollBar1.TabIndex = 518;
-            vScrollBar1.ValueChanged += new EventHandler(vScrollBar1_ValueChanged);
+            vsbRecords.LargeChange = 1;
+            vsbRecords.Location = new Point(1236, 0);
+            vsbRecords.Name = "vsbRecords";
+            vsbRecords.Size = new Size(44, 589);
+            vsbRecords.TabIndex = 518;
+            vsbRecords.ValueChanged += new EventHandler(vsbRecords_ValueChanged);
             // 
-            // label3
+            // lblTags
             // 
-            label3.AutoSize = true;
-            label3.Cursor = Cursors.Arrow;
-            label3.Font = new Font("Calibri Light", 18F, FontStyle.Italic, GraphicsUnit.Point, 0);
-            label3.Location = new Point(497, -109);
-            label3.Name = "label3";
-            label3.Size = new Size(56, 29);
-            label3.TabIndex = 517;
-            label3.Text = "Tags";
-            label3.Click += new EventHandler(label3_Click);
+            lblTags.AutoSize = true;
+            lblTags.Cursor = Cursors.Arrow;
+            lblTags.Font = new Font("Calibri Light", 18F, FontStyle.Italic, GraphicsUnit.Point, 0);
+            lblTags.Location = new Point(497, -109);
+            lblTags.Name = "lblTags";
+            lblTags.Size = new Size(56, 29);
+            lblTags.TabIndex = 517;
+            lblTags.Text = "Tags";
+            lblTags.Click += new EventHandler(lblTags_Click);
             // 
-            // label2
+            // lblDateTime
             // 
-            label2.AutoSize = true;
-            label2.Cursor = Cursors.Arrow;
-            label2.Font = new Font("Calibri Light", 18F, FontStyle.Italic, GraphicsUnit.Point, 0);
-            label2.Location = new Point(44, -109);
-            label2.Name = "label2";
-            label2.Size = new Size(132, 29);
-            label2.TabIndex = 516;
-            label2.Text = "Date && Time";
-            label2.Click += new EventHandler(label2_Click);
+            lblDateTime.AutoSize = true;
+            lblDateTime.Cursor = Cursors.Arrow;
+            lblDateTime.Font = new Font("Calibri Light", 18F, FontStyle.Italic, GraphicsUnit.Point, 0);
+            lblDateTime.Location = new Point(44, -109);
+            lblDateTime.Name = "lblDateTime";
+            lblDateTime.Size = new Size(132, 29);
+            lblDateTime.TabIndex = 516;
+            lblDateTime.Text = "Date && Time";
+            lblDateTime.Click += new EventHandler(lblDateTime_Click);
             // 
-            // label1
+            // lblLocation
             // 
-            label1.AutoSize = true;
-            label1.Cursor = Cursors.Arrow;
-            label1.Font = new Font("Calibri Light", 18F, FontStyle.Italic, GraphicsUnit.Point, 0);
-            label1.Location = new Point(297, -109);
-            label1.Name = "label1";
-            label1.Size = new Size(94, 29);
-            label1.TabIndex = 515;
-            label1.Text = "Location";
-            label1.Click += new EventHandler(label1_Click);
+            lblLocation.AutoSize = true;
+            lblLocation.Cursor = Cursors.Arrow;
+            lblLocation.Font = new Font("Calibri Light", 18F, FontStyle.Italic, GraphicsUnit.Point, 0);
+            lblLocation.Location = new Point(297, -109);
+            lblLocation.Name = "lblLocation";
+            lblLocation.Size = new Size(94, 29);
+            lblLocation.TabIndex = 515;
+            lblLocation.Text = "Location";
+            lblLocation.Click += new EventHandler(lblLocation_Click);
             // 
             // btnSelectAll
             // 
@@ -1043,18 +1042,18 @@ namespace RENTELIO.CI110.App.UI.TabPages
             // 
             mnuExport.Font = new Font("Calibri", 23F);
             mnuExport.Items.AddRange(new ToolStripItem[] {
-                exportAsCSVDatabaseCompatbileToolStripMenuItem,
+                mnuExportToCSV,
                 mnuExportToKML});
             mnuExport.Name = "mnuExport";
             mnuExport.Size = new Size(607, 88);
             mnuExport.Closed += new ToolStripDropDownClosedEventHandler(mnuExport_Closed);
             // 
-            // exportAsCSVDatabaseCompatbileToolStripMenuItem
+            // mnuExportToCSV
             // 
-            exportAsCSVDatabaseCompatbileToolStripMenuItem.Name = "exportAsCSVDatabaseCompatbileToolStripMenuItem";
-            exportAsCSVDatabaseCompatbileToolStripMenuItem.Size = new Size(606, 42);
-            exportAsCSVDatabaseCompatbileToolStripMenuItem.Text = "Export as CSV (Excel compatible)";
-            exportAsCSVDatabaseCompatbileToolStripMenuItem.Click += new EventHandler(exportAsCSVDatabaseCompatbileToolStripMenuItem_Click);
+            mnuExportToCSV.Name = "mnuExportToCSV";
+            mnuExportToCSV.Size = new Size(606, 42);
+            mnuExportToCSV.Text = "Export as CSV (Excel compatible)";
+            mnuExportToCSV.Click += new EventHandler(mnuExportToCSV_Click);
             // 
             // mnuExportToKML
             // 
@@ -1077,19 +1076,19 @@ namespace RENTELIO.CI110.App.UI.TabPages
             ExportKMLControl.TabIndex = 505;
             ExportKMLControl.Visible = false;
             // 
-            // ExportHTMLControl
+            // ExportCSVControl
             // 
-            ExportHTMLControl.BackColor = Color.White;
-            ExportHTMLControl.BackgroundImageLayout = ImageLayout.None;
-            ExportHTMLControl.Dock = DockStyle.Fill;
-            ExportHTMLControl.Font = new Font("Calibri", 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            ExportHTMLControl.Location = new Point(0, 0);
-            ExportHTMLControl.MaximumSize = new Size(1010, 550);
-            ExportHTMLControl.MinimumSize = new Size(1010, 550);
-            ExportHTMLControl.Name = "ExportHTMLControl";
-            ExportHTMLControl.Size = new Size(1010, 550);
-            ExportHTMLControl.TabIndex = 516;
-            ExportHTMLControl.Visible = false;
+            ExportCSVControl.BackColor = Color.White;
+            ExportCSVControl.BackgroundImageLayout = ImageLayout.None;
+            ExportCSVControl.Dock = DockStyle.Fill;
+            ExportCSVControl.Font = new Font("Calibri", 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            ExportCSVControl.Location = new Point(0, 0);
+            ExportCSVControl.MaximumSize = new Size(1010, 550);
+            ExportCSVControl.MinimumSize = new Size(1010, 550);
+            ExportCSVControl.Name = "ExportCSVControl";
+            ExportCSVControl.Size = new Size(1010, 550);
+            ExportCSVControl.TabIndex = 516;
+            ExportCSVControl.Visible = false;
             // 
             // pnlLoading
             // 
@@ -1120,7 +1119,7 @@ namespace RENTELIO.CI110.App.UI.TabPages
             Controls.Add(panel3);
             Controls.Add(panel1);
             Controls.Add(ExportKMLControl);
-            Controls.Add(ExportHTMLControl);
+            Controls.Add(ExportCSVControl);
             DoubleBuffered = true;
             Font = new Font("Calibri", 18F);
             Name = "ReviewTab";
