@@ -29,41 +29,41 @@ namespace RENTELIO.CI110.App.Devices.Spatial
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExportKML));
-            this.picCompass = new System.Windows.Forms.PictureBox();
-            this.btnReset = new System.Windows.Forms.Button();
+            this.picGoogleEarth = new System.Windows.Forms.PictureBox();
+            this.btnBack = new System.Windows.Forms.Button();
             this.lblTitle = new System.Windows.Forms.Label();
             this.btnNext = new System.Windows.Forms.Button();
             this.lblWelcome = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnDownloadGoogleEarth = new System.Windows.Forms.Button();
             this.exportDataDialog = new System.Windows.Forms.SaveFileDialog();
             this.lblGoogleEarthInstalled = new System.Windows.Forms.Label();
-            ((System.ComponentModel.ISupportInitialize)(this.picCompass)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picGoogleEarth)).BeginInit();
             this.SuspendLayout();
             // 
-            // picCompass
+            // picGoogleEarth
             // 
-            this.picCompass.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.picCompass.BackColor = System.Drawing.Color.White;
-            this.picCompass.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.picCompass.Image = global::RENTELIO.CI110.App.Properties.Resources.googleearth;
-            this.picCompass.Location = new System.Drawing.Point(484, 14);
-            this.picCompass.Name = "picCompass";
-            this.picCompass.Size = new System.Drawing.Size(525, 525);
-            this.picCompass.TabIndex = 6;
-            this.picCompass.TabStop = false;
+            this.picGoogleEarth.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.picGoogleEarth.BackColor = System.Drawing.Color.White;
+            this.picGoogleEarth.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.picGoogleEarth.Image = global::RENTELIO.CI110.App.Properties.Resources.googleearth;
+            this.picGoogleEarth.Location = new System.Drawing.Point(484, 14);
+            this.picGoogleEarth.Name = "picGoogleEarth";
+            this.picGoogleEarth.Size = new System.Drawing.Size(525, 525);
+            this.picGoogleEarth.TabIndex = 6;
+            this.picGoogleEarth.TabStop = false;
             // 
-            // btnReset
+            // btnBack
             // 
-            this.btnReset.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.btnReset.Font = new System.Drawing.Font("Calibri", 20F);
-            this.btnReset.Location = new System.Drawing.Point(14, 495);
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(140, 45);
-            this.btnReset.TabIndex = 97;
-            this.btnReset.Text = "Back";
-            this.btnReset.UseVisualStyleBackColor = false;
-            this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+            this.btnBack.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.btnBack.Font = new System.Drawing.Font("Calibri", 20F);
+            this.btnBack.Location = new System.Drawing.Point(14, 495);
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new System.Drawing.Size(140, 45);
+            this.btnBack.TabIndex = 97;
+            this.btnBack.Text = "Back";
+            this.btnBack.UseVisualStyleBackColor = false;
+            this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
             // 
             // lblTitle
             // 
@@ -111,17 +111,17 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             this.label7.TabIndex = 109;
             this.label7.Text = resources.GetString("label7.Text");
             // 
-            // button2
+            // btnDownloadGoogleEarth
             // 
-            this.button2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.button2.Font = new System.Drawing.Font("Calibri", 20F);
-            this.button2.Location = new System.Drawing.Point(20, 346);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(379, 45);
-            this.button2.TabIndex = 110;
-            this.button2.Text = "Download Google Earth";
-            this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.btnDownloadGoogleEarth.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
+            this.btnDownloadGoogleEarth.Font = new System.Drawing.Font("Calibri", 20F);
+            this.btnDownloadGoogleEarth.Location = new System.Drawing.Point(20, 346);
+            this.btnDownloadGoogleEarth.Name = "btnDownloadGoogleEarth";
+            this.btnDownloadGoogleEarth.Size = new System.Drawing.Size(379, 45);
+            this.btnDownloadGoogleEarth.TabIndex = 110;
+            this.btnDownloadGoogleEarth.Text = "Download Google Earth";
+            this.btnDownloadGoogleEarth.UseVisualStyleBackColor = false;
+            this.btnDownloadGoogleEarth.Click += new System.EventHandler(this.btnDownloadGoogleEarth_Click);
             // 
             // exportDataDialog
             // 
@@ -146,19 +146,19 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             this.BackColor = System.Drawing.Color.White;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.Controls.Add(this.lblGoogleEarthInstalled);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.btnDownloadGoogleEarth);
             this.Controls.Add(this.label7);
             this.Controls.Add(this.btnNext);
             this.Controls.Add(this.lblTitle);
-            this.Controls.Add(this.btnReset);
-            this.Controls.Add(this.picCompass);
+            this.Controls.Add(this.btnBack);
+            this.Controls.Add(this.picGoogleEarth);
             this.Controls.Add(this.lblWelcome);
             this.Font = new System.Drawing.Font("Calibri", 12F);
             this.MaximumSize = new System.Drawing.Size(1010, 550);
             this.MinimumSize = new System.Drawing.Size(1010, 550);
             this.Name = "ExportKML";
             this.Size = new System.Drawing.Size(1010, 550);
-            ((System.ComponentModel.ISupportInitialize)(this.picCompass)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.picGoogleEarth)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -166,13 +166,13 @@ namespace RENTELIO.CI110.App.Devices.Spatial
 
         #endregion
 
-        private System.Windows.Forms.PictureBox picCompass;
-        private System.Windows.Forms.Button btnReset;
+        private System.Windows.Forms.PictureBox picGoogleEarth;
+        private System.Windows.Forms.Button btnBack;
         private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Button btnNext;
         private System.Windows.Forms.Label lblWelcome;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button btnDownloadGoogleEarth;
         private System.Windows.Forms.SaveFileDialog exportDataDialog;
         private System.Windows.Forms.Label lblGoogleEarthInstalled;
     }

@@ -41,24 +41,24 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                     {
                         GoogleKey.Close();
                         lblGoogleEarthInstalled.Visible = true;
-                        button2.Visible = false;
+                        btnDownloadGoogleEarth.Visible = false;
                     }
                     else
                     {
                         lblGoogleEarthInstalled.Visible = false;
-                        button2.Visible = true;
+                        btnDownloadGoogleEarth.Visible = true;
                     }
                 }
             }
 
         }
 
-        private void btnReset_Click(object sender, EventArgs e)
+        private void btnBack_Click(object sender, EventArgs e)
         {
             this.Visible = false;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnDownloadGoogleEarth_Click(object sender, EventArgs e)
         {
             Process.Start("http://www.google.com/#hl=en&source=hp&q=%22Google+Earth%22+Download&aq=f&aqi=n1g1g-c1g2g-c6&aql=&oq=&gs_rfai=CS6WaE4VQTP3oD4PSiAPy14DDBAAAAKoEBU_QBdgs&fp=c14410bd43b4a5fe");
         }
@@ -81,10 +81,9 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                 {
                     this.Cursor = Cursors.WaitCursor;
 
-                    string result;
                     ListViewItem lviReviewItem;
                     Utils.DataUtil.ReviewRecord currentRecord;
-                    ProgressBar prog2 = null;
+                    ProgressBar progress = null;
                     Process p1;
                     // The review list writes a record without position in the current culture.
                     string noPosition = 0.0.ToString("#0.000") + ", " + 0.0.ToString("#0.000");
@@ -116,7 +115,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                         //---Place marks
                         foreach (ListViewItem item in Program.MainForm.tpReview.lstRecords.Items)
                         {
-                            lviReviewItem = (ListViewItem)item;
+                            lviReviewItem = item;
                             // Only rows whose text is "a", in any case, are exported.
                             if (lviReviewItem.Text.ToLower() == "a")
                             {
@@ -140,22 +139,22 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                         }
 
                         //---Tour
-                        prog2 = new ProgressBar("Exporting", TotalItems, 0, 0, false);
-                        prog2.StartPosition = FormStartPosition.CenterScreen;
-                        prog2.Show();
+                        progress = new ProgressBar("Exporting", TotalItems, 0, 0, false);
+                        progress.StartPosition = FormStartPosition.CenterScreen;
+                        progress.Show();
 
                         sw.Write(tourHeader);
 
                         foreach (ListViewItem item in Program.MainForm.tpReview.lstRecords.Items)
                         {
-                            lviReviewItem = (ListViewItem)item;
+                            lviReviewItem = item;
                             if (lviReviewItem.Text.ToLower() == "a")
                             {
                                 currentRecord = ReviewTab.ReviewRecords[(int)lviReviewItem.Tag];
 
                                 if (currentRecord.Location != noPosition)
                                 {
-                                    prog2.progressBarControl.Value += 1;
+                                    progress.progressBarControl.Value += 1;
                                     // Lets the progress bar repaint during the loop.
                                     Application.DoEvents();
 
@@ -174,9 +173,9 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                         sw.Close();
                         sw.Dispose();
 
-                        if (prog2 != null)
+                        if (progress != null)
                         {
-                            prog2.Close();
+                            progress.Close();
                         }
                     }
 
@@ -192,9 +191,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                     }
                     else
                     {
-                        result = TotalItems.ToString() + " records were exported.  Would you like to open this file now?";
-
-                        if (MessageBox.Show(this, result, "Export complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                        if (MessageBox.Show(this, TotalItems.ToString() + " records were exported.  Would you like to open this file now?", "Export complete", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
                             try
                             {
