@@ -6,14 +6,14 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using RENTELIO.CI110.App.Utils;
-using L = RENTELIO.CI110.App.UI.TabPages.ReviewTab;
+using ReviewTab = RENTELIO.CI110.App.UI.TabPages.ReviewTab;
 using Binarization = RENTELIO.CI110.App.Imaging.Binarization;
 
 namespace RENTELIO.CI110.App.Devices.Spatial
 {
     public class ExportCSV : UserControl
     {
-        private Button btnReset;
+        private Button btnBack;
         private Label lblTitle;
         private Button btnNext;
         private Label label7;
@@ -38,7 +38,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             }
         }
 
-        private void btnReset_Click( object sender, EventArgs e )
+        private void btnBack_Click( object sender, EventArgs e )
         {
             this.Visible = false;
         }
@@ -102,7 +102,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                                 progBar.progressBarControl.Value += 1;
                                 Application.DoEvents();
 
-                                DataUtil.ReviewRecord record = L.ReviewRecords[ (int)item.Tag ];
+                                DataUtil.ReviewRecord record = ReviewTab.ReviewRecords[ (int)item.Tag ];
 
                                 // Reload the measurement
                                 Data.Measurement measurement = Data.Measurement.Load( Path.Combine( Properties.Settings.Default.OutputFolder, record.FileName ) );
@@ -237,7 +237,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager( typeof( ExportCSV ) );
-            this.btnReset = new Button();
+            this.btnBack = new Button();
             this.lblTitle = new Label();
             this.btnNext = new Button();
             this.label7 = new Label();
@@ -245,17 +245,17 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
             //
-            // btnReset
+            // btnBack
             //
-            this.btnReset.BackColor = Color.FromArgb( 224, 224, 224 );
-            this.btnReset.Font = new Font( "Calibri", 20F );
-            this.btnReset.Location = new Point( 14, 495 );
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new Size( 140, 45 );
-            this.btnReset.TabIndex = 97;
-            this.btnReset.Text = "Back";
-            this.btnReset.UseVisualStyleBackColor = false;
-            this.btnReset.Click += new EventHandler( this.btnReset_Click );
+            this.btnBack.BackColor = Color.FromArgb( 224, 224, 224 );
+            this.btnBack.Font = new Font( "Calibri", 20F );
+            this.btnBack.Location = new Point( 14, 495 );
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new Size( 140, 45 );
+            this.btnBack.TabIndex = 97;
+            this.btnBack.Text = "Back";
+            this.btnBack.UseVisualStyleBackColor = false;
+            this.btnBack.Click += new EventHandler( this.btnBack_Click );
             //
             // lblTitle
             //
@@ -312,7 +312,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             this.Controls.Add( this.label7 );
             this.Controls.Add( this.btnNext );
             this.Controls.Add( this.lblTitle );
-            this.Controls.Add( this.btnReset );
+            this.Controls.Add( this.btnBack );
             this.Font = new Font( "Calibri", 12F, FontStyle.Regular, GraphicsUnit.Point, 0 );
             this.MaximumSize = new Size( 1010, 550 );
             this.MinimumSize = new Size( 1010, 550 );

@@ -5,13 +5,13 @@ using System.Diagnostics;
 using System.ComponentModel;
 using System.IO;
 using RENTELIO.CI110.App.Utils;
-using L = RENTELIO.CI110.App.UI.TabPages.ReviewTab;
+using ReviewTab = RENTELIO.CI110.App.UI.TabPages.ReviewTab;
 
 namespace RENTELIO.CI110.App.Devices.Spatial
 {
     public class ExportHTML : UserControl
     {
-        private Button btnReset;
+        private Button btnBack;
         private Label lblTitle;
         private Button btnNext;
         private Label label7;
@@ -36,12 +36,12 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             }
         }
 
-        private void btnReset_Click( object sender, EventArgs e )
+        private void btnBack_Click( object sender, EventArgs e )
         {
             this.Visible = false;
         }
 
-        private void button2_Click( object sender, EventArgs e )
+        private void btnDownloadGoogleEarth_Click( object sender, EventArgs e )
         {
             Process.Start( "http://www.google.com/#hl=en&source=hp&q=%22Google+Earth%22+Download&aq=f&aqi=n1g1g-c1g2g-c6&aql=&oq=&gs_rfai=CS6WaE4VQTP3oD4PSiAPy14DDBAAAAKoEBU_QBdgs&fp=c14410bd43b4a5fe" );
         }
@@ -91,7 +91,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                         {
                             if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
                             {
-                                DataUtil.ReviewRecord record = L.ReviewRecords[ ( int )item.Tag ];
+                                DataUtil.ReviewRecord record = ReviewTab.ReviewRecords[ ( int )item.Tag ];
 
                                 // A record that cannot be loaded gives empty text and is not counted.
                                 string placemark = KMLUtil.UpdateKMLTemplate( placemarkHeader, record );
@@ -115,7 +115,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
                         {
                             if( item.Text.Equals( "a", StringComparison.InvariantCultureIgnoreCase ) )
                             {
-                                DataUtil.ReviewRecord record = L.ReviewRecords[ ( int )item.Tag ];
+                                DataUtil.ReviewRecord record = ReviewTab.ReviewRecords[ ( int )item.Tag ];
                                 writer.Write( KMLUtil.UpdateKMLTemplate( tourBody, record ) );
                             }
                         }
@@ -180,7 +180,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager( typeof( ExportHTML ) );
-            this.btnReset = new Button();
+            this.btnBack = new Button();
             this.lblTitle = new Label();
             this.btnNext = new Button();
             this.label7 = new Label();
@@ -188,17 +188,17 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
             //
-            // btnReset
+            // btnBack
             //
-            this.btnReset.BackColor = Color.FromArgb( 224, 224, 224 );
-            this.btnReset.Font = new Font( "Calibri", 20F );
-            this.btnReset.Location = new Point( 14, 495 );
-            this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new Size( 140, 45 );
-            this.btnReset.TabIndex = 97;
-            this.btnReset.Text = "Back";
-            this.btnReset.UseVisualStyleBackColor = false;
-            this.btnReset.Click += new EventHandler( this.btnReset_Click );
+            this.btnBack.BackColor = Color.FromArgb( 224, 224, 224 );
+            this.btnBack.Font = new Font( "Calibri", 20F );
+            this.btnBack.Location = new Point( 14, 495 );
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Size = new Size( 140, 45 );
+            this.btnBack.TabIndex = 97;
+            this.btnBack.Text = "Back";
+            this.btnBack.UseVisualStyleBackColor = false;
+            this.btnBack.Click += new EventHandler( this.btnBack_Click );
             //
             // lblTitle
             //
@@ -255,7 +255,7 @@ namespace RENTELIO.CI110.App.Devices.Spatial
             this.Controls.Add( this.label7 );
             this.Controls.Add( this.btnNext );
             this.Controls.Add( this.lblTitle );
-            this.Controls.Add( this.btnReset );
+            this.Controls.Add( this.btnBack );
             this.Font = new Font( "Calibri", 12F, FontStyle.Regular, GraphicsUnit.Point, 0 );
             this.MaximumSize = new Size( 1010, 550 );
             this.MinimumSize = new Size( 1010, 550 );
