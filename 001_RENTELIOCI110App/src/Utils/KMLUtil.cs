@@ -28,28 +28,28 @@ namespace RENTELIO.CI110.App.Utils
                 // throws and leaves an empty file behind.
                 StreamWriter sw = File.CreateText(fileSaveDialog.FileName);
                 int itemCount = 0;
-                ProgressBar aPrograssForm = null;
+                ProgressBar progressForm = null;
                 try
                 {
-                    string annotationPath = FileUtil.GetProgramPath();
+                    string programPath = FileUtil.GetProgramPath();
 
-                    string kmlHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Header.txt");
-                    string kmlPlacemarkHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Header.txt");
-                    string kmlPlacemarkDescription = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
-                    string kmlPlacemarkFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Placemark_Footer.txt");
+                    string kmlHeader = File.ReadAllText(programPath + "\\KML\\KML_Header.txt");
+                    string kmlPlacemarkHeader = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Header.txt");
+                    string kmlPlacemarkDescription = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Description_DataAndPhotos.html");
+                    string kmlPlacemarkFooter = File.ReadAllText(programPath + "\\KML\\KML_Placemark_Footer.txt");
 
-                    string kmlTourHeader = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_Header.txt");
-                    string kmlTourFlyTo = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_FlyTo.txt");
-                    string kmlTourFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Tour_Footer.txt");
+                    string kmlTourHeader = File.ReadAllText(programPath + "\\KML\\KML_Tour_Header.txt");
+                    string kmlTourFlyTo = File.ReadAllText(programPath + "\\KML\\KML_Tour_FlyTo.txt");
+                    string kmlTourFooter = File.ReadAllText(programPath + "\\KML\\KML_Tour_Footer.txt");
 
-                    string kmlFooter = File.ReadAllText(annotationPath + "\\KML\\KML_Footer.txt");
+                    string kmlFooter = File.ReadAllText(programPath + "\\KML\\KML_Footer.txt");
 
 
                     // The bar's maximum is the record count and only the tour loop advances it, one
                     // step per record.
-                    aPrograssForm = new ProgressBar("Exporting", aReviewRecords.Length, 0, 0, false);
-                    aPrograssForm.StartPosition = FormStartPosition.CenterScreen;
-                    aPrograssForm.Show();
+                    progressForm = new ProgressBar("Exporting", aReviewRecords.Length, 0, 0, false);
+                    progressForm.StartPosition = FormStartPosition.CenterScreen;
+                    progressForm.Show();
 
 
                     // Order matters: header, every placemark, then the tour header, one fly-to per
@@ -57,15 +57,15 @@ namespace RENTELIO.CI110.App.Utils
                     sw.Write(kmlHeader);
                     for (int i = 0; i < aReviewRecords.Length; i++)
                     {
-                        DataUtil.ReviewRecord aRecord = aReviewRecords[i];
+                        DataUtil.ReviewRecord record = aReviewRecords[i];
 
                         // Each template pass loads the measurement again, so every record is loaded
                         // four times in all.
                         // A record that cannot be loaded gives empty text and is not counted.
-                        string placemarkHeader = UpdateKMLTemplate(kmlPlacemarkHeader, aRecord);
+                        string placemarkHeader = UpdateKMLTemplate(kmlPlacemarkHeader, record);
                         sw.Write(placemarkHeader);
-                        sw.Write(UpdateKMLTemplate(kmlPlacemarkDescription, aRecord));
-                        sw.Write(UpdateKMLTemplate(kmlPlacemarkFooter, aRecord));
+                        sw.Write(UpdateKMLTemplate(kmlPlacemarkDescription, record));
+                        sw.Write(UpdateKMLTemplate(kmlPlacemarkFooter, record));
 
                         if (placemarkHeader.Length > 0)
                         {
@@ -78,9 +78,9 @@ namespace RENTELIO.CI110.App.Utils
 
                     for (int i = 0; i < aReviewRecords.Length; i++)
                     {
-                        DataUtil.ReviewRecord aRecord = aReviewRecords[i];
-                        sw.Write(UpdateKMLTemplate(kmlTourFlyTo, aRecord));
-                        aPrograssForm.progressBarControl.Value = aPrograssForm.progressBarControl.Value + 1;
+                        DataUtil.ReviewRecord record = aReviewRecords[i];
+                        sw.Write(UpdateKMLTemplate(kmlTourFlyTo, record));
+                        progressForm.progressBarControl.Value = progressForm.progressBarControl.Value + 1;
                         Application.DoEvents();
                     }
 
@@ -95,9 +95,9 @@ namespace RENTELIO.CI110.App.Utils
                     sw.Close();
                     sw.Dispose();
 
-                    if (aPrograssForm != null)
+                    if (progressForm != null)
                     {
-                        aPrograssForm.Close();
+                        progressForm.Close();
                     }
                 }
 
@@ -153,8 +153,8 @@ namespace RENTELIO.CI110.App.Utils
             string result = aHTML;
             string fixedSampleFileName = aRecord.DateSaved.ToString("yyMMddhhmmss");
 
-            Measurement aMeasurementRecord = Measurement.Load(Path.Combine(Settings.Default.OutputFolder, aRecord.FileName));
-            if (aMeasurementRecord == null)
+            Measurement measurement = Measurement.Load(Path.Combine(Settings.Default.OutputFolder, aRecord.FileName));
+            if (measurement == null)
             {
                 MessageBox.Show("Error loading measurement: " + Path.Combine(Settings.Default.OutputFolder, aRecord.FileName), "Plant Canopy Analysis System", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // An empty string means this record adds nothing to the document, and export goes
@@ -165,16 +165,16 @@ namespace RENTELIO.CI110.App.Utils
 
             // With no stored image, the measurement is run again to rebuild its image and results
             // before any values are read.
-            if (aMeasurementRecord.MeasurementImage == null)
+            if (measurement.MeasurementImage == null)
             {
 
                 LegacyDLLUtil.SetupEx(0, 0, 0, 0);
 			
-                LegacyDLLUtil.Measure(aMeasurementRecord);
+                LegacyDLLUtil.Measure(measurement);
             }
         
             // "HH" is the 24-hour clock, so 1 PM comes out as 13.
-            result = updateTemplateData(result, "%TIMESTAMP%", aMeasurementRecord.DateSaved.ToString("yyyy-MM-dd HH:mm:ss"));
+            result = updateTemplateData(result, "%TIMESTAMP%", measurement.DateSaved.ToString("yyyy-MM-dd HH:mm:ss"));
 
             result = updateTemplateData(result, "%FILENAME%", aRecord.FileName);
             // The image placeholders are always blanked, so no photos go into the exported file.
@@ -182,17 +182,17 @@ namespace RENTELIO.CI110.App.Utils
             result = updateTemplateData(result, "%RAW_IMAGE%", "");
 
 
-            result = updateTemplateData(result, "%PAR%", aMeasurementRecord.PAR);
-            result = updateTemplateData(result, "%SUNFLECKS%", aMeasurementRecord.Sunflecks);
-            result = updateTemplateData(result, "%LEAF_AREA_INDEX%", aMeasurementRecord.LeafArea);
-            result = updateTemplateData(result, "%MEAN_LEAF_ANGLE%", aMeasurementRecord.LeafAngle);
-            result = updateTemplateData(result, "%TRANSMISSION_COEFFICIENT_FOR_DEFUSE_PENETRATION%", aMeasurementRecord.GapFraction);
+            result = updateTemplateData(result, "%PAR%", measurement.PAR);
+            result = updateTemplateData(result, "%SUNFLECKS%", measurement.Sunflecks);
+            result = updateTemplateData(result, "%LEAF_AREA_INDEX%", measurement.LeafArea);
+            result = updateTemplateData(result, "%MEAN_LEAF_ANGLE%", measurement.LeafAngle);
+            result = updateTemplateData(result, "%TRANSMISSION_COEFFICIENT_FOR_DIFFUSE_PENETRATION%", measurement.GapFraction);
 
             // The position is stored as the current culture writes it; KML takes a point as
             // decimal separator and a comma between the coordinates.
-            result = updateTemplateData(result, "%LATITUDE%", aMeasurementRecord.Latitude.Replace(",", "."));
-            result = updateTemplateData(result, "%LONGITUDE%", aMeasurementRecord.Longitude.Replace(",", "."));
-            result = updateTemplateData(result, "%ALTITUDE%", aMeasurementRecord.Altitude.Replace(",", "."));
+            result = updateTemplateData(result, "%LATITUDE%", measurement.Latitude.Replace(",", "."));
+            result = updateTemplateData(result, "%LONGITUDE%", measurement.Longitude.Replace(",", "."));
+            result = updateTemplateData(result, "%ALTITUDE%", measurement.Altitude.Replace(",", "."));
 
             // Each division adds one line ending in "</br>"; an index past the end of a shorter
             // array is caught here, and the placeholders take the lines gathered until then.
@@ -201,11 +201,11 @@ namespace RENTELIO.CI110.App.Utils
             string transmissionStats = "";
             try
             {
-                for (int i = 0; i < aMeasurementRecord.ZenithDivisions; i++)
+                for (int i = 0; i < measurement.ZenithDivisions; i++)
                 {
-                    zenithDivisionStats = zenithDivisionStats + aMeasurementRecord.ZenithAngles[i].Trim() + "</br>";
-                    extinctionStats = extinctionStats + aMeasurementRecord.ExtinctionCoefficients[i].Trim() + "</br>";
-                    transmissionStats = transmissionStats + aMeasurementRecord.TransmissionCoefficients[i].Trim() + "</br>";
+                    zenithDivisionStats = zenithDivisionStats + measurement.ZenithAngles[i].Trim() + "</br>";
+                    extinctionStats = extinctionStats + measurement.ExtinctionCoefficients[i].Trim() + "</br>";
+                    transmissionStats = transmissionStats + measurement.TransmissionCoefficients[i].Trim() + "</br>";
                 }
             }
             catch (Exception ex)
@@ -223,10 +223,10 @@ namespace RENTELIO.CI110.App.Utils
             string leafDistribution = "";
             try
             {
-                for (int i = 0; i < aMeasurementRecord.AzimuthDivions; i++)
+                for (int i = 0; i < measurement.AzimuthDivions; i++)
                 {
-                    azimuthAngleStats = azimuthAngleStats + aMeasurementRecord.AzimuthAngles[i].Trim() + "</br>";
-                    leafDistribution = leafDistribution + aMeasurementRecord.LeafDistribution[i].Trim() + "</br>";
+                    azimuthAngleStats = azimuthAngleStats + measurement.AzimuthAngles[i].Trim() + "</br>";
+                    leafDistribution = leafDistribution + measurement.LeafDistribution[i].Trim() + "</br>";
                 }
             }
             catch (Exception ex)
