@@ -167,9 +167,9 @@ namespace RENTELIO.CI110.App.Utils
                             csv.Write(m.Sunflecks.Trim().Replace(",", ".") + ", ");
                             csv.Write(m.PAR.Trim().Replace(",", ".") + ", ");
                             // Any value other than 1 or 2 is reported as a manual threshold.
-                            if (m.BinaryConversionMethod == 1)
+                            if (m.BinaryConversionMethod == (int)Imaging.Binarization.BinarizationMethod.Otsu)
                                 csv.Write("Otsu Method, ");
-                            else if (m.BinaryConversionMethod == 2)
+                            else if (m.BinaryConversionMethod == (int)Imaging.Binarization.BinarizationMethod.Entropy)
                                 csv.Write("Entropy Crossover Method, ");
                             else
                                 csv.Write("Manual Threshold, ");
