@@ -23,7 +23,7 @@ namespace RENTELIO.CI110.App.Utils
         public static ReviewRecord[] GetReviewRecords(string aPath, string aFilter, int aMax)
         {
             //helper List to store results
-            ArrayList aList = new ArrayList();
+            ArrayList records = new ArrayList();
 
             //optmize to a number of records?  otherwise all of the records will be iterated over.  can be unpredictable with 10K records.
 
@@ -40,16 +40,16 @@ namespace RENTELIO.CI110.App.Utils
             {
                 // A zero or negative aMax returns no record.
                 if (count >= aMax) break;
-                ReviewRecord aRecord = BuildRecord(file, aFilter);
-                if (aRecord != null)
+                ReviewRecord record = BuildRecord(file, aFilter);
+                if (record != null)
                 {
                     count = count + 1;
-                    aList.Add(aRecord);
+                    records.Add(record);
                 }
             }
 
             //return our results
-            return (ReviewRecord[])aList.ToArray(typeof(ReviewRecord));
+            return (ReviewRecord[])records.ToArray(typeof(ReviewRecord));
         }
 
         //build a rich review/measurement record out of a target file.
@@ -166,12 +166,12 @@ namespace RENTELIO.CI110.App.Utils
         /// </summary>
         private static System.Drawing.Bitmap loadBitmap(string aPath)
         {
-            Bitmap aResult = null;
+            Bitmap result = null;
             if (File.Exists(aPath))
             {
                 Bitmap image = new Bitmap(aPath);
-                aResult = new System.Drawing.Bitmap(image.Width, image.Height, (image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat);
-                Graphics g = Graphics.FromImage(aResult);
+                result = new System.Drawing.Bitmap(image.Width, image.Height, (image.PixelFormat & PixelFormat.Indexed) != 0 ? PixelFormat.Format32bppArgb : image.PixelFormat);
+                Graphics g = Graphics.FromImage(result);
                 g.DrawImageUnscaled(image, 0, 0);
                 g.Dispose();
                 image.Dispose();
@@ -179,7 +179,7 @@ namespace RENTELIO.CI110.App.Utils
             }
 
 
-            return aResult;
+            return result;
         }
 
 
@@ -212,28 +212,28 @@ namespace RENTELIO.CI110.App.Utils
             
 
             ////create a mesaurement object
-            Measurement aMesaurement = new Measurement();
+            Measurement measurement = new Measurement();
 
             // e.g. "capo.png" gives "png".
-            aMesaurement.ImageFileFormat = Path.GetExtension(aRecord.OriginalImageFile).Replace(".", "").ToLower();
-            aMesaurement.CameraImageFile = aRecord.OriginalImageFile;
-            aMesaurement.CameraImage = loadBitmap(aMesaurement.CameraImageFile);
+            measurement.ImageFileFormat = Path.GetExtension(aRecord.OriginalImageFile).Replace(".", "").ToLower();
+            measurement.CameraImageFile = aRecord.OriginalImageFile;
+            measurement.CameraImage = loadBitmap(measurement.CameraImageFile);
 
             // The int and float parses below throw on non-numeric text; only the compass bearing
             // is guarded.
-            aMesaurement.CameraSettings.ViewableRange = int.Parse(ReadDataField(fileSettings, "Viewable Range:", "180"));
+            measurement.CameraSettings.ViewableRange = int.Parse(ReadDataField(fileSettings, "Viewable Range:", "180"));
 
-            aMesaurement.AzimuthDivions = int.Parse(ReadDataField(fileSettings, "Azimuth Divs:", "1"));
-            aMesaurement.AzimuthBlackoutAngle1 = double.Parse(ReadDataField(fileSettings, "Azimuth Starting Angle:", "360"));
-            aMesaurement.AzimuthBlackoutAngle2 = double.Parse(ReadDataField(fileSettings, "Azimuth Ending Angle:", "0"));
-            aMesaurement.ZenithDivisions = int.Parse(ReadDataField(fileSettings, "Zenith Divs:", "1"));
-            aMesaurement.ZenithBlackoutAngle1 = double.Parse(ReadDataField(fileSettings, "Zenith Starting Angle:", "90"));
-            aMesaurement.ZenithBlackoutAngle2 = double.Parse(ReadDataField(fileSettings, "Zenith Ending Angle:", "0"));
+            measurement.AzimuthDivions = int.Parse(ReadDataField(fileSettings, "Azimuth Divs:", "1"));
+            measurement.AzimuthBlackoutAngle1 = double.Parse(ReadDataField(fileSettings, "Azimuth Starting Angle:", "360"));
+            measurement.AzimuthBlackoutAngle2 = double.Parse(ReadDataField(fileSettings, "Azimuth Ending Angle:", "0"));
+            measurement.ZenithDivisions = int.Parse(ReadDataField(fileSettings, "Zenith Divs:", "1"));
+            measurement.ZenithBlackoutAngle1 = double.Parse(ReadDataField(fileSettings, "Zenith Starting Angle:", "90"));
+            measurement.ZenithBlackoutAngle2 = double.Parse(ReadDataField(fileSettings, "Zenith Ending Angle:", "0"));
 
  
 
-            aMesaurement.BinaryConversionMethod = 0;
-            aMesaurement.BinaryConversionThreshold = double.Parse(ReadDataField(fileSettings, "Threshold:", "50"));
+            measurement.BinaryConversionMethod = (int)Imaging.Binarization.BinarizationMethod.Manual;
+            measurement.BinaryConversionThreshold = double.Parse(ReadDataField(fileSettings, "Threshold:", "50"));
 
             // These four calibration values go into the shared application settings, not the
             // measurement, so loading a record changes them for the whole program. As with the
@@ -243,67 +243,67 @@ namespace RENTELIO.CI110.App.Utils
             Settings.Default.PARSpan = float.Parse(ReadDataField(fileSettings, "PAR Span:", Settings.Default.PARSpan.ToString("R")));
             Settings.Default.PARZero = float.Parse(ReadDataField(fileSettings, "PAR Zero:", Settings.Default.PARZero.ToString("R")));
 
-            aMesaurement.ImageBrightness = float.Parse(ReadDataField(fileSettings, "Brightness:", ".5"));
-            aMesaurement.ImageContrast = float.Parse(ReadDataField(fileSettings, "Contrast:", ".5"));
-            aMesaurement.ImageGamma = float.Parse(ReadDataField(fileSettings, "Gamma:", ".5"));
+            measurement.ImageBrightness = float.Parse(ReadDataField(fileSettings, "Brightness:", ".5"));
+            measurement.ImageContrast = float.Parse(ReadDataField(fileSettings, "Contrast:", ".5"));
+            measurement.ImageGamma = float.Parse(ReadDataField(fileSettings, "Gamma:", ".5"));
 
 
-            aMesaurement.CameraSettings.Exposure = float.Parse(ReadDataField(fileSettings, "Exposure:", ".5"));
-            aMesaurement.CameraSettings.Exposure_Automatic = bool.Parse(ReadDataField(fileSettings, "Automatic Exposure:", "false"));
-            aMesaurement.CameraSettings.Hue = float.Parse(ReadDataField(fileSettings, "Hue:", ".5"));
-            aMesaurement.CameraSettings.Gain = float.Parse(ReadDataField(fileSettings, "Gain:", ".5"));
-            aMesaurement.CameraSettings.Contrast = float.Parse(ReadDataField(fileSettings, "Camera Contrast:", ".5"));
-            aMesaurement.CameraSettings.Brightness = float.Parse(ReadDataField(fileSettings, "Camera Brightness:", ".5"));
-            aMesaurement.CameraSettings.Saturation = float.Parse(ReadDataField(fileSettings, "Saturation:", ".5"));
-            aMesaurement.CameraSettings.Sharpness = float.Parse(ReadDataField(fileSettings, "Sharpness:", ".5"));
-            aMesaurement.CameraSettings.ColorEnabled = bool.Parse(ReadDataField(fileSettings, "Color:", "false"));
+            measurement.CameraSettings.Exposure = float.Parse(ReadDataField(fileSettings, "Exposure:", ".5"));
+            measurement.CameraSettings.Exposure_Automatic = bool.Parse(ReadDataField(fileSettings, "Automatic Exposure:", "false"));
+            measurement.CameraSettings.Hue = float.Parse(ReadDataField(fileSettings, "Hue:", ".5"));
+            measurement.CameraSettings.Gain = float.Parse(ReadDataField(fileSettings, "Gain:", ".5"));
+            measurement.CameraSettings.Contrast = float.Parse(ReadDataField(fileSettings, "Camera Contrast:", ".5"));
+            measurement.CameraSettings.Brightness = float.Parse(ReadDataField(fileSettings, "Camera Brightness:", ".5"));
+            measurement.CameraSettings.Saturation = float.Parse(ReadDataField(fileSettings, "Saturation:", ".5"));
+            measurement.CameraSettings.Sharpness = float.Parse(ReadDataField(fileSettings, "Sharpness:", ".5"));
+            measurement.CameraSettings.ColorEnabled = bool.Parse(ReadDataField(fileSettings, "Color:", "false"));
             // The parse default is the current application setting written with the current
             // culture, so a missing key keeps today's lens offset.
-            aMesaurement.CameraSettings.LensOffsetX = float.Parse(ReadDataField(fileSettings, "Camera Lens Offset X:", Settings.Default.LensOffsetX.ToString()));
-            aMesaurement.CameraSettings.LensOffsetY = float.Parse(ReadDataField(fileSettings, "Camera Lens Offset Y:", Settings.Default.LensOffsetY.ToString()));
+            measurement.CameraSettings.LensOffsetX = float.Parse(ReadDataField(fileSettings, "Camera Lens Offset X:", Settings.Default.LensOffsetX.ToString()));
+            measurement.CameraSettings.LensOffsetY = float.Parse(ReadDataField(fileSettings, "Camera Lens Offset Y:", Settings.Default.LensOffsetY.ToString()));
 
-            aMesaurement.SkyCloudFilterDarkestLeafArea1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestLeafArea1:", "-1"));
-            aMesaurement.SkyCloudFilterDarkestLeafArea2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestLeafArea2:", "-1"));
-            aMesaurement.SkyCloudFilterDarkestLeafArea3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestLeafArea3:", "-1"));
-            aMesaurement.SkyCloudFilterDarkestSky1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestSky1:", "-1"));
-            aMesaurement.SkyCloudFilterDarkestSky2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestSky2:", "-1"));
-            aMesaurement.SkyCloudFilterDarkestSky3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestSky3:", "-1"));
-            aMesaurement.SkyCloudFilterLightestLeafArea1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestLeafArea1:", "-1"));
-            aMesaurement.SkyCloudFilterLightestLeafArea2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestLeafArea2:", "-1"));
-            aMesaurement.SkyCloudFilterLightestLeafArea3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestLeafArea3:", "-1"));
-            aMesaurement.SkyCloudFilterLightestSky1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestSky1:", "-1"));
-            aMesaurement.SkyCloudFilterLightestSky2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestSky2:", "-1"));
-            aMesaurement.SkyCloudFilterLightestSky3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestSky3:", "-1"));
+            measurement.SkyCloudFilterDarkestLeafArea1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestLeafArea1:", "-1"));
+            measurement.SkyCloudFilterDarkestLeafArea2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestLeafArea2:", "-1"));
+            measurement.SkyCloudFilterDarkestLeafArea3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestLeafArea3:", "-1"));
+            measurement.SkyCloudFilterDarkestSky1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestSky1:", "-1"));
+            measurement.SkyCloudFilterDarkestSky2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestSky2:", "-1"));
+            measurement.SkyCloudFilterDarkestSky3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterDarkestSky3:", "-1"));
+            measurement.SkyCloudFilterLightestLeafArea1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestLeafArea1:", "-1"));
+            measurement.SkyCloudFilterLightestLeafArea2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestLeafArea2:", "-1"));
+            measurement.SkyCloudFilterLightestLeafArea3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestLeafArea3:", "-1"));
+            measurement.SkyCloudFilterLightestSky1 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestSky1:", "-1"));
+            measurement.SkyCloudFilterLightestSky2 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestSky2:", "-1"));
+            measurement.SkyCloudFilterLightestSky3 = int.Parse(ReadDataField(fileSettings, "SkyCloudFilterLightestSky3:", "-1"));
 
-            aMesaurement.Latitude = ReadDataField(fileData, "Latitude:", "0");
-            aMesaurement.Longitude = ReadDataField(fileData, "Longitude:", "0");
-            aMesaurement.LocationTags = ReadDataField(fileData, "Tags:", "");
-            aMesaurement.PAR = ReadDataField(fileData, "PAR:", "0");
+            measurement.Latitude = ReadDataField(fileData, "Latitude:", "0");
+            measurement.Longitude = ReadDataField(fileData, "Longitude:", "0");
+            measurement.LocationTags = ReadDataField(fileData, "Tags:", "");
+            measurement.PAR = ReadDataField(fileData, "PAR:", "0");
 
-            aMesaurement.Sunflecks = ReadDataField(fileData, "Sunflecks:", "0.0").Replace("%", "");
+            measurement.Sunflecks = ReadDataField(fileData, "Sunflecks:", "0.0").Replace("%", "");
 
-            aMesaurement.GPSQuality = ReadDataField(fileData, "GPS Quality:", "");
+            measurement.GPSQuality = ReadDataField(fileData, "GPS Quality:", "");
 
             try
             {
                 // An unparseable bearing falls back to 0 instead of abandoning the whole load.
-                aMesaurement.CompassBearing = double.Parse(ReadDataField(fileData, "Compass Bearing:", "0"));
+                measurement.CompassBearing = double.Parse(ReadDataField(fileData, "Compass Bearing:", "0"));
             }
             catch (Exception ex)
             {
-                aMesaurement.CompassBearing = 0;
+                measurement.CompassBearing = 0;
             }
 
-            aMesaurement.LeafArea = ReadDataField(fileData, "Leaf Area Index:", "0.0");
-            aMesaurement.LeafAngle = ReadDataField(fileData, "Mean Leaf Angle:", "0.0").Replace("°", "");
-            aMesaurement.GapFraction = ReadDataField(fileData, "Transmission coefficient for diffuse penetration:", "0.0");
+            measurement.LeafArea = ReadDataField(fileData, "Leaf Area Index:", "0.0");
+            measurement.LeafAngle = ReadDataField(fileData, "Mean Leaf Angle:", "0.0").Replace("°", "");
+            measurement.GapFraction = ReadDataField(fileData, "Transmission coefficient for diffuse penetration:", "0.0");
 
       
             try
             {
-                List<string> LightRingsX = new List<string>();
-                List<string> LightRingsY = new List<string>();
-                List<string> LightRingsZ = new List<string>();
+                List<string> ZenithAngleList = new List<string>();
+                List<string> ExtinctionList = new List<string>();
+                List<string> TransmissionList = new List<string>();
                 // Reads the lines after the "Zenith Divisions" heading up to the next blank line;
                 // each line is "angle, extinction, transmission".
                 int AngleLocationZenith = fileData.IndexOf("Zenith Divisions");
@@ -312,19 +312,19 @@ namespace RENTELIO.CI110.App.Utils
 
                 // Splitting on '\r' leaves a leading '\n' on later lines, which Trim removes.
                 string[] ZenithAngles = fileData.Substring(Start, End - Start).Split('\r');
-                foreach (string Code in ZenithAngles)
+                foreach (string Line in ZenithAngles)
                 {
-                    String[] Code2 = Code.Split(',');
+                    String[] Fields = Line.Split(',');
                     // Lines with fewer than three comma parts throw, and all three zenith arrays
                     // are then left unset.
-                    LightRingsX.Add(Code2[0].Trim());
-                    LightRingsY.Add(Code2[1].Trim());
-                    LightRingsZ.Add(Code2[2].Trim());
+                    ZenithAngleList.Add(Fields[0].Trim());
+                    ExtinctionList.Add(Fields[1].Trim());
+                    TransmissionList.Add(Fields[2].Trim());
                 }
 
-                aMesaurement.ZenithAngles = LightRingsX.ToArray();
-                aMesaurement.ExtinctionCoefficients = LightRingsY.ToArray();
-                aMesaurement.TransmissionCoefficients = LightRingsZ.ToArray();
+                measurement.ZenithAngles = ZenithAngleList.ToArray();
+                measurement.ExtinctionCoefficients = ExtinctionList.ToArray();
+                measurement.TransmissionCoefficients = TransmissionList.ToArray();
             }
             catch (Exception ex)
             {
@@ -351,18 +351,18 @@ namespace RENTELIO.CI110.App.Utils
                     tmp = fileData.Substring(Start2);
                 }
                 string[] AzimuthAngles = tmp.Split('\r');
-                foreach (string Code in AzimuthAngles)
+                foreach (string Line in AzimuthAngles)
                 {
-                    String[] Code2 = Code.Split(',');
-                    if (Code2.Length > 1)
+                    String[] Fields = Line.Split(',');
+                    if (Fields.Length > 1)
                     {
-                        DirectionSectors.Add(Code2[0].Trim());
-                        DirectionSectorValues.Add(Code2[1].Trim());
+                        DirectionSectors.Add(Fields[0].Trim());
+                        DirectionSectorValues.Add(Fields[1].Trim());
                     }
                 }
    
-                aMesaurement.LeafDistribution = DirectionSectorValues.ToArray();
-                aMesaurement.AzimuthAngles = DirectionSectors.ToArray();
+                measurement.LeafDistribution = DirectionSectorValues.ToArray();
+                measurement.AzimuthAngles = DirectionSectors.ToArray();
             }
             catch (Exception ex)
             {
@@ -371,12 +371,12 @@ namespace RENTELIO.CI110.App.Utils
 
             //provide users with the correct date.   this is somewhat backwards, but if the capture was saved on a computer other than this one, we should attempt
             //to use the proper historical date.
-            DateTime.TryParse(ReadDataField(fileData, "Timestamp:", ""), out aMesaurement.DateSaved);
+            DateTime.TryParse(ReadDataField(fileData, "Timestamp:", ""), out measurement.DateSaved);
 
            
 
 
-            return aMesaurement;
+            return measurement;
         }
 
 
