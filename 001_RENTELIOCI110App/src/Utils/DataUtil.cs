@@ -93,26 +93,26 @@ namespace RENTELIO.CI110.App.Utils
                     if (rr != null)
                     {
                         // Check filter
-                        bool add = false;
-                        // add starts true for a non-empty filter and is cleared by any match; only
-                        // records with add false are kept. The naming is inverted.
+                        bool ignore = false;
+                        // ignore starts true for a non-empty filter and is cleared by any match; only
+                        // records with ignore false are kept.
                         if (aFilter != string.Empty)
                         {
-                            add = true;
+                            ignore = true;
                             if (rr.DateSaved.ToString("yyyy-MM-dd HH:mm:ss").IndexOf(aFilter, StringComparison.InvariantCultureIgnoreCase) > -1)
-                                add = false;
+                                ignore = false;
 
                             if (rr.FileName.IndexOf(aFilter, StringComparison.InvariantCultureIgnoreCase) > -1)
-                                add = false;
+                                ignore = false;
 
                             if (rr.Tags.IndexOf(aFilter, StringComparison.InvariantCultureIgnoreCase) > -1)
-                                add = false;
+                                ignore = false;
 
                             if (rr.Location.IndexOf(aFilter, StringComparison.InvariantCultureIgnoreCase) > -1)
-                                add = false;
+                                ignore = false;
                         }
 
-                        if (add == false)
+                        if (ignore == false)
                         {
                             returnCount++;
                             records.Add(rr);
