@@ -25,9 +25,9 @@ namespace RENTELIO.CI110.App.Utils
             {
                 File.Delete(aPath);
             }
-            catch (Exception exe)
+            catch (Exception ex)
             {
-                Console.WriteLine(exe.ToString());
+                Console.WriteLine(ex.ToString());
             }
         }
     }
